@@ -1,0 +1,10 @@
+namespace SRS_Reporting_Services_Server.Encryption
+{
+   // One fixed TripleDES key pair, generated once for this program: it both writes and reads
+   // the encrypted start-up copy and the schedule argument. The ERP host's own keys are not known.
+   public static class BELMEVELKeys
+   {
+       public static readonly byte[] SYSDESKey = new byte[] { 0x69, 0x1E, 0x8E, 0x46, 0xB3, 0xCF, 0x8F, 0x27, 0x47, 0xE8, 0x29, 0xE2, 0xCD, 0xC7, 0xC9, 0x75, 0xD1, 0xDD, 0xA7, 0xB6, 0x64, 0x41, 0x6B, 0xBB };
+       public static readonly byte[] SYSDESIV = new byte[] { 0x0E, 0xAC, 0xA5, 0x8F, 0xDE, 0xC4, 0x96, 0xE4 };
+   }
+}
