@@ -236,7 +236,7 @@ namespace SRS_Reporting_Services_Server
                     // split string to run report
                     string[] strArray = xmlFromText.Split(';');
                     clsHelper.scheduleId = strArray[1].Trim();
-                    string xmlFileName = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\SYSPRO\SRS\" + strArray[2].Trim() + ".xml";
+                    string xmlFileName = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\BELMEVEL\SRS\" + strArray[2].Trim() + ".xml";
                     xmlFromFile = new XmlDocument();
                     xmlFromFile.Load(xmlFileName);
                     operatorCode = encrypt.DecryptString(xmlFromFile.DocumentElement.InnerText);

@@ -37,7 +37,7 @@ namespace SRS_Reporting_Services_Server
         /// FilePath must already be set by CreateDebug; each call opens, appends one line and
         /// closes the file.
         /// </summary>
-        public static void WriteDebug(string Text1, string Text2)
+        public static void WriteDebug(string Text1, string Text2 = "")
         {
 
             try

@@ -28,7 +28,7 @@ namespace SRS_Reporting_Services_Server.ReportControl
             private CommandBarButton cmdRecordInCMS;
             private CommandBar SimultorToolBar;
             private StatusBarPane StatusBarPane;
-            private StatusBar CJStatusBar;
+            private XtremeCommandBars.StatusBar CJStatusBar;
             private CommandBarControl SaveControl;
             private CommandBarControl DeleteControl;
             private XtremePropertyGrid.PropertyGridItem PGSelectedItem;
@@ -50,6 +50,7 @@ namespace SRS_Reporting_Services_Server.ReportControl
             private string WFReport = clsHelper.getTranslation("Workflow report");
             private XtremeDockingPane.Pane paneA;
             private XtremeDockingPane.Pane paneB;
+            private string ReportName = null;
         #endregion
 
         #region Form Events
@@ -67,6 +68,15 @@ namespace SRS_Reporting_Services_Server.ReportControl
                 r_ReportControl.ResourceImages.LoadFromFile(SRSCodeJockThemescs.StylesPath() + SRSCodeJockThemescs.CodeJockThemeDll, SRSCodeJockThemescs.CodeJockIniDll);
                 // Required for Windows Form Designer support
                 this.InitializeComponent();
+            }
+
+            /// <summary>
+            /// Opens the editor on one report's control file (frmMain.ShowControlFile); a report that
+            /// has none yet gets its entry, so one can be defined.
+            /// </summary>
+            public frmMaintainReportControl(string sReportName) : this()
+            {
+                ReportName = sReportName;
             }
 
             private void frmMaintainReportControl_Load(object sender, EventArgs e)
@@ -580,6 +590,14 @@ namespace SRS_Reporting_Services_Server.ReportControl
                     trvControlFiles.ExpandAll();
                     wndReportControl.Populate();
                     wndReportControl.Refresh();
+                    if (ReportName != null)
+                    {
+                        if (trvControlFiles.Nodes[0].Nodes[ReportName] == null)
+                        {
+                            trvControlFiles.Nodes[0].Nodes.Add(ReportName, ReportName, 1, 1).Tag = "C";
+                        }
+                        trvControlFiles.SelectedNode = trvControlFiles.Nodes[0].Nodes[ReportName];
+                    }
 
                     FD_Nodes = null;
                     XMLDoc = null;

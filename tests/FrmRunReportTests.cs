@@ -1,0 +1,166 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using System.Xml;
+using SRS_Reporting_Services_Server.SRSPerformance;
+using Xunit;
+
+namespace SRS_Reporting_Services_Server.Tests
+{
+    // A report run from the ERP host: its prompt form (frmRunReport as Program builds it) is filled in and processed;
+    // the report service stand-in writes each request it takes to <service folder>/Output.
+    public class FrmRunReportTests : IDisposable
+    {
+        readonly string service = Path.Combine(Path.GetTempPath(), "srs_run_" + Guid.NewGuid().ToString("N"));
+        readonly List<string> forms = new List<string>();
+
+        public FrmRunReportTests()
+        {
+            // the session as Program.getCommandLine and Main set it up for operator ADMIN of the sample company
+            clsHelper.action = clsHelper.EnumReportAction.actionRun;
+            clsHelper.operatorCode = clsHelper.operatorNetCode = clsHelper.OperatorCodeToUse = "ADMIN";
+            clsHelper.operatorName = "Administrator";
+            clsHelper.operatorGroup = "ADMIN";
+            clsHelper.companyId = "EDU1";
+            clsHelper.languageCode = "EN";
+            clsHelper.shortDateFormat = "dd/MM/yyyy";
+            clsHelper.printer = "Office printer";
+            clsSRSPerformance.SRSServiceAddress = service;
+            clsHelper.getOperatorPreferences();
+            clsHelper.getCompanyPreferences();
+            clsHelper.CheckIfWFLicensed();
+        }
+
+        public void Dispose()
+        {
+            foreach (string f in forms) File.Delete(f);
+            if (Directory.Exists(service)) Directory.Delete(service, true);
+        }
+
+        [Fact]
+        public void ProcessSendsOneRequestWithTheFiltersDateRangeOptionsAndOutputs()
+        {
+            string template = "<ReportTemplate><Parameter Name='Title' Prompt='Report title' Type='String' Default='March sales'/></ReportTemplate>";
+            using (frmRunReport run = Open("ar_sales_summary", "Sales Summary", Filter("Customer") + Filter("InvoiceDate")
+                + Group("grpDetailLines", "R", Combo("cboDetailLines", "Y - Yes;N - No")), template))
+            {
+                Get<ComboBox>(run, "cboCustomer").SelectedIndex = 1;     // Single
+                Get<TextBox>(run, "txtSCustomer1").Text = "0000002";
+                Get<ComboBox>(run, "cboInvoiceDate").SelectedIndex = 2;  // Range, in the company's dd/MM/yyyy
+                Get<TextBox>(run, "txtSInvoiceDate1").Text = "01/03/2026";
+                Get<TextBox>(run, "txtRInvoiceDate1").Text = "31/03/2026";
+                Get<ComboBox>(run, "cboDetailLines").SelectedIndex = 1;
+                Get<CheckBox>(run, "stdchkPrintReport").Checked = true;
+                Get<CheckBox>(run, "stdchkArchive").Checked = true;
+                Process(run);
+            }
+            string request = Assert.Single(Requests());
+            XmlDocument bo = Part(request, "BoXmlIn"), options = Part(request, "ReportOptions");
+            Assert.Equal("0000002", bo.SelectSingleNode("/Query/Filter/Customer[@FilterType='S']/@FilterValue").Value);
+            Assert.Equal("2026-03-01,2026-03-31", bo.SelectSingleNode("/Query/Filter/InvoiceDate[@FilterType='R']/@FilterValue").Value);
+            Assert.Equal("N", bo.SelectSingleNode("/Query/Option/DetailLines").InnerText);
+            Assert.Equal("True", options.SelectSingleNode("//PrintOptions/PrintRequired").InnerText);
+            Assert.Equal("Office printer", options.SelectSingleNode("//PrintOptions/PrinterName").InnerText);
+            Assert.Equal("False", options.SelectSingleNode("//EmailInfo/EmailRequired").InnerText);
+            Assert.Equal("True", options.SelectSingleNode("//ArchiveRequired").InnerText);
+            XmlDocument r = new XmlDocument();
+            r.Load(request);
+            Assert.Contains("March sales", Encoding.UTF8.GetString(Convert.FromBase64String(r.SelectSingleNode("//ReportParameters").InnerText)));
+        }
+
+        [Fact]
+        public void GlReportSendsThePromptsOfItsGlReportCode()
+        {
+            // CURPER and CURYEAR are the prompts GENQRR gives for the report code INCSTMT; the currency comes from it too
+            using (frmRunReport run = Open("gl_income_statement", "Income Statement",
+                Group("grpCURPER", "R", Combo("cboCURPER", "C - Current period;P - Previous period"))
+                + Group("grpCURYEAR", "R", Combo("cboCURYEAR", "C - Current year;1 - Previous year 1"))
+                + Group("grpAvailableCompanies", "R", Combo("cboAvailableCompanies", "S - Single;L - List") + Ctl("Button", "btnAvailableCompanies[NULLG]list"))
+                + Group("grpReportCurrency", "D", Ctl("TextBox", "txtSReportCurrency1")), "placeholder"))
+            {
+                Get<ComboBox>(run, "cboCURPER").SelectedIndex = 1;
+                Process(run);
+            }
+            XmlDocument bo = Part(Assert.Single(Requests()), "BoXmlIn");
+            Assert.Equal("INCSTMT", bo.SelectSingleNode("/Query/ReportCode").InnerText);
+            Assert.Equal("P", bo.SelectSingleNode("/Query/Option/CURPER").InnerText);
+            Assert.Equal("C", bo.SelectSingleNode("/Query/Option/CURYEAR").InnerText);
+            Assert.Equal("$", bo.SelectSingleNode("/Query/Option/ReportCurrency").InnerText);
+            Assert.NotNull(bo.SelectSingleNode("/Query/Filter/Company[@FilterType='S'][@FilterValue='EDU1']"));
+        }
+
+        [Fact]
+        public void EmptyRequiredPromptIsRefusedAndNothingIsSent()
+        {
+            using (frmRunReport run = Open("ar_sales_summary", "Sales Summary", Filter("Customer"), "placeholder"))
+            {
+                TabControl tabs = (TabControl)run.Controls["tabControl"];
+                tabs.SelectedTab = tabs.TabPages["tabOutputOptions"];
+                Get<ComboBox>(run, "cboCustomer").SelectedIndex = 1;     // Single, but no customer entered
+                Process(run);
+                Assert.Equal("tabReportOptions", tabs.SelectedTab.Name);  // the form goes back to the prompt
+            }
+            Assert.Empty(Requests());
+        }
+
+        // The report's prompt form, saved as the operator's own copy on the ERP host; its template on the report service.
+        frmRunReport Open(string report, string description, string prompts, string template)
+        {
+            string form = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ErpHostData", "Forms", "frm_" + report + "_oper_ADMIN.xml");
+            string outputs = Group("grpStandardReportOptions", "R", Combo("cboTheme", "") + Check("stdchkPreviewReport") + Check("stdchkPrintReport")
+                + Check("stdchkEmailReport") + Check("stdchkExportReport") + Check("stdchkArchive") + Check("stdchkSavePreferences")
+                + Ctl("Button", "btnPrintReport") + Ctl("Button", "btnEmailReport") + Ctl("Button", "btnExportReport"));
+            File.WriteAllText(form, "<ReportForm Name='frm_" + report + "_oper_ADMIN'><Form TabSize='{Width=500, Height=260}'>"
+                + "<TabPage Name='tabReportOptions' Text='Report Options'>" + prompts + "</TabPage>"
+                + "<TabPage Name='tabOutputOptions' Text='Output Options'>" + outputs + "</TabPage></Form></ReportForm>");
+            forms.Add(form);
+            Directory.CreateDirectory(Path.Combine(service, "Templates"));
+            File.WriteAllText(Path.Combine(service, "Templates", report + ".rpt"), template);
+            frmRunReport run = new frmRunReport(report, description);
+            run.frmRunReportLoadFunction();
+            return run;
+        }
+
+        static string Ctl(string type, string name, string more = "")
+        {
+            return "<" + type + " Name='" + name + "' Text='' Size='{Width=120, Height=20}' Location='{X=10,Y=20}' TabIndex='1' " + more + "/>";
+        }
+
+        static string Combo(string name, string items) { return Ctl("ComboBox", name, "Items='{" + items + "}' SelectedIndex='0'"); }
+
+        static string Check(string name) { return Ctl("CheckBox", name, "Checked='False'"); }
+
+        static string Group(string name, string tag, string children)
+        {
+            return "<GroupBox Name='" + name + "' Text='" + name + "' Tag='" + tag + "' Location='{X=10,Y=10}' Size='{Width=470, Height=56}' TabIndex='1'>" + children + "</GroupBox>";
+        }
+
+        // A filter prompt as the form designer makes it: All/Single/Range/List, from and to boxes, list button
+        static string Filter(string name)
+        {
+            return Group("grp" + name, "R", Ctl("Label", "lbl" + name) + Combo("cbo" + name, "A - All;S - Single;R - Range;L - List")
+                + Ctl("TextBox", "txtS" + name + "1") + Ctl("TextBox", "txtR" + name + "1") + Ctl("Button", "btn" + name + "list"));
+        }
+
+        static T Get<T>(Form form, string name) where T : Control { return (T)form.Controls.Find(name, true)[0]; }
+
+        // The Process button's work (RunButton_Click shows what RunReport throws; here it reaches the test)
+        static void Process(frmRunReport run)
+        {
+            object button = run.runButton;
+            run.RunReport(ref button);
+        }
+
+        string[] Requests() { return Directory.GetFiles(Path.Combine(service, "Output")); }
+
+        static XmlDocument Part(string request, string element)
+        {
+            XmlDocument r = new XmlDocument(), part = new XmlDocument();
+            r.Load(request);
+            part.LoadXml(r.SelectSingleNode("/ReportRequest/" + element).InnerText);
+            return part;
+        }
+    }
+}
