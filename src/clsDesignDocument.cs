@@ -29,6 +29,7 @@ namespace SRS_Reporting_Services_Server
                 // user count is only added once the designer returns without throwing.
                 clsHelper.SetCurrentDir();
                 LoadStandAlone();
+                if (StandAlone) { clsHelper.savePreferenceToServer(); }
                 clsHelper.AddToUserCount();
             }
             catch (Exception e)

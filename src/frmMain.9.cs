@@ -322,6 +322,10 @@ namespace SRS_Reporting_Services_Server
                 }
                 lvMenu.EndUpdate();
 
+                if (Pane != null)
+                {
+                    Pane.Text = lvMenu.Items.Count.ToString();
+                }
                 DisableEnableAllAvailableItems(SelectedNode);
             }
             catch (Exception ex)

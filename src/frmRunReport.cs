@@ -117,6 +117,7 @@ namespace SRS_Reporting_Services_Server
             this.NodeName = nNodeName;
             this.NodeText = nNodeText;
             this.StandAlone = true;
+            this.ShowInTaskbar = true; // before the handle exists: ShowRunForm setting it later recreates the handle (Mono then loads the form twice)
         }
         public frmRunReport(String nNodeName, String nNodeText, String sOptions)
         {
@@ -125,6 +126,7 @@ namespace SRS_Reporting_Services_Server
             this.NodeName = nNodeName;
             this.NodeText = nNodeText;
             this.StandAlone = true;
+            this.ShowInTaskbar = true; // before the handle exists: ShowRunForm setting it later recreates the handle (Mono then loads the form twice)
             this.schedulerOptions = sOptions;
         }
         /// <summary>

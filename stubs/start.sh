@@ -23,6 +23,8 @@ case $action in
   schedule)
     id=${2:?usage: stubs/start.sh schedule SRS<id>}
     arg=$(csharp -r:"$bin/BELMEVELReportingServices.exe" -e "print(new SRS_Reporting_Services_Server.Encryption.BELMEVELEncryption().EncryptXMLString(\"XSCHXWZY; $id; ADMIN\"));")
+    # the Windows task that starts a schedule (the scheduler reads its Comment as the schedule's subject)
+    csharp -r:"$bin/Scheduler.dll" -e "var s = new BELMEVELScheduler.ScheduledTasks(); if (s.OpenTask(\"$id\") == null) { var t = s.CreateTask(\"$id\"); t.ApplicationName = \"BELMEVELReportingServices.exe\"; t.Parameters = \"$arg\"; t.WorkingDirectory = \"$bin\"; t.Comment = \"Schedule $id\"; t.Save(); }"
     ;;
   run|menu|design)
     arg=$(mktemp --suffix=.xml)

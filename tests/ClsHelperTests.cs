@@ -1,46 +1,18 @@
 using System;
 using System.Drawing;
-using System.IO;
-using System.Reflection;
 using Xunit;
 
 namespace SRS_Reporting_Services_Server.Tests
 {
     public class ClsHelperTests
     {
-        static void RunProgramStep(string name)
-        {
-            try
-            {
-                typeof(clsHelper).Assembly.GetType("SRS_Reporting_Services_Server.Program")
-                    .GetMethod(name, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
-            }
-            catch (TargetInvocationException e) { throw e.InnerException; }
-        }
-
-        static void LogOnToSampleCompany()
-        {
-            clsHelper.CCIObject = null;
-            clsHelper.operatorCode = "ADMIN";
-            clsHelper.companyId = "EDU1";
-            clsHelper.languageCode = "EN";
-        }
-
         // Program.Main's steps from getOperatorPreferences to LoadExceptionList, after getCommandLine.
         [Fact]
         public void StartUpFillsCompanyAndPreferences()
         {
-            LogOnToSampleCompany();
+            TestSession.LogOnToSampleCompany();
             clsHelper.companyName = null;
-            clsHelper.getOperatorPreferences();
-            clsHelper.getCompanyPreferences();
-            clsHelper.CCIObject.LoadTranslation(clsHelper.languageCode);
-            RunProgramStep("CallCOMPRF");
-            clsHelper.GenerateSearchList();
-            clsHelper.CheckIfWFLicensed();
-            clsHelper.DeleteDirectories();
-            clsHelper.sCurrentDirectorySet = Directory.GetCurrentDirectory();
-            RunProgramStep("LoadExceptionList");
+            TestSession.StartUp();
 
             Assert.Equal("Education Company One", clsHelper.companyName);
             Assert.Equal("OperatorPreferences", clsHelper.xmlPreference.DocumentElement.Name);
@@ -68,7 +40,7 @@ namespace SRS_Reporting_Services_Server.Tests
         [Fact]
         public void CallBOQueryThrowsOnAnErrorReply()
         {
-            LogOnToSampleCompany();
+            TestSession.LogOnToSampleCompany();
             string request = "<Report><FunctionInformation><FunctionMethod>Query</FunctionMethod><FunctionObject>COMGET</FunctionObject></FunctionInformation>"
                 + "<FunctionCredentials><UserName><![CDATA[ADMIN]]></UserName><Password/><CompanyID><![CDATA[EDU1]]></CompanyID><CompanyPassword/><LanguageCode>EN</LanguageCode></FunctionCredentials>"
                 + "<FunctionData><FunctionParameterXmlIn><D>try</D></FunctionParameterXmlIn><FunctionXMLIn><Query><Key><FileType>RC</FileType>"

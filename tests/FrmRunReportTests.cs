@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
@@ -14,7 +13,6 @@ namespace SRS_Reporting_Services_Server.Tests
     public class FrmRunReportTests : IDisposable
     {
         readonly string service = Path.Combine(Path.GetTempPath(), "srs_run_" + Guid.NewGuid().ToString("N"));
-        readonly List<string> forms = new List<string>();
 
         public FrmRunReportTests()
         {
@@ -35,7 +33,6 @@ namespace SRS_Reporting_Services_Server.Tests
 
         public void Dispose()
         {
-            foreach (string f in forms) File.Delete(f);
             if (Directory.Exists(service)) Directory.Delete(service, true);
         }
 
@@ -43,8 +40,7 @@ namespace SRS_Reporting_Services_Server.Tests
         public void ProcessSendsOneRequestWithTheFiltersDateRangeOptionsAndOutputs()
         {
             string template = "<ReportTemplate><Parameter Name='Title' Prompt='Report title' Type='String' Default='March sales'/></ReportTemplate>";
-            using (frmRunReport run = Open("ar_sales_summary", "Sales Summary", Filter("Customer") + Filter("InvoiceDate")
-                + Group("grpDetailLines", "R", Combo("cboDetailLines", "Y - Yes;N - No")), template))
+            using (frmRunReport run = Open("ar_sales_summary", "Sales Summary", template))
             {
                 Get<ComboBox>(run, "cboCustomer").SelectedIndex = 1;     // Single
                 Get<TextBox>(run, "txtSCustomer1").Text = "0000002";
@@ -74,11 +70,7 @@ namespace SRS_Reporting_Services_Server.Tests
         public void GlReportSendsThePromptsOfItsGlReportCode()
         {
             // CURPER and CURYEAR are the prompts GENQRR gives for the report code INCSTMT; the currency comes from it too
-            using (frmRunReport run = Open("gl_income_statement", "Income Statement",
-                Group("grpCURPER", "R", Combo("cboCURPER", "C - Current period;P - Previous period"))
-                + Group("grpCURYEAR", "R", Combo("cboCURYEAR", "C - Current year;1 - Previous year 1"))
-                + Group("grpAvailableCompanies", "R", Combo("cboAvailableCompanies", "S - Single;L - List") + Ctl("Button", "btnAvailableCompanies[NULLG]list"))
-                + Group("grpReportCurrency", "D", Ctl("TextBox", "txtSReportCurrency1")), "placeholder"))
+            using (frmRunReport run = Open("gl_income_statement", "Income Statement", "placeholder"))
             {
                 Get<ComboBox>(run, "cboCURPER").SelectedIndex = 1;
                 Process(run);
@@ -94,7 +86,7 @@ namespace SRS_Reporting_Services_Server.Tests
         [Fact]
         public void EmptyRequiredPromptIsRefusedAndNothingIsSent()
         {
-            using (frmRunReport run = Open("ar_sales_summary", "Sales Summary", Filter("Customer"), "placeholder"))
+            using (frmRunReport run = Open("ar_sales_summary", "Sales Summary", "placeholder"))
             {
                 TabControl tabs = (TabControl)run.Controls["tabControl"];
                 tabs.SelectedTab = tabs.TabPages["tabOutputOptions"];
@@ -105,43 +97,14 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.Empty(Requests());
         }
 
-        // The report's prompt form, saved as the operator's own copy on the ERP host; its template on the report service.
-        frmRunReport Open(string report, string description, string prompts, string template)
+        // The report's shipped prompt form (frm_<report>_system of the sample company); its template on the report service.
+        frmRunReport Open(string report, string description, string template)
         {
-            string form = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ErpHostData", "Forms", "frm_" + report + "_oper_ADMIN.xml");
-            string outputs = Group("grpStandardReportOptions", "R", Combo("cboTheme", "") + Check("stdchkPreviewReport") + Check("stdchkPrintReport")
-                + Check("stdchkEmailReport") + Check("stdchkExportReport") + Check("stdchkArchive") + Check("stdchkSavePreferences")
-                + Ctl("Button", "btnPrintReport") + Ctl("Button", "btnEmailReport") + Ctl("Button", "btnExportReport"));
-            File.WriteAllText(form, "<ReportForm Name='frm_" + report + "_oper_ADMIN'><Form TabSize='{Width=500, Height=260}'>"
-                + "<TabPage Name='tabReportOptions' Text='Report Options'>" + prompts + "</TabPage>"
-                + "<TabPage Name='tabOutputOptions' Text='Output Options'>" + outputs + "</TabPage></Form></ReportForm>");
-            forms.Add(form);
             Directory.CreateDirectory(Path.Combine(service, "Templates"));
             File.WriteAllText(Path.Combine(service, "Templates", report + ".rpt"), template);
             frmRunReport run = new frmRunReport(report, description);
             run.frmRunReportLoadFunction();
             return run;
-        }
-
-        static string Ctl(string type, string name, string more = "")
-        {
-            return "<" + type + " Name='" + name + "' Text='' Size='{Width=120, Height=20}' Location='{X=10,Y=20}' TabIndex='1' " + more + "/>";
-        }
-
-        static string Combo(string name, string items) { return Ctl("ComboBox", name, "Items='{" + items + "}' SelectedIndex='0'"); }
-
-        static string Check(string name) { return Ctl("CheckBox", name, "Checked='False'"); }
-
-        static string Group(string name, string tag, string children)
-        {
-            return "<GroupBox Name='" + name + "' Text='" + name + "' Tag='" + tag + "' Location='{X=10,Y=10}' Size='{Width=470, Height=56}' TabIndex='1'>" + children + "</GroupBox>";
-        }
-
-        // A filter prompt as the form designer makes it: All/Single/Range/List, from and to boxes, list button
-        static string Filter(string name)
-        {
-            return Group("grp" + name, "R", Ctl("Label", "lbl" + name) + Combo("cbo" + name, "A - All;S - Single;R - Range;L - List")
-                + Ctl("TextBox", "txtS" + name + "1") + Ctl("TextBox", "txtR" + name + "1") + Ctl("Button", "btn" + name + "list"));
         }
 
         static T Get<T>(Form form, string name) where T : Control { return (T)form.Controls.Find(name, true)[0]; }

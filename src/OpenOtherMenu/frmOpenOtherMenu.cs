@@ -172,7 +172,7 @@ namespace SRS_Reporting_Services_Server.OpenOtherMenu
 
                 if (clsHelper.sTempVariable == "New" && !MenuExists(fileName))
                 {
-                    CreateMenu(fileName, ScopeType == "S" ? "ReportMenu" : description, description);
+                    CreateMenu(fileName, "SCGOR".IndexOf(ScopeType) + 1, ScopeType == "S" ? "ReportMenu" : description, description);
                 }
 
                 clsModule.otherReportMenuFileName = fileName;
@@ -210,15 +210,16 @@ namespace SRS_Reporting_Services_Server.OpenOtherMenu
         }
 
         /// <summary>
-        /// Stores an empty menu whose root carries the Name, Description and SaveValue that
-        /// frmMaintainMenu.getSelectedOption works out for a menu.
+        /// Stores an empty menu whose root carries the Type (1 system ... 5 role, as frmSaveFor sets it),
+        /// Name, Description and SaveValue that frmMaintainMenu.getSelectedOption works out for a menu.
         /// </summary>
-        private void CreateMenu(string fileName, string name, string description)
+        private void CreateMenu(string fileName, int type, string name, string description)
         {
             try
             {
                 XmlDocument xmlMenu = new XmlDocument();
                 XmlElement root = xmlMenu.CreateElement("ReportMenu");
+                root.SetAttribute("Type", type.ToString());
                 root.SetAttribute("Name", name);
                 root.SetAttribute("Description", description);
                 root.SetAttribute("SaveValue", fileName);

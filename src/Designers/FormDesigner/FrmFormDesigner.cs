@@ -355,6 +355,7 @@ namespace SRS_Reporting_Services_Server.Designers.FormDesigner {
         /// </summary>
         private void changingService_ComponentAdded(object sender, ComponentEventArgs e) {
             try {
+                if (e.Component is Control && ((Control)e.Component).Name == "") ((Control)e.Component).Name = e.Component.Site.Name;
                 GetPropertyDetails(selectionService.PrimarySelection);
                 AddAsterix();
             }

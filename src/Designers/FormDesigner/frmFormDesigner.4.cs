@@ -465,9 +465,8 @@ namespace SRS_Reporting_Services_Server.Designers.FormDesigner
 		#region "Design Surface Creation"
 
 		/// <summary>
-		/// The order matters. Services must be registered before the host events hook selection and
-		/// change services, and both must be in place before CreateForm adds components, so that
-		/// component-added events are seen.
+		/// The order matters. Services must be registered before CreateForm adds components, and the
+		/// host events are hooked only once the form and its tab control exist, as the handlers use them.
 		/// </summary>
 		private void CreateDesignSurface()
 		{
@@ -482,12 +481,11 @@ namespace SRS_Reporting_Services_Server.Designers.FormDesigner
 				// its ServiceContainer.
 				AddDesignServices();
 
-				// Add host events to the DesignerHost.
-				AddHostEvents();
-
-
 				// Create the new form control.
 				CreateForm();
+
+				// Add host events to the DesignerHost.
+				AddHostEvents();
 
 			}
 			catch (Exception errMsg)
@@ -556,6 +554,7 @@ namespace SRS_Reporting_Services_Server.Designers.FormDesigner
 			try
 			{
 				host.RemoveService( typeof( System.ComponentModel.Design.UndoEngine ) );
+				undoEngine.Enabled = false;
 				undoEngine.Dispose();
 			}
 			catch (Exception errMsg)

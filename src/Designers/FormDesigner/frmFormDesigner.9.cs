@@ -354,15 +354,17 @@ namespace SRS_Reporting_Services_Server.Designers.FormDesigner
         }
 
         /// <summary>
-        /// One radio button per value of the item, "rb" + item name + position, one under the
-        /// other, the first checked. The text is "code - description" as in the drop-downs, so the
-        /// run form can take the code from it. The group is sized to hold them.
+        /// One radio button per value of the item, "rb" + item name + position, side by side on the
+        /// row of the drop-down they replace (as ConvertCrystalComboBoxToRadioButton lays them out),
+        /// the first checked. The text is "code - description" as in the drop-downs, so the run form
+        /// can take the code from it. The group is widened to hold them; its other controls stay.
         /// </summary>
         private void CreateRadioButtons(ref GroupBox groupBox, ref formItem FormItem)
         {
             try
             {
                 RadioButton NewRadioButton;
+                int NextLeft = 8;
                 for (int i = 0; i < FormItem.EnumCount; i++)
                 {
                     NewRadioButton = host.CreateComponent(typeof(RadioButton), "rb" + FormItem.Name + i.ToString()) as RadioButton;
@@ -375,12 +377,13 @@ namespace SRS_Reporting_Services_Server.Designers.FormDesigner
                         NewRadioButton.Text = FormItem.Enum[i, 0] + " - " + clsHelper.getTranslation(FormItem.Enum[i, 1], false);
                     }
                     NewRadioButton.AutoSize = true;
-                    NewRadioButton.Location = new Point(8, 16 + i * 22);
+                    NewRadioButton.Size = NewRadioButton.PreferredSize;
+                    NewRadioButton.Location = new Point(NextLeft, 14);
                     NewRadioButton.Checked = (i == 0);
                     groupBox.Controls.Add(NewRadioButton);
-                    groupBox.Width = Math.Max(groupBox.Width, NewRadioButton.Left + NewRadioButton.PreferredSize.Width + 8);
+                    NextLeft += NewRadioButton.Width + 5;
                 }
-                groupBox.Height = 20 + FormItem.EnumCount * 22;
+                groupBox.Width = Math.Max(groupBox.Width, NextLeft + 3);
             }
             catch (Exception ex)
             {
@@ -491,7 +494,6 @@ namespace SRS_Reporting_Services_Server.Designers.FormDesigner
                 ComboBox _combo = CreateComboBox(ref FormItem, true);
                 _combo.Location = new Point(95, 11);
                 _groupBox.Controls.Add(_combo);
-                _groupBox.Height = 38;
                 CreateUndoEngine();
                 UpdateUndoRedoButtons();
             }
@@ -521,10 +523,11 @@ namespace SRS_Reporting_Services_Server.Designers.FormDesigner
                     RadioButton NewRadioButton = host.CreateComponent(typeof(RadioButton), "rb" + ItemName + i.ToString()) as RadioButton;
                     NewRadioButton.Text = _combo.Items[i].ToString();
                     NewRadioButton.AutoSize = true;
+                    NewRadioButton.Size = NewRadioButton.PreferredSize;
                     NewRadioButton.Location = new Point(NextLeft, 17);
                     NewRadioButton.Checked = (i == _combo.SelectedIndex);
                     _groupBox.Controls.Add(NewRadioButton);
-                    NextLeft += NewRadioButton.PreferredSize.Width + 5;
+                    NextLeft += NewRadioButton.Width + 5;
                 }
                 _groupBox.Width = Math.Max(_groupBox.Width, NextLeft + 3);
                 host.DestroyComponent(_groupBox.Controls["lbl" + control.Name]);

@@ -1,0 +1,132 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.Design;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using SRS_Reporting_Services_Server.Designers.FormDesigner;
+using Xunit;
+
+namespace SRS_Reporting_Services_Server.Tests
+{
+    /// <summary>
+    /// The prompt-form designer as the workspace opens it, on a report put on the ERP host
+    /// stand-in (sample company EDU1, operator ADMIN): one Y/N item shown as a drop-down. A message
+    /// box that would block is closed and its caption recorded.
+    /// </summary>
+    public class FrmFormDesignerTests : IDisposable
+    {
+        private readonly string serviceFolder = Path.Combine(Path.GetTempPath(), "fdtests_" + Guid.NewGuid().ToString("N"));
+        private readonly Timer closer = new Timer { Interval = 100 };
+        private readonly List<string> messageBoxes = new List<string>();
+        private frmContainer container;
+        private frmFormDesigner designer;
+
+        public FrmFormDesignerTests()
+        {
+            TestSession.StartWorkspace();
+            SRSPerformance.clsSRSPerformance.SRSServiceAddress = serviceFolder;
+            container = new frmContainer();
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    messageBoxes.Add(f.Text);
+                    f.Close();
+                }
+            };
+            closer.Start();
+        }
+
+        // As FormClosed does: CloseForm disposes the design surface.
+        public void Dispose()
+        {
+            closer.Dispose();
+            try { if (designer != null) Call(designer, "CloseForm"); }
+            finally { designer?.Dispose(); container.Dispose(); }
+            if (Directory.Exists(serviceFolder)) Directory.Delete(serviceFolder, true);
+        }
+
+        private static object Call(object o, string method, params object[] args)
+        {
+            try { return o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args); }
+            catch (TargetInvocationException e) { throw e.InnerException; }
+        }
+
+        private static object Member(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        private static void Put(string fileType, string fileName, string payload)
+        {
+            clsHelper.callBOQuery("<Report><FunctionInformation><FunctionMethod>Update</FunctionMethod><FunctionObject>COMSET</FunctionObject></FunctionInformation>"
+                + "<FunctionCredentials><UserName><![CDATA[ADMIN]]></UserName><Password/><CompanyID><![CDATA[EDU1]]></CompanyID><CompanyPassword/><LanguageCode>EN</LanguageCode></FunctionCredentials>"
+                + "<FunctionData><FunctionParameterXmlIn><SetupComset><Parameters><filetype>" + fileType + "</filetype><filename><![CDATA[" + fileName + "]]></filename>"
+                + "<ValidateOnly>N</ValidateOnly></Parameters></SetupComset></FunctionParameterXmlIn><FunctionXMLIn>" + payload + "</FunctionXMLIn></FunctionData></Report>");
+        }
+
+        // Control file, schema (item PrintTotals, Y/N) and a stored form with PrintTotals as a drop-down.
+        private void OpenDesigner(string report)
+        {
+            var control = new XmlDocument();
+            control.LoadXml("<ReportControl SaveValue=\"ctl_" + report + "_system\"><Control BO=\"COMFND\" SchemaIn=\"" + report + "_in\" SchemaOut=\"" + report + "_out\" Template=\"" + report + "\" XmlFile=\"" + report + "\" Definition=\"\" Type=\"S\" Code=\"\" SubReports=\"\" /></ReportControl>");
+            clsHelper.SaveControlFileToServer("ctl_" + report + "_system", control);
+            Put("SC", report + "_in", "<xs:schema xmlns:xs=\"http://www.w3.org/2001/XMLSchema\"><xs:element name=\"PrintTotals\">"
+                + "<xs:annotation><xs:appinfo source=\"screenItem=Y;Y=Yes;N=No\" /><xs:documentation>Print totals</xs:documentation></xs:annotation>"
+                + "<xs:simpleType><xs:restriction base=\"xs:string\"><xs:enumeration value=\"Y\" /><xs:enumeration value=\"N\" /></xs:restriction></xs:simpleType></xs:element></xs:schema>");
+            Put("RF", "frm_" + report + "_system", "<ReportForm Name=\"frm_" + report + "\" SaveValue=\"_system\" Type=\"1\"><Form TabSize=\"{Width=396, Height=417}\">"
+                + "<TabPage Name=\"tabPage1\" Text=\"Options\"><GroupBox Name=\"grpPrintTotals\" Text=\"\" Tag=\"D\" Location=\"{X=8,Y=16}\" Size=\"{Width=225, Height=42}\" TabIndex=\"0\">"
+                + "<Label Name=\"lblcboPrintTotals\" Text=\"Print totals:\" Size=\"{Width=80, Height=18}\" Location=\"{X=8,Y=16}\" Tag=\"R\" />"
+                + "<ComboBox Name=\"cboPrintTotals\" Size=\"{Width=120, Height=21}\" Location=\"{X=95,Y=13}\" TabIndex=\"1\" Items=\"{Y - Yes;N - No;}\" SelectedIndex=\"0\" />"
+                + "</GroupBox></TabPage><TabPage Name=\"tabPage2\" Text=\"Output Options\"><GroupBox Name=\"grpStandardReportOptions\" Text=\"\" Tag=\"R\" Location=\"{X=8,Y=16}\" Size=\"{Width=260, Height=250}\" TabIndex=\"0\" /></TabPage></Form></ReportForm>");
+
+            designer = new frmFormDesigner(report, "Designer test", ref container, report);
+            Call(designer, "LoadForm");
+        }
+
+        [Fact]
+        public void ComboBoxConvertedToCheckBoxIsSavedInItsPlace()
+        {
+            OpenDesigner("fdconv");
+            var host = (IDesignerHost)Member(designer, "host");
+            Call(designer, "GetPropertyDetails", host.Container.Components["cboPrintTotals"]);
+            Call(designer, "ConvertToCheckBox");
+            Call(designer, "SaveForm", true);
+
+            var saved = new XmlDocument();
+            saved.LoadXml(clsHelper.GetForm("fdconv"));
+            XmlNode check = saved.SelectSingleNode("/ReportForm/Form/TabPage[@Name='tabPage1']/CheckBox[@Name='chkPrintTotals']");
+            Assert.NotNull(check);
+            Assert.Equal("{X=8,Y=16}", check.Attributes["Location"].Value);
+            Assert.Null(saved.SelectSingleNode("//*[@Name='cboPrintTotals' or @Name='grpPrintTotals' or @Name='lblcboPrintTotals']"));
+            Assert.DoesNotContain("*", designer.Text);
+            Assert.Empty(messageBoxes);
+        }
+
+        // Save Form For as SaveFormFor opens it: the copy for operator ADMIN is what ADMIN then gets.
+        [Fact]
+        public void SaveFormForAnOperatorStoresTheOperatorCopy()
+        {
+            OpenDesigner("fdsavefor");
+            Call(designer, "SaveForm", false);
+            var saveFor = new SaveFor.frmSaveFor(clsHelper.getTranslation("Save Form For", false), 1, (XmlDocument)Member(designer, "xmlForm"), "fdsavefor");
+            Call(saveFor, "LoadForm");
+            var grid = (AxXtremePropertyGrid.AxPropertyGrid)Member(saveFor, "wndPropertyGrid");
+            grid.FindItem(13).Value = 3;
+            grid.FindItem(70).MaskedText = "ADMIN - Administrator";
+
+            var fileName = (string)Call(saveFor, "BuildFileName");
+            Assert.Equal("frm_fdsavefor_oper_ADMIN", fileName);
+            Assert.True((bool)Call(saveFor, "checkIfItemExits", fileName, "N"));
+            var stored = new XmlDocument();
+            stored.LoadXml(clsHelper.GetForm("fdsavefor"));
+            Assert.Equal(fileName, stored.DocumentElement.Attributes["SaveValue"].Value);
+            Assert.NotNull(stored.SelectSingleNode("//ComboBox[@Name='cboPrintTotals']"));
+            Assert.Empty(messageBoxes);
+            saveFor.Dispose();
+        }
+    }
+}
