@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
+using System.Xml;
 
 namespace SRS_Reporting_Services_Server
 {
@@ -189,6 +191,59 @@ namespace SRS_Reporting_Services_Server
         private void miNewReport_Click(object sender, EventArgs e)
         {
             ShowDialogForm(new NewReport.frmNewReport(ref frmMainMenu));
+            try
+            {
+                if (clsModule.NewAdd)
+                {
+                    clsModule.NewAdd = false;
+                    AddNewReport();
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, clsHelper.getTranslation("Error on Report Create"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
+        /// Adds the report frmNewReport gathered (clsModule.New*) to the chosen module of the menu,
+        /// saves its control file ctl_&lt;id&gt;_system on the ERP host, then has the report server
+        /// make its template and opens that in the report designer.
+        /// </summary>
+        private void AddNewReport()
+        {
+            string Id = clsModule.NewReportName.Replace(" ", "_").ToLower();
+            TreeNode ModuleNode = clsModule.NewIdParent == null ? frmMainMenu.trvMenu.Nodes[0].Nodes[clsModule.NewId]
+                : frmMainMenu.trvMenu.Nodes[0].Nodes[clsModule.NewIdParent].Nodes[clsModule.NewId];
+            XmlElement Report = frmMainMenu.xmlMenu.CreateElement("Report");
+            Report.SetAttribute("Id", Id);
+            Report.SetAttribute("Description", clsModule.NewReportName);
+            Report.SetAttribute("Type", clsModule.NewReportType);
+            Report.SetAttribute("Sample", "sam_blank");
+            Report.SetAttribute("Dev", "false");
+            frmMainMenu.xmlMenu.SelectSingleNode("//Module[@Id = '" + clsModule.NewId + "']").AppendChild(Report);
+            TreeNode ReportNode = ModuleNode.Nodes.Add(Id, clsModule.NewReportName, 2, 2);
+            ReportNode.Tag = "sam_blank";
+            frmMainMenu.trvMenu.SelectedNode = ReportNode;
+            frmMainMenu.addAsterix();
+
+            XmlDocument Control = new XmlDocument();
+            Control.LoadXml("<ReportControl><Control/></ReportControl>");
+            Control.DocumentElement.SetAttribute("SaveValue", "ctl_" + Id + "_system");
+            XmlElement ControlNode = (XmlElement)Control.DocumentElement.FirstChild;
+            ControlNode.SetAttribute("Type", clsModule.NewReportType);
+            if (clsModule.NewBOName != null) { ControlNode.SetAttribute("BO", clsModule.NewBOName); }
+            if (clsModule.NewReportType == "G") { ControlNode.SetAttribute("Code", clsModule.NewReportCode); }
+            if (clsModule.NewXsd != null) { ControlNode.SetAttribute("SchemaOut", Path.GetFileNameWithoutExtension(clsModule.NewXsd.Replace("\\", "/"))); }
+            if (clsModule.NewXml != null) { ControlNode.SetAttribute("XmlFile", Path.GetFileNameWithoutExtension(clsModule.NewXml.Replace("\\", "/"))); }
+            ControlNode.SetAttribute("Template", Id);
+            clsHelper.SaveControlFileToServer("ctl_" + Id + "_system", Control);
+
+            new Designers.ReportDesignerClass(Control.DocumentElement.OuterXml, clsModule.NewPath, true).DesignReportOnServer();
+            if (File.Exists(clsModule.NewPath + "\\" + Id + ".rpt"))
+            {
+                clsHelper.launchCrystalReportDesigner(clsModule.NewPath + "\\" + Id + ".rpt", Id + "_system");
+            }
         }
 
         private void miPurgeRepository_Click(object sender, EventArgs e)

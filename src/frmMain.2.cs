@@ -428,9 +428,9 @@ namespace SRS_Reporting_Services_Server {
         private void mcDay_BeforeEditOperation(object sender, AxXtremeCalendarControl._DCalendarControlEvents_BeforeEditOperationEvent e) {
             try {
                 EnableScheduleItems(false);
-                // Items[9] is chosen by position, so reordering the toolbar changes which button
-                // gets disabled here.
-                tsSchedule.Items[9].Enabled = false;
+                // Items[10] (Create Schedule) is chosen by position, so reordering the toolbar changes
+                // which button gets disabled here.
+                tsSchedule.Items[10].Enabled = false;
                 cmScheduleReport.Enabled = false;
             } catch (System.Exception ex) {
                 MessageBox.Show(ex.Message, clsHelper.getTranslation("Error on Item Edit"), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -629,11 +629,23 @@ namespace SRS_Reporting_Services_Server {
         }
 
         private void cmDeleteScheduled_Click(object sender, System.EventArgs e) {
-            
+            try {
+                // The right-clicked row is the selected one; a group row stands for its first report row.
+                XtremeReportControl.ReportRow reportRow = dayControl.mcReport.SelectedRows[0];
+                GetReportRow(ref reportRow);
+                RemoveScheuleStatusItem(reportRow);
+                LoadExistingScheduleStatus();
+            } catch (System.Exception ex) {
+                MessageBox.Show(ex.Message, clsHelper.getTranslation("Error on delete scheduled report"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void cmRefreshStatus_Click(object sender, System.EventArgs e) {
-            
+            try {
+                LoadExistingScheduleStatus();
+            } catch (System.Exception ex) {
+                MessageBox.Show(ex.Message, clsHelper.getTranslation("Error on scheduled status display"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void cmClearStatus_Click(object sender, System.EventArgs e) {
@@ -644,6 +656,13 @@ namespace SRS_Reporting_Services_Server {
                 if (response == DialogResult.No) {
                     return;
                 }
+                // Every run goes, with the reports the runs stored.
+                foreach (System.Xml.XmlNode report in xmlStoredList.SelectNodes("//StoredList/Reports/Report[@Name]")) {
+                    RemoveStoredReport(report.Attributes.GetNamedItem("Name").Value);
+                }
+                xmlStoredList.DocumentElement.RemoveAll();
+                SaveStoredList();
+                LoadExistingScheduleStatus();
             } catch (System.Exception ex) {
                 MessageBox.Show(ex.Message, clsHelper.getTranslation("Error on clear scheduled report"), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }

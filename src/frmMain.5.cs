@@ -162,6 +162,8 @@ namespace SRS_Reporting_Services_Server
                 dayControl.mcDay.BeforeEditOperation += new AxXtremeCalendarControl._DCalendarControlEvents_BeforeEditOperationEventHandler(mcDay_BeforeEditOperation);
                 dayControl.mcDay.DblClick += new EventHandler(mcDay_DblClick);
                 dayControl.mcDay.ViewChanged += new EventHandler(mcDay_ViewChanged);
+                dayControl.mcReport.RowDblClick += new AxXtremeReportControl._DReportControlEvents_RowDblClickEventHandler(mcReport_RowDblClick);
+                dayControl.mcReport.RowRClick += new AxXtremeReportControl._DReportControlEvents_RowRClickEventHandler(mcReport_RowRClick);
                 ShowCaptionOnCalendar();
                 
                 tsSchedule.Dock = DockStyle.Top;

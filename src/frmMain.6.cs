@@ -616,23 +616,23 @@ namespace SRS_Reporting_Services_Server
 				cmScheduleReport.Enabled = false;
 				cmScheduleEdit.Enabled = false;
 				cmScheduleDelete.Enabled = false;
-				// Toolbar items 9, 10 and 11 follow new, edit and delete; reordering the toolbar
+				// Toolbar items 10, 11 and 12 follow new, edit and delete; reordering the toolbar
 				// breaks these indexes.
-				tsSchedule.Items[9].Enabled = false;
 				tsSchedule.Items[10].Enabled = false;
 				tsSchedule.Items[11].Enabled = false;
+				tsSchedule.Items[12].Enabled = false;
 
 				if (ItemFound) 
 				{
 					cmScheduleEdit.Enabled = true;
 					cmScheduleDelete.Enabled = true;
-					tsSchedule.Items[10].Enabled = true;
 					tsSchedule.Items[11].Enabled = true;
+					tsSchedule.Items[12].Enabled = true;
 				} 
 				else 
 				{
 					cmScheduleReport.Enabled = true;
-					tsSchedule.Items[9].Enabled = true;
+					tsSchedule.Items[10].Enabled = true;
 				}
 			}
 			catch (Exception re) 

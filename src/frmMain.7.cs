@@ -383,8 +383,40 @@ namespace SRS_Reporting_Services_Server
         {
             try
             {
-                // This only runs the scheduler check, so it throws whenever that check does.
+                // The scheduler check runs first, so this throws whenever that check does.
                 CheckSchedulerStatus();
+                // The run log (COMQSC FT=ST) fills the status grid: a row per report run and per run's global
+                // errors; a failed one is bold red and holds its errors as child records.
+                xmlStoredList = new XmlDocument();
+                xmlStoredList.LoadXml(GetScheduleStatus());
+                dayControl.mcReport.Records.DeleteAll();
+                foreach (XmlNode run in xmlStoredList.SelectNodes("//StoredList/Reports"))
+                {
+                    foreach (XmlNode report in run.SelectNodes("Report | Errors[Error]"))
+                    {
+                        ReportRecord record = dayControl.mcReport.Records.Add();
+                        record.AddItem(run.Attributes.GetNamedItem("Id").Value);
+                        record.AddItem(run.Attributes.GetNamedItem("Subject").Value.Replace("\r", "").Replace("\n", ""));
+                        ReportRecordItem item = record.AddItem(run.Attributes.GetNamedItem("DateTime").Value);
+                        SetDateItem(ref item);
+                        string description = report.Attributes.GetNamedItem("Description") == null ? "" : report.Attributes.GetNamedItem("Description").Value;
+                        record.AddItem(description);
+                        record.AddItem(report.Attributes.GetNamedItem("Name") == null ? "" : report.Attributes.GetNamedItem("Name").Value);
+                        XmlNodeList errors = report.SelectNodes("descendant-or-self::Errors/Error");
+                        record.AddItem(errors.Count == 0 ? sSucceded : sFailed);
+                        foreach (XmlNode error in errors)
+                        {
+                            ReportRecord child = record.Childs.Add();
+                            child.AddItem(description);
+                            child.AddItem(error.InnerText);
+                        }
+                        if (errors.Count > 0)
+                        {
+                            SetBoldRed(record);
+                        }
+                    }
+                }
+                dayControl.mcReport.Populate();
             }
             catch (Exception ex)
             {

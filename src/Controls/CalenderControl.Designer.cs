@@ -31,8 +31,10 @@ namespace SRS_Reporting_Services_Server.Controls
             this.axDockingPane1 = new AxXtremeDockingPane.AxDockingPane();
             this.mcDay = new AxXtremeCalendarControl.AxCalendarControl();
             this.RCpanel = new System.Windows.Forms.Panel();
+            this.mcReport = new AxXtremeReportControl.AxReportControl();
             ((System.ComponentModel.ISupportInitialize)(this.axDockingPane1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.mcDay)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.mcReport)).BeginInit();
             this.axDockingPane1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -55,10 +57,17 @@ namespace SRS_Reporting_Services_Server.Controls
             // 
             // RCpanel
             // 
+            this.RCpanel.Controls.Add(this.mcReport);
             this.RCpanel.Location = new System.Drawing.Point(0, 250);
             this.RCpanel.Name = "RCpanel";
             this.RCpanel.Size = new System.Drawing.Size(600, 150);
             this.RCpanel.TabIndex = 1;
+            // 
+            // mcReport
+            // 
+            this.mcReport.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.mcReport.Name = "mcReport";
+            this.mcReport.TabIndex = 0;
             // 
             // CalenderControl
             // 
@@ -70,6 +79,7 @@ namespace SRS_Reporting_Services_Server.Controls
             this.Size = new System.Drawing.Size(600, 400);
             ((System.ComponentModel.ISupportInitialize)(this.axDockingPane1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.mcDay)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.mcReport)).EndInit();
             this.axDockingPane1.ResumeLayout(false);
             this.ResumeLayout(false);
 
@@ -80,5 +90,6 @@ namespace SRS_Reporting_Services_Server.Controls
         public AxXtremeCalendarControl.AxCalendarControl mcDay;
         public AxXtremeDockingPane.AxDockingPane axDockingPane1;
         public System.Windows.Forms.Panel RCpanel;
+        public AxXtremeReportControl.AxReportControl mcReport;
     }
 }

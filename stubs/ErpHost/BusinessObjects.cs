@@ -133,6 +133,8 @@ namespace belmevelLIB
 
         byte[] ComGet(string fileType, string name, XmlNode query)
         {
+            // an empty menu name asks for the operator's menu; "reportmenu" by name is the host's standard SRS menu
+            bool standardMenu = fileType == "MF" && name.Equals("reportmenu", StringComparison.OrdinalIgnoreCase);
             if (name == "") { name = DefaultName(fileType); }
             switch (fileType)
             {
@@ -153,7 +155,7 @@ namespace belmevelLIB
             }
             string[] kind;
             if (!kinds.TryGetValue(fileType, out kind)) { throw new Exception("COMGET does not know the file type '" + fileType + "'."); }
-            string file = Resolve(Dir(kind[0]), name, kind[1]);
+            string file = standardMenu ? Locate(Dir(kind[0]), name, kind[1]) : Resolve(Dir(kind[0]), name, kind[1]);
             if (file == null && fileType == "PR") { return Text("<OperatorPreferences/>"); }
             if (file == null && fileType == "RO") { return Text("<ReportingServicesOptions/>"); }
             return File.ReadAllBytes(Required(file, "The " + fileType + " file '" + name + "'"));

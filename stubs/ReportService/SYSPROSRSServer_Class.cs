@@ -140,6 +140,9 @@ namespace SYSPROSRSServer
                     name = ((XmlElement)request.SelectSingleNode("//Control")).GetAttribute("Template");
                 name = BaseName(name);
                 string path = FindTemplate(name);
+                // a new report starts as an empty template of its name
+                if (path == null && document == null && Text(request, "/DesignReport/IsNewReport") == "True")
+                    File.WriteAllText(path = Path.Combine(serviceFolder, "Templates", name + ".rpt"), "<ReportTemplate/>");
                 if (path == null)
                 {
                     reply.ErrorMessage = "The template '" + name + "' was not found on the report server.";

@@ -30,6 +30,7 @@ namespace XtremeCalendarControl
         internal readonly string file;
         internal readonly List<CalendarEvent> events = new List<CalendarEvent>();
         internal int nextId = 1;
+        internal Action changed;                                       // the calendar control showing it repopulates (added or deleted event)
         static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
 
         internal CalendarDataProvider(string file) { this.file = file; }   // the path as the program gives it
@@ -128,12 +129,14 @@ namespace XtremeCalendarControl
             if (ev.Id <= 0 || events.Exists(e => e.Id == ev.Id)) ev.Id = nextId++;
             events.Add(ev.Copy());
             nextId = Math.Max(nextId, ev.Id + 1);
+            changed?.Invoke();
         }
         public void DeleteEvent(CalendarEvent ev)
         {
             if (ev == null) return;
             events.RemoveAll(e => e.Id == ev.Id);
             foreach (CalendarEvent e in events) e.pattern?.exceptions.RemoveAll(x => x.Id == ev.Id);
+            changed?.Invoke();
         }
         public CalendarEvent GetEvent(int id) => events.Find(e => e.Id == id);
         public CalendarEvents GetAllEventsRaw() => new CalendarEvents(events);              // return value unused
@@ -322,21 +325,20 @@ namespace AxXtremeCalendarControl
 {
     using XtremeCalendarControl;
 
-    /// <summary>Month calendar; attached to a calendar control it shows the day picked here and marks days with events.</summary>
+    /// <summary>Month calendar, drawn here (Mono's MonthCalendar draws no days). The arrows change the month; attached to a
+    /// calendar control, a day click shows that day, a click left of a week shows that week and a click on the title shows the
+    /// month, the days the calendar shows are marked and days with events are bold.</summary>
     public class AxDatePicker : Control, ISupportInitialize
     {
-        readonly MonthCalendar month = new MonthCalendar { MaxSelectionCount = 1, Dock = DockStyle.Fill };
         AxCalendarControl calendar;
-        bool syncing;
+        DateTime month = DateTime.Today, selected = DateTime.Today;
+        DateTime[] bolded = new DateTime[0];
+        Font bold;
+        const int TitleH = 22, RowH = 18, WeekW = 22;
 
         public AxDatePicker()
         {
-            Controls.Add(month);
-            month.DateChanged += (s, e) =>
-            {
-                if (calendar != null && !syncing) calendar.ShowDate(e.Start);
-                SelectionChanged?.Invoke(this, EventArgs.Empty);
-            };
+            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true);
         }
         public void BeginInit() { }
         public void EndInit() { }
@@ -345,22 +347,80 @@ namespace AxXtremeCalendarControl
         {
             this.calendar = calendar as AxCalendarControl;
             if (this.calendar == null) return;
-            this.calendar.AnchorChanged += () => { syncing = true; try { month.SetDate(this.calendar.anchor); } finally { syncing = false; } };
+            this.calendar.AnchorChanged += () => { selected = this.calendar.anchor; month = selected; RedrawControl(); };
+            this.calendar.ViewChanged += (s, e) => Invalidate();
+            this.calendar.PrePopulate += (s, e) => RedrawControl();
             RedrawControl();
         }
-        public void Select(DateTime date) { month.SetDate(date); }   // new overload next to Control.Select()
+        public void Select(DateTime date) { selected = month = date.Date; Invalidate(); }   // new overload next to Control.Select()
         public void RedrawControl()
         {
-            if (calendar != null)
-            {
-                DateTime d = month.SelectionStart;
-                month.BoldedDates = calendar.DataProvider.Occurrences(d.AddMonths(-3), d.AddMonths(3)).Select(e => e.StartTime.Date).Distinct().ToArray();
-            }
-            month.Invalidate();
+            if (calendar != null) bolded = calendar.DataProvider.Occurrences(First, First.AddDays(42)).Select(e => e.StartTime.Date).Distinct().ToArray();
+            Invalidate();
         }
         public bool ShowNoneButton { get; set; }
         public string TextTodayButton { get; set; }
         public event EventHandler SelectionChanged;
+
+        DateTime First
+        {
+            get
+            {
+                DateTime f = new DateTime(month.Year, month.Month, 1);
+                return f.AddDays(-(((int)f.DayOfWeek - (int)CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek + 7) % 7));
+            }
+        }
+        int CellW => Math.Max(12, (Width - WeekW) / 7);
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            Graphics g = e.Graphics;
+            g.Clear(SystemColors.Window);
+            bold = bold ?? new Font(Font, FontStyle.Bold);
+            var title = new Rectangle(0, 0, WeekW + 7 * CellW, TitleH);
+            g.FillRectangle(SystemBrushes.ActiveCaption, title);
+            TextRenderer.DrawText(g, "<", Font, new Rectangle(0, 0, WeekW, TitleH), SystemColors.ActiveCaptionText);
+            TextRenderer.DrawText(g, month.ToString("Y", CultureInfo.CurrentCulture), bold, title, SystemColors.ActiveCaptionText);
+            TextRenderer.DrawText(g, ">", Font, new Rectangle(title.Right - WeekW, 0, WeekW, TitleH), SystemColors.ActiveCaptionText);
+            List<DateTime> shown = calendar == null ? new List<DateTime> { selected } : calendar.Days();
+            for (int i = 0; i < 49; i++)
+            {
+                DateTime d = First.AddDays(i - 7);
+                var cell = new Rectangle(WeekW + i % 7 * CellW, TitleH + i / 7 * RowH, CellW, RowH);
+                if (i < 7) { TextRenderer.DrawText(g, CultureInfo.CurrentCulture.DateTimeFormat.ShortestDayNames[(int)d.DayOfWeek], Font, cell, SystemColors.GrayText); continue; }
+                if (i % 7 == 0)
+                    TextRenderer.DrawText(g, CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(d, CalendarWeekRule.FirstDay, CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek).ToString(CultureInfo.CurrentCulture),
+                        Font, new Rectangle(0, cell.Y, WeekW, RowH), SystemColors.GrayText);
+                bool mark = shown.Contains(d) && (calendar == null || calendar.ViewType != CalendarViewType.xtpCalendarMonthView || d.Month == calendar.anchor.Month);
+                if (mark) g.FillRectangle(SystemBrushes.Highlight, cell);
+                if (d == DateTime.Today) g.DrawRectangle(Pens.Red, cell.X, cell.Y, cell.Width - 1, cell.Height - 1);
+                TextRenderer.DrawText(g, d.Day.ToString(CultureInfo.CurrentCulture), bolded.Contains(d) ? bold : Font, cell,
+                    mark ? SystemColors.HighlightText : d.Month == month.Month ? SystemColors.WindowText : SystemColors.GrayText);
+            }
+            TextRenderer.DrawText(g, (TextTodayButton ?? "Today") + ": " + DateTime.Today.ToShortDateString(), bold,
+                new Point(4, TitleH + 7 * RowH + 6), SystemColors.WindowText);
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            int row = (e.Y - TitleH) / RowH, col = e.X < WeekW ? -1 : (e.X - WeekW) / CellW;
+            CalendarViewType view = CalendarViewType.xtpCalendarDayView;
+            DateTime date;
+            if (e.Y < TitleH)
+            {
+                if (e.X < WeekW || e.X >= 7 * CellW) { month = month.AddMonths(e.X < WeekW ? -1 : 1); RedrawControl(); return; }
+                date = new DateTime(month.Year, month.Month, 1); view = CalendarViewType.xtpCalendarMonthView;
+            }
+            else if (row >= 1 && row <= 6 && col < 7) { date = First.AddDays((row - 1) * 7 + Math.Max(col, 0)); if (col < 0) view = CalendarViewType.xtpCalendarWeekView; }
+            else if (row == 7) date = DateTime.Today;
+            else return;
+            selected = date;
+            if (calendar != null) { calendar.ViewType = view; calendar.ShowDate(date); }
+            month = date;
+            RedrawControl();
+            SelectionChanged?.Invoke(this, EventArgs.Empty);
+        }
     }
 
     /// <summary>Never named in the source: it is the type the builder gives to the missing
@@ -416,7 +476,7 @@ namespace AxXtremeCalendarControl
                 int i = part.IndexOf('=');
                 if (i > 0 && part.Substring(0, i).Trim().Equals("Data Source", StringComparison.OrdinalIgnoreCase)) file = part.Substring(i + 1).Trim();
             }
-            provider = new CalendarDataProvider(string.IsNullOrEmpty(file) ? null : file);
+            provider = new CalendarDataProvider(string.IsNullOrEmpty(file) ? null : file) { changed = Populate };
             shown.Clear();
             Invalidate();
         }
@@ -458,7 +518,7 @@ namespace AxXtremeCalendarControl
         internal void ShowDate(DateTime date)
         {
             anchor = date.Date;
-            if (selBegin.Date != anchor) { selBegin = anchor + selBegin.TimeOfDay; selEnd = selBegin.AddMinutes(MonthView ? 1440 : timeScale); }
+            if (selBegin.Date != anchor) { selBegin = anchor + (MonthView ? TimeSpan.Zero : selBegin.TimeOfDay); selEnd = selBegin.AddMinutes(MonthView ? 1440 : timeScale); }
             Populate();
             ViewChanged?.Invoke(this, EventArgs.Empty);
             AnchorChanged?.Invoke();

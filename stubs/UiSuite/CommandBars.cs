@@ -242,6 +242,8 @@ namespace AxXtremeCommandBars
             Size s = host != null ? host.ClientSize : Size.Empty;
             left = 0;
             top = barsHeight;
+            // a menu strip of the form itself (a window of its own at the top) is left out as well
+            if (host != null) foreach (Control c in host.Controls) if (c is MenuStrip && c.Dock == DockStyle.Top) top += c.Height;
             right = s.Width;
             bottom = Math.Max(top, s.Height - (statusStrip != null && statusBar.Visible ? statusStrip.Height : 0));
         }

@@ -174,6 +174,7 @@ namespace XtremeReportControl
 
         public ReportColumn Add(int itemIndex, string caption, int width, bool resizable)
         {
+            width = Math.Max(width, 1);   // a column keeps some width (the code may size it from a control not laid out yet)
             ReportColumn c = new ReportColumn { owner = owner, itemIndex = itemIndex, caption = caption ?? "", width = width, initialWidth = width, Resizable = resizable };
             list.Add(c);
             owner?.ColumnsChanged();

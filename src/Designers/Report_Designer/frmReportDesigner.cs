@@ -178,7 +178,10 @@ namespace SRS_Reporting_Services_Server.Designers.Report_Designer {
                     LoadTheReport();
                 }
                 SetupForm();
-                UpdateStatusBar();
+                // Only browse-all mode builds the tree the status bar counts.
+                if (ShowAllReports) {
+                    UpdateStatusBar();
+                }
                 // Operators without maintain rights lose the design entries: they are disabled in
                 // translateFormItems and hidden here.
                 if (clsHelper.allowedToMaintainReport == false) {
