@@ -81,6 +81,7 @@ namespace SRS_Reporting_Services_Server
                 ReportOptions.AppendLine("<ExportOptions>");
                 ReportOptions.AppendLine("<ExportRequired>" + clsModule.OutExport.ToString() + "</ExportRequired>");
                 ReportOptions.AppendLine("<ExportAs><![CDATA[" + ExportType.ToString() + "]]></ExportAs>");
+                ReportOptions.AppendLine("<ExportPath><![CDATA[" + ExportPath + "]]></ExportPath>");
                 ReportOptions.AppendLine("</ExportOptions>");
 
 
