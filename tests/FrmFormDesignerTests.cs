@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.ComponentModel.Design;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -127,6 +129,21 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.NotNull(stored.SelectSingleNode("//ComboBox[@Name='cboPrintTotals']"));
             Assert.Empty(messageBoxes);
             saveFor.Dispose();
+        }
+
+        // A Location set as the property grid sets it is one undo step: Undo puts it back, Redo again.
+        [Fact]
+        public void UndoAndRedoRevertAndReapplyALocationChange()
+        {
+            OpenDesigner("fdundo");
+            var host = (IDesignerHost)Member(designer, "host");
+            var label = (Control)host.Container.Components["lblcboPrintTotals"];
+            TypeDescriptor.GetProperties(label)["Location"].SetValue(label, new Point(30, 40));
+            Call(designer, "UndoAction");
+            Assert.Equal(new Point(8, 16), label.Location);
+            Call(designer, "RedoAction");
+            Assert.Equal(new Point(30, 40), label.Location);
+            Assert.Empty(messageBoxes);
         }
     }
 }

@@ -507,6 +507,7 @@ namespace SRS_Reporting_Services_Server.Designers.FormDesigner
 				nameCreationService = new NameCreationService();
 				
 				host.AddService( typeof( System.ComponentModel.Design.Serialization.INameCreationService), nameCreationService );
+				host.AddService( typeof( System.ComponentModel.Design.ITypeResolutionService), new TypeResolutionService());
 
 				// Adding the Menu Command Service
 				menuCommandService = new MenuCommandServiceImpl(serviceContainer);
