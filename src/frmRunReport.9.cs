@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using System.Globalization;
 using System.IO;
 using System.Text;
@@ -287,33 +286,22 @@ namespace SRS_Reporting_Services_Server
 
         /// <summary>
         /// The QueryOptions of a workflow data file: a FilterType and a FilterValue element per
-        /// column of the given tables (each column once), for UpdateXMLOutFromXMLIn to fill.
+        /// column of the given tables (each column once, as clsHelper.GetXsdFromTableNames lists
+        /// them), for UpdateXMLOutFromXMLIn to fill.
         /// </summary>
         private string GetXmlFromTableNames(List<string> TableNames, string ConnectionString)
         {
             try
             {
+                XmlDocument xsd = new XmlDocument();
+                xsd.LoadXml(clsHelper.GetXsdFromTableNames(TableNames, ConnectionString));
                 StringBuilder sb = new StringBuilder();
-                HashSet<string> columns = new HashSet<string>();
                 sb.Append("<QueryOptions>");
-                using (SqlConnection connection = new SqlConnection(ConnectionString))
+                foreach (XmlNode element in xsd.DocumentElement.ChildNodes)
                 {
-                    connection.Open();
-                    foreach (string table in TableNames)
-                    {
-                        SqlCommand command = new SqlCommand("SELECT COLUMN_NAME FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = @TableName ORDER BY ORDINAL_POSITION", connection);
-                        command.Parameters.AddWithValue("@TableName", table);
-                        using (SqlDataReader reader = command.ExecuteReader())
-                        {
-                            while (reader.Read())
-                            {
-                                string column = reader.GetString(0);
-                                if (!columns.Add(column)) { continue; }
-                                sb.Append("<" + column + "FilterType></" + column + "FilterType>");
-                                sb.Append("<" + column + "FilterValue></" + column + "FilterValue>");
-                            }
-                        }
-                    }
+                    string column = element.Attributes.GetNamedItem("name").Value;
+                    sb.Append("<" + column + "FilterType></" + column + "FilterType>");
+                    sb.Append("<" + column + "FilterValue></" + column + "FilterValue>");
                 }
                 sb.Append("</QueryOptions>");
                 return sb.ToString();
