@@ -1,7 +1,5 @@
-// Stand-in for outside namespaces the program only imports (`using`) and never uses:
-// SrsSecurity, BELMEVELMapi, SCHEDULER, sysproreportingservices, TrialBalanceApplication,
-// BELMEVELReportingInstance.ControlUtility. A namespace exists in a referenced assembly only
-// through a type, hence one internal marker each.
+// Stand-in for outside namespaces the program only imports (`using`) and never uses (below).
+// A namespace exists in a referenced assembly only through a type, hence one internal marker each.
 namespace SrsSecurity { internal static class NamespaceMarker { } }
 namespace BELMEVELMapi { internal static class NamespaceMarker { } }
 namespace SCHEDULER { internal static class NamespaceMarker { } }

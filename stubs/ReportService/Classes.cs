@@ -1,5 +1,5 @@
 // Stand-in for the outside report service's data classes (BELMEVELReportingService.Classes): the schedule
-// entries and the design-request reply exchanged with SYSPROSRSServer.SYSPROSRSServer_Class.
+// entries and the design-request reply exchanged with the report service's client.
 using System.Collections.Generic;
 
 namespace BELMEVELReportingService.Classes

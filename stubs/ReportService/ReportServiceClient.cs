@@ -1,4 +1,4 @@
-// Stand-in for the outside report service and its client (SYSPROSRSServer.SYSPROSRSServer_Class).
+// Stand-in for the outside report service and its client.
 // The service address (the input XML's SRSOptimization/SRSServiceAddress) names a folder on this machine
 // where the service keeps its files:
 //   <address>/Templates  report templates (<name>.rpt) and DocumentConfiguration.xml (document templates);
