@@ -15,8 +15,6 @@ namespace BELMEVELCrystalGuiClient.Forms
         private readonly Button btnOK = new Button { Text = "&OK", DialogResult = DialogResult.OK, Width = 80 };
         private readonly Button btnCancel = new Button { Text = "&Cancel", DialogResult = DialogResult.Cancel, Width = 80 };
 
-        public BrowseForm() : this(null, null) { }
-
         public BrowseForm(ClientParameterField field, ParameterQueryResultList results)
         {
             Field = field;

@@ -11,7 +11,7 @@ namespace BELMEVELCrystalGuiClient.Classes
     public class ClientParameterField
     {
         public ParameterQueryInfo QueryInfo;                 // set for a dynamic parameter (its values come from a query)
-        public string Name, PromptText, ValueType = "String", DefaultValue, TemplateName, CompanyId;
+        public string Name, PromptText, ValueType = "String", DefaultValue, TemplateName;
         public List<ParameterQueryResult> DefaultValues = new List<ParameterQueryResult>();   // fixed pick list
         public Control ValueControl;                         // the editor GuiGeneratorHelper made for it
         public QueryEventHandler QueryEvent;                 // raised by the browse button of a dynamic parameter
@@ -39,7 +39,6 @@ namespace BELMEVELCrystalGuiClient.Classes
     {
         public string ParameterName, DatabaseName, SchemaName, TableName, ColumnKeyName, TableNameDescription, ColumnDescriptionName, DescriptionLinkColumnName, HierarchicalLinkColumnNameListString, WhereClause;
         public int RecordLimit = 10000;
-        public List<string> HierarchicalLinkColumnNames = new List<string>();   // HierarchicalLinkColumnNameListString split on ';'
     }
 
     public class ClientParameterValue { public string Name, ValueType, Value; }

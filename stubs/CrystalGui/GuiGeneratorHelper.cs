@@ -51,7 +51,6 @@ namespace BELMEVELCrystalGuiClient
         {
             foreach (ClientParameterField field in f)
             {
-                field.CompanyId = c;
                 field.QueryEvent = h;
             }
         }
@@ -160,12 +159,7 @@ namespace BELMEVELCrystalGuiClient
             return true;
         }
 
-        /// <summary>Splits HierarchicalLinkColumnNameListString (';' separated) into HierarchicalLinkColumnNames.</summary>
-        public static void SetHierarchicalLinkColumnNames(ParameterQueryInfo i)
-        {
-            i.HierarchicalLinkColumnNames = new List<string>();
-            foreach (string name in (i.HierarchicalLinkColumnNameListString ?? "").Split(';'))
-                if (name.Trim().Length > 0) i.HierarchicalLinkColumnNames.Add(name.Trim());
-        }
+        /// <summary>The split list of HierarchicalLinkColumnNameListString is read by nothing here: nothing to do.</summary>
+        public static void SetHierarchicalLinkColumnNames(ParameterQueryInfo i) { }
     }
 }

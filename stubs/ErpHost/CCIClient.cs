@@ -1,10 +1,8 @@
 // Stand-in for the ERP host's COM client (a whole host program that cannot be had here).
 // It answers the business-object envelopes itself, from the files of the host's data folder
 // (BusinessObjects.cs); the sample company ships in Data/ and is copied to <program>/ErpHostData.
-// CONTRACT (fixed; clsHelper calls exactly these members):
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.IO;
 using System.Text;
 
@@ -18,12 +16,10 @@ namespace belmevelLIB
         readonly BusinessObjects host;
         Dictionary<string, string> translation;
 
-        // Data folder: the program's appSettings key "ErpHostDataFolder" (relative to the program folder), else <program folder>/ErpHostData.
+        // Data folder: <program folder>/ErpHostData.
         public CCIClient()
         {
-            string setting = ConfigurationManager.AppSettings["ErpHostDataFolder"];
-            string baseDir = AppDomain.CurrentDomain.BaseDirectory;
-            host = new BusinessObjects(string.IsNullOrEmpty(setting) ? Path.Combine(baseDir, "ErpHostData") : Path.GetFullPath(Path.Combine(baseDir, setting)));
+            host = new BusinessObjects(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ErpHostData"));
         }
 
         // Logs on; returns the session id.

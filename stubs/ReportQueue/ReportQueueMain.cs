@@ -1,4 +1,4 @@
-// Stand-in for the outside report-queue control (SYSPROMA_ReportQueue.ReportQueueMain): lists the report service's
+// Stand-in for the outside report-queue control: lists the report service's
 // queue, i.e. the report requests in <service address>/Output (see the ReportService stand-in), for the operator given.
 using System;
 using System.IO;
@@ -11,17 +11,12 @@ namespace SYSPROMA_ReportQueue
     public class ReportQueueMain : UserControl
     {
         private readonly ListView list = new ListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true, Name = "lvReportQueue" };
-        private readonly Label status = new Label { Dock = DockStyle.Bottom, Height = 20 };
         private string outputFolder, operatorCode;
 
         public ReportQueueMain()
         {
             foreach (string column in new[] { "Received", "Report", "Description", "Company", "Schedule", "Request file" }) list.Columns.Add(column, 110);
-            Button refresh = new Button { Text = "Refresh", Dock = DockStyle.Top, Height = 25 };
-            refresh.Click += (s, e) => LoadQueue();
             Controls.Add(list);
-            Controls.Add(refresh);
-            Controls.Add(status);
         }
 
         /// <summary>a: the service address; b: "&lt;OperCodeToUse&gt;;&lt;companyId&gt;;&lt;operatorCode&gt;".</summary>
@@ -43,11 +38,7 @@ namespace SYSPROMA_ReportQueue
         private void LoadQueue()
         {
             list.Items.Clear();
-            if (outputFolder == null || !Directory.Exists(outputFolder))
-            {
-                status.Text = "The report service's queue (" + outputFolder + ") cannot be reached.";
-                return;
-            }
+            if (outputFolder == null || !Directory.Exists(outputFolder)) return;
             string[] files = Directory.GetFiles(outputFolder, "*.xml");
             Array.Sort(files);
             foreach (string file in files)
@@ -59,7 +50,6 @@ namespace SYSPROMA_ReportQueue
                 list.Items.Add(new ListViewItem(new[] { Text(request, "Received"), Text(request, "ReportID"), Text(request, "ReportDescription"),
                     Text(request, "Company"), Text(request, "ScheduleId"), Path.GetFileName(file) }));
             }
-            status.Text = list.Items.Count + " request(s) for operator " + operatorCode + ".";
         }
 
         private static string Text(XmlDocument request, string name)

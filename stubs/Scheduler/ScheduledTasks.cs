@@ -1,10 +1,9 @@
 // Stand-in for the outside Windows Task Scheduler library (BELMEVELScheduler). Tasks are kept as XML files,
 // one per task name, in %ProgramData%/BELMEVEL/Scheduler/Tasks (Environment.SpecialFolder.CommonApplicationData),
-// and opened again by name with their settings, triggers and comment. Nothing is started by this stand-in.
+// and opened again by name with their comment. Nothing is started by this stand-in.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.Globalization;
 using System.IO;
 using System.Xml;
 
@@ -27,16 +26,7 @@ namespace BELMEVELScheduler
             if (!File.Exists(path)) return null;
             XmlDocument doc = new XmlDocument();
             doc.Load(path);
-            XmlElement root = doc.DocumentElement;
-            Task task = new Task
-            {
-                Name = n, ApplicationName = root.GetAttribute("ApplicationName"), Parameters = root.GetAttribute("Parameters"),
-                Comment = root.GetAttribute("Comment"), Creator = root.GetAttribute("Creator"), WorkingDirectory = root.GetAttribute("WorkingDirectory"),
-                Hidden = root.GetAttribute("Hidden") == "True", AccountName = root.GetAttribute("AccountName"),
-                Priority = (ProcessPriorityClass)Enum.Parse(typeof(ProcessPriorityClass), root.GetAttribute("Priority"))
-            };
-            foreach (XmlElement t in root.SelectNodes("Trigger")) task.Triggers.Add(Trigger.Read(t));
-            return task;
+            return new Task { Name = n, Comment = doc.DocumentElement.GetAttribute("Comment") };
         }
     }
 
@@ -94,26 +84,6 @@ namespace BELMEVELScheduler
         }
 
         protected abstract void WriteMore(XmlElement e);
-
-        internal static Trigger Read(XmlElement e)
-        {
-            short h = short.Parse(e.GetAttribute("Hour")), m = short.Parse(e.GetAttribute("Minutes"));
-            Trigger t;
-            switch (e.GetAttribute("Type"))
-            {
-                case "RunOnceTrigger": t = new RunOnceTrigger(DateTime.Parse(e.GetAttribute("StartDate"), CultureInfo.InvariantCulture)); break;
-                case "DailyTrigger": t = new DailyTrigger(h, m, short.Parse(e.GetAttribute("DaysInterval"))); break;
-                case "WeeklyTrigger": t = new WeeklyTrigger(h, m, Flags<DaysOfTheWeek>(e, "WeekDays"), short.Parse(e.GetAttribute("WeeksInterval"))); break;
-                case "MonthlyTrigger":
-                    t = new MonthlyTrigger(h, m, Array.ConvertAll(e.GetAttribute("Days").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries), int.Parse), Flags<MonthsOfTheYear>(e, "Months"));
-                    break;
-                default: t = new MonthlyDOWTrigger(h, m, Flags<DaysOfTheWeek>(e, "WeekDays"), Flags<WhichWeek>(e, "WhichWeek"), Flags<MonthsOfTheYear>(e, "Months")); break;
-            }
-            if (e.HasAttribute("EndDate")) t.EndDate = DateTime.Parse(e.GetAttribute("EndDate"), CultureInfo.InvariantCulture);
-            return t;
-        }
-
-        private static T Flags<T>(XmlElement e, string name) { return (T)Enum.Parse(typeof(T), e.GetAttribute(name)); }
     }
 
     public class RunOnceTrigger : Trigger

@@ -298,7 +298,7 @@ namespace XtremeCalendarControl
     public class CalendarViewDay { public DateTime Date { get; internal set; } }     // (free name)
     public class CalendarViewEvent { public CalendarEvent Event { get; internal set; } }  // (free name)
 
-    public enum CalendarEventBusyStatus { xtpCalendarBusyStatusFree = 0, xtremeCalendarEventBusyStatusFree = 0, xtpCalendarBusyStatusBusy = 2, xtremeCalendarEventBusyStatusBusy = 2 }
+    public enum CalendarEventBusyStatus { xtremeCalendarEventBusyStatusFree = 0, xtpCalendarBusyStatusBusy = 2, xtremeCalendarEventBusyStatusBusy = 2 }
     public enum CalendarEventRecurrenceState { xtremeCalendarRecurrenceNotRecurring = 0, xtpCalendarRecurrenceMaster = 1, xtpCalendarRecurrenceOccurrence = 2, xtpCalendarRecurrenceException = 3 }
     public enum CalendarHitTestCode { xtpCalendarHitTestUnknown = 0, xtpCalendarHitTestDayArea = 1, xtpCalendarHitTestEventArea = 2 }
     public enum CalendarPatternEnd { xtpCalendarPatternEndDate = 0, xtpCalendarPatternEndNoDate = 2, xtremeCalendarEndNoDate = 2 }

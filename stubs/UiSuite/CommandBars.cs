@@ -88,28 +88,20 @@ namespace XtremeCommandBars
         internal readonly CommandBar bar;
         internal readonly ToolStripItem item;
         private bool beginGroup, enabled = true;
-        private int iconId;
         private XTPButtonStyle? style;
 
         internal CommandBarControl(CommandBar bar, ToolStripItem item)
         {
             this.bar = bar;
             this.item = item;
-            ApplyLook();
+            item.DisplayStyle = ToolStripItemDisplayStyle.Text;   // no icons are fed: captions only
         }
         public int Id { get; set; }
         public bool BeginGroup { get => beginGroup; set { beginGroup = value; bar.Rebuild(); } }
         public bool Enabled { get => enabled; set { enabled = value; item.Enabled = value; } }
-        public int IconId { get => iconId; set { iconId = value; ApplyLook(); } }
+        public int IconId { get; set; }
         public string TooltipText { get => item.ToolTipText; set => item.ToolTipText = value; }
-        public XTPButtonStyle Style { get => style ?? bar.DefaultButtonStyle; set { style = value; ApplyLook(); } }
-
-        internal void ApplyLook()
-        {
-            Image img = bar.owner.IconImage(iconId);
-            item.Image = img;
-            item.DisplayStyle = img == null || Style == XTPButtonStyle.xtpButtonCaption ? ToolStripItemDisplayStyle.Text : ToolStripItemDisplayStyle.ImageAndText;
-        }
+        public XTPButtonStyle Style { get => style ?? bar.DefaultButtonStyle; set => style = value; }
     }
     public class CommandBarButton : CommandBarControl
     {
@@ -175,13 +167,9 @@ namespace XtremeCommandBars
     public class ToolTipContext { public XTPToolTipStyle Style { get; set; } }   // (free name)
     public interface ImageManagerIcons { }
 
-    /// <summary>The icons of an image manager (icon id to picture); one object serves all four ImageManagerIcons casts.</summary>
+    /// <summary>The icons of an image manager (none are fed); one object serves all four ImageManagerIcons casts.</summary>
     internal class ImageManagerIconsImpl : ImageManagerIcons, XtremeReportControl.ImageManagerIcons,
-        XtremePropertyGrid.ImageManagerIcons, XtremeShortcutBar.ImageManagerIcons
-    {
-        internal readonly Dictionary<int, Image> images = new Dictionary<int, Image>();
-        internal Image Get(int id) => images.TryGetValue(id, out Image img) ? img : null;
-    }
+        XtremePropertyGrid.ImageManagerIcons, XtremeShortcutBar.ImageManagerIcons { }
 
     public enum XTPBarPosition { xtpBarTop = 0 }
     public enum XTPButtonStyle { xtpButtonCaption = 2, xtpButtonIconAndCaption = 3 }
@@ -260,8 +248,6 @@ namespace AxXtremeCommandBars
             base.Refresh();
             Relayout();
         }
-
-        internal Image IconImage(int id) => (icons as ImageManagerIconsImpl)?.Get(id);
 
         internal void RaiseExecute(CommandBarControl control)
         {

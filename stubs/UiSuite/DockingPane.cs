@@ -52,7 +52,7 @@ namespace XtremeDockingPane
         }
         internal static bool Horizontal(DockingDirection d) => d == DockingDirection.DockLeftOf || d == DockingDirection.DockRightOf;
         internal DockStyle DockStyle => dir == DockingDirection.DockLeftOf ? DockStyle.Left : dir == DockingDirection.DockRightOf ? DockStyle.Right
-            : dir == DockingDirection.DockTopOf ? DockStyle.Top : DockStyle.Bottom;
+            : DockStyle.Bottom;
 
         public int Id { get; }
         public int Handle                                             // set to someControl.Handle.ToInt32()
@@ -108,7 +108,7 @@ namespace XtremeDockingPane
     }
     public enum DockingDirection
     {
-        DockLeftOf = 0, DockRightOf = 1, DockTopOf = 2, DockBottomOf = 3,
+        DockLeftOf = 0, DockRightOf = 1, DockBottomOf = 3,
         DockingDirectionLeft = 0, DockingDirectionRight = 1, DockingDirectionBottom = 3,
         xtpPaneDockLeft = 0, xtpPaneDockRight = 1, xtpPaneDockBottom = 3,
     }

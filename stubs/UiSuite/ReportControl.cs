@@ -725,12 +725,6 @@ namespace AxXtremeReportControl
                 ControlPaint.DrawCheckBox(g, new Rectangle(x, r.Y + (r.Height - 13) / 2, 13, 13), item.Checked ? ButtonState.Checked | ButtonState.Flat : ButtonState.Flat);
                 x += 16;
             }
-            Image img = item.Icon >= 0 ? (Icons as XtremeCommandBars.ImageManagerIconsImpl)?.Get(item.Icon) : null;
-            if (img != null)
-            {
-                g.DrawImage(img, x, r.Y + (r.Height - 16) / 2, 16, 16);
-                x += 18;
-            }
             TextRenderer.DrawText(g, item.Text, item.Bold ? BoldFont : Font, new Rectangle(x, r.Y, Math.Max(0, r.Right - x - 3), r.Height), fore, TextFlags(alignment));
         }
 
