@@ -309,7 +309,7 @@ namespace XtremeCalendarControl
         xtpCalendarRecurrenceYearly = 5, xtremeCalendarRecurrenceYearly = 5,
         xtpCalendarRecurrenceYearNth = 6, xtremeCalendarRecurrenceYearlyNth = 6,
     }
-    public enum CalendarTheme { xtpCalendarThemeOffice2010 = 4 }          // no member named in code; value 4 must exist
+    public enum CalendarTheme { }          // only cast from an integer (SRSCodeJockThemescs): no member needed
     public enum CalendarViewType { xtpCalendarDayView = 0, xtpCalendarWorkWeekView = 1, xtpCalendarWeekView = 2, xtpCalendarMonthView = 3, xtpCalendarTimeLineView = 4 }
     [Flags] public enum CalendarWeekDay
     {

@@ -181,7 +181,7 @@ namespace XtremeCommandBars
     }
     [Flags] public enum XTPToolBarFlags { xtpFlagStretched = 0x10, xtpFlagHideWrap = 0x4 }
     public enum XTPToolTipStyle { xtpToolTipLuna = 2, xtpToolTipOffice2007 = 4 }
-    public enum XTPVisualTheme { xtpThemeOffice2007 = 5 }   // no member named in code; value 5 must exist
+    public enum XTPVisualTheme { }   // only cast from an integer (SRSCodeJockThemescs): no member needed
 }
 
 namespace AxXtremeCommandBars

@@ -431,7 +431,7 @@ namespace XtremePropertyGrid
         pgiListHasEdit = 5,
     }
     [Flags] public enum PropertyItemEditStyle { xtpEditStyleMultiline = 4, xtpEditStyleVScroll = 0x200000 }
-    public enum XTPPropertyGridVisualTheme { xtpGridThemeOffice2007 = 8 }   // value 8 must exist (SRSCodeJockThemescs)
+    public enum XTPPropertyGridVisualTheme { xtpGridThemeOffice2007 = 8 }   // also cast from an integer (SRSCodeJockThemescs)
 }
 
 namespace AxXtremePropertyGrid

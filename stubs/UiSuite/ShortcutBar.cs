@@ -24,7 +24,7 @@ namespace XtremeShortcutBar
         internal Button button;
     }
     public interface ImageManagerIcons { }
-    public enum XTPShortcutBarPaintTheme { xtpShortcutThemeOffice2007 = 3 }   // no member named in code; value 3 must exist
+    public enum XTPShortcutBarPaintTheme { }   // only cast from an integer (SRSCodeJockThemescs): no member needed
 }
 
 namespace AxXtremeShortcutBar
@@ -91,7 +91,7 @@ namespace AxXtremeShortcutBar
 // ======================================= XtremeTaskPanel ===================================
 namespace XtremeTaskPanel
 {
-    public enum XTPTaskPanelVisualTheme { xtpTaskPanelThemeOffice2007 = 13 }   // no member named; value 13 must exist
+    public enum XTPTaskPanelVisualTheme { }   // only cast from an integer (SRSCodeJockThemescs): no member needed
 }
 
 
