@@ -103,7 +103,7 @@ namespace belmevelLIB
                     case "COMSSC": return ComSsc(method, Node(request, "FunctionData/FunctionParameterXmlIn/SetupComssc/Parameters"), upload);
                     case "COMQAR": return ComQar(Node(query, "Key"));
                     case "COMSAR": return ComSar(Node(request, "FunctionData/FunctionParameterXmlIn/SetupComsar/Parameters"));
-                    default: return ReportObject(obj);
+                    default: return ReportObject(obj, query);
                 }
             }
         }
@@ -481,18 +481,37 @@ namespace belmevelLIB
             return Text("<SetupComsar><StatusOfItems><ItemsPurged>" + purged + "</ItemsPurged></StatusOfItems></SetupComsar>");
         }
 
-        // A report's own business object (its control file's BO) answers with the report's sample data
-        byte[] ReportObject(string businessObject)
+        // A report's own business object (its control file's BO) answers with the rows of the report's sample data
+        // that pass each Query/Filter element (FilterType A all, S single, R range "from,to", L list), compared with
+        // the row's child of the same name; a row without that child is not filtered on it
+        byte[] ReportObject(string businessObject, XmlNode query)
         {
             foreach (string f in Files("Controls", ".xml"))
             {
                 XmlElement control = Load(Path.Combine(Dir("Controls"), f)).SelectSingleNode("//ReportControl/Control") as XmlElement;
                 if (control != null && businessObject != "" && string.Equals(control.GetAttribute("BO"), businessObject, StringComparison.OrdinalIgnoreCase))
                 {
-                    return File.ReadAllBytes(Required(Locate(Dir("Samples"), control.GetAttribute("XmlFile"), ".xml"), "The sample data '" + control.GetAttribute("XmlFile") + "'"));
+                    XmlDocument sample = Load(Required(Locate(Dir("Samples"), control.GetAttribute("XmlFile"), ".xml"), "The sample data '" + control.GetAttribute("XmlFile") + "'"));
+                    foreach (XmlElement row in Elements(sample.DocumentElement, null).ToList())
+                    {
+                        if (!Elements(Node(query, "Filter"), null).All(f => Passes(Node(row, f.Name), f.GetAttribute("FilterType"), f.GetAttribute("FilterValue").Split(',')))) { sample.DocumentElement.RemoveChild(row); }
+                    }
+                    return Text(sample.OuterXml);
                 }
             }
             throw new Exception("The business object '" + businessObject + "' is not available on the ERP host.");
+        }
+
+        static bool Passes(XmlNode cell, string type, string[] values)
+        {
+            string v = cell == null ? null : cell.InnerText.Trim();
+            switch (v == null ? "A" : type)
+            {
+                case "S": return Compare(v, "EQ", values[0]);
+                case "R": return Compare(v, "GE", values[0]) && Compare(v, "LE", values[values.Length - 1]);
+                case "L": return values.Any(x => Compare(v, "EQ", x));
+                default: return true;
+            }
         }
 
         #endregion
