@@ -63,11 +63,11 @@ namespace SRS_Reporting_Services_Server.Designers.FormCodeDom
 				System.CodeDom.Compiler.CompilerParameters oCompilerParameters = new System.CodeDom.Compiler.CompilerParameters();
 				try
 				{
-					oCompilerParameters.ReferencedAssemblies.Add("system.dll");
-					oCompilerParameters.ReferencedAssemblies.Add("system.xml.dll");
-					oCompilerParameters.ReferencedAssemblies.Add("system.data.dll");
-					oCompilerParameters.ReferencedAssemblies.Add("system.windows.forms.dll");
-					oCompilerParameters.ReferencedAssemblies.Add("system.drawing.dll");
+					oCompilerParameters.ReferencedAssemblies.Add("System.dll");
+					oCompilerParameters.ReferencedAssemblies.Add("System.Xml.dll");
+					oCompilerParameters.ReferencedAssemblies.Add("System.Data.dll");
+					oCompilerParameters.ReferencedAssemblies.Add("System.Windows.Forms.dll");
+					oCompilerParameters.ReferencedAssemblies.Add("System.Drawing.dll");
 					oCompilerParameters.CompilerOptions = "/t:library";
 					oCompilerParameters.GenerateInMemory = true;
 					System.Text.StringBuilder oStringBuilder = new System.Text.StringBuilder();
@@ -86,9 +86,7 @@ namespace SRS_Reporting_Services_Server.Designers.FormCodeDom
 					try
 					{	
 						this.oRunCResults = oCodeProvider.CompileAssemblyFromSource(oCompilerParameters, new string[] {oStringBuilder.ToString() });
-						// This collection also holds warnings, so a warning alone makes the
-						// compile fail here.
-						if (this.oRunCResults.Errors.Count != 0)
+						if (this.oRunCResults.Errors.HasErrors)
 						{
 							this.CompilerErrors = this.oRunCResults.Errors;
 							throw new System.Exception("Compile Errors");
