@@ -174,8 +174,10 @@ namespace AxXtremeDockingPane
                 string[] f = parts[i].Split(',');
                 if (f.Length < 8) continue;
                 int n = int.Parse(f[2], CultureInfo.InvariantCulture);
-                Pane p = CreatePane(int.Parse(f[0], CultureInfo.InvariantCulture), int.Parse(f[3], CultureInfo.InvariantCulture), int.Parse(f[4], CultureInfo.InvariantCulture),
+                // all panes are placed once at the end: one laid out alone would fill the room and keep that size
+                Pane p = new Pane(this, int.Parse(f[0], CultureInfo.InvariantCulture), int.Parse(f[3], CultureInfo.InvariantCulture), int.Parse(f[4], CultureInfo.InvariantCulture),
                     (DockingDirection)int.Parse(f[1], CultureInfo.InvariantCulture), n < 0 || n >= panes.Count ? null : panes[n]);
+                panes.Add(p);
                 p.closed = f[5] == "1";
                 p.Options = (PaneOptions)int.Parse(f[6], CultureInfo.InvariantCulture);
                 p.Title = Uri.UnescapeDataString(f[7]);
