@@ -11,10 +11,8 @@ action=${1:?usage: stubs/start.sh run|menu|design|schedule [SRS<id>]}
 bin=$here/../src/bin/Release/net48
 [ -f "$bin/BELMEVELReportingServices.exe" ] || dotnet build "$here/../src/SRS_Reporting_Services_Server.csproj" -c Release -nologo -v q
 bin=$(cd "$bin" && pwd)
-# The report service stand-in's folder: its templates come from the sample company's.
+# The report service stand-in's folder (it keeps its templates in the ERP host's data next to the program).
 service=${SRS_SERVICE_DIR:-/tmp/srs-service}
-mkdir -p "$service/Templates"
-cp -n "$here/ErpHost/Data/Templates/"* "$here/ErpHost/Data/System/DocumentConfiguration.xml" "$service/Templates/"
 csharp -e "Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@\"Software\\BELMEVEL\\e.net solutions\").SetValue(\"BaseDir\", \"$bin\");"
 export MONO_IOMAP=all
 run=""

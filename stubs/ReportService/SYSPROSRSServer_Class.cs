@@ -1,7 +1,9 @@
 // Stand-in for the outside report service and its client (SYSPROSRSServer.SYSPROSRSServer_Class).
 // The service address (the input XML's SRSOptimization/SRSServiceAddress) names a folder on this machine
-// where the service keeps its files:
-//   <address>/Templates  report templates (<name>.rpt) and DocumentConfiguration.xml (document templates);
+// where the service keeps its files; its templates it reads and keeps in the ERP host's store, the ERP host
+// stand-in's data folder next to the program (ErpHostData):
+//   ErpHostData/Templates  report templates (<name>.rpt), also looked for first in <address>/Templates where that
+//                        folder exists; ErpHostData/System/DocumentConfiguration.xml (document templates);
 //                        a template that is XML declares its parameters:
 //                        <ReportTemplate><Parameter Name= Prompt= Type="String|Number|Date|Boolean" Default= Dynamic="true">
 //                        <Value Key= Description=/>...</Parameter></ReportTemplate>; any other file declares none
@@ -24,13 +26,13 @@ namespace SYSPROSRSServer
         private const string NotInitialised = "ERROR: The report service has not been initialised.";
         private static string serviceFolder;   // the folder of the last successful InitializeService
 
-        /// <summary>Opens the service folder (creating Output, Schedules and Templates in it); "ERROR: ..." when it cannot.</summary>
+        /// <summary>Opens the service folder (creating Output and Schedules in it); "ERROR: ..." when it cannot.</summary>
         public string InitializeService(string a, string b)
         {
             if (string.IsNullOrEmpty(a) || a.Trim().Length == 0) return "ERROR: No report service address has been defined.";
             try
             {
-                foreach (string sub in new[] { "Output", "Schedules", "Templates" }) Directory.CreateDirectory(Path.Combine(a.Trim(), sub));
+                foreach (string sub in new[] { "Output", "Schedules" }) Directory.CreateDirectory(Path.Combine(a.Trim(), sub));
             }
             catch (Exception e)
             {
@@ -107,7 +109,7 @@ namespace SYSPROSRSServer
 
         /// <summary>
         /// The template asked for, packed (zip entry "&lt;name&gt;.rpt") with its name: a document
-        /// (&lt;DesignReport&gt;&lt;Document&gt;&lt;Module/&gt;&lt;Type/&gt;&lt;ReportId/&gt;) through Templates/DocumentConfiguration.xml,
+        /// (&lt;DesignReport&gt;&lt;Document&gt;&lt;Module/&gt;&lt;Type/&gt;&lt;ReportId/&gt;) through the ERP host's DocumentConfiguration.xml,
         /// a report through its control's Template (or NewReportName for a new report).
         /// </summary>
         public SRSReportDesignerObject DesignReport(string a, string b, string c, string d)
@@ -122,7 +124,7 @@ namespace SYSPROSRSServer
                 XmlNode document = request.SelectSingleNode("/DesignReport/Document");
                 if (document != null)
                 {
-                    string config = Path.Combine(serviceFolder, "Templates", "DocumentConfiguration.xml");
+                    string config = Path.Combine(HostData("System"), "DocumentConfiguration.xml");
                     XmlDocument xmlConfig = new XmlDocument();
                     if (File.Exists(config)) xmlConfig.Load(config); else xmlConfig.LoadXml("<DocumentConfiguration/>");
                     XmlNode template = xmlConfig.SelectSingleNode("//DocumentConfiguration/Module[@Id='" + Text(document, "Module") + "']/Documents[@Id='"
@@ -142,7 +144,7 @@ namespace SYSPROSRSServer
                 string path = FindTemplate(name);
                 // a new report starts as an empty template of its name
                 if (path == null && document == null && Text(request, "/DesignReport/IsNewReport") == "True")
-                    File.WriteAllText(path = Path.Combine(serviceFolder, "Templates", name + ".rpt"), "<ReportTemplate/>");
+                    File.WriteAllText(path = Path.Combine(HostData("Templates"), name + ".rpt"), "<ReportTemplate/>");
                 if (path == null)
                 {
                     reply.ErrorMessage = "The template '" + name + "' was not found on the report server.";
@@ -240,15 +242,24 @@ namespace SYSPROSRSServer
             return name.EndsWith(".rpt", StringComparison.OrdinalIgnoreCase) ? name.Substring(0, name.Length - 4) : name;
         }
 
+        /// <summary>A folder of the ERP host's data folder next to the program.</summary>
+        private static string HostData(string folder)
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ErpHostData", folder);
+        }
+
         /// <summary>Templates/&lt;name&gt;.rpt, else the system level &lt;name&gt;_system.rpt (names in any case); null when neither.</summary>
         private static string FindTemplate(string name)
         {
             name = BaseName(name);
             if (name.Length == 0) return null;
-            string[] files = Directory.GetFiles(Path.Combine(serviceFolder, "Templates"), "*.rpt");
-            foreach (string wanted in new[] { name + ".rpt", name + "_system.rpt" })
-                foreach (string file in files)
-                    if (string.Equals(Path.GetFileName(file), wanted, StringComparison.OrdinalIgnoreCase)) return file;
+            foreach (string folder in new[] { Path.Combine(serviceFolder, "Templates"), HostData("Templates") })
+            {
+                string[] files = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.rpt") : new string[0];
+                foreach (string wanted in new[] { name + ".rpt", name + "_system.rpt" })
+                    foreach (string file in files)
+                        if (string.Equals(Path.GetFileName(file), wanted, StringComparison.OrdinalIgnoreCase)) return file;
+            }
             return null;
         }
 
