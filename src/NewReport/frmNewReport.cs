@@ -1074,9 +1074,7 @@ namespace SRS_Reporting_Services_Server.NewReport
         }
 
         /// <summary>
-        /// Same request as GetXSD but with file type XM. The file is written to the lower-cased
-        /// folder path while NewXml keeps the original case; Windows paths ignore case, so both
-        /// name the same file.
+        /// Same request as GetXSD but with file type XM, written as name.xml in strComponentsPath.
         /// </summary>
         private void GetXML(string strComponentsPath, string XmlName)
         {
@@ -1114,7 +1112,7 @@ namespace SRS_Reporting_Services_Server.NewReport
                 taskRequest.Append("<FunctionParameterXmlIn><D>try</D></FunctionParameterXmlIn>");
                 taskRequest.Append("<FunctionXMLIn><Query><Key><FileType>XM</FileType><filename>" + XmlName.ToLower() + "</filename></Key></Query></FunctionXMLIn></FunctionData></Report>");
 
-                clsHelper.callBOQueryFileNoCheck(taskRequest.ToString(), strComponentsPath.ToLower() + "\\" + XmlName.ToLower() + ".xml");
+                clsHelper.callBOQueryFileNoCheck(taskRequest.ToString(), strComponentsPath + "\\" + XmlName.ToLower() + ".xml");
 
                 clsModule.NewXml = strComponentsPath + "\\" + XmlName.ToLower() + ".xml";
             }
