@@ -148,7 +148,9 @@ namespace belmevelLIB
                 case "LT": return Text(FileList("Themes", ".xml", "StandardThemes", "CustomizedThemes"));
                 case "ML": return Text(MenuList());
                 case "RN":
-                    return Text("<Query>" + string.Concat(Files("Controls", ".xml").Select(f => "<FileDetail><FileName>" + Esc(Base(f, ".xml")) + "</FileName></FileDetail>")) + "</Query>");
+                    // each control file's root name once: ctl_<name>_system, _comp_…, _group_…, _oper_…, _role_… give <name>
+                    return Text("<Query>" + string.Concat(Files("Controls", ".xml").Select(f => Regex.Replace(variant.Split(Base(f, ".xml"))[0], "^ctl_", "", RegexOptions.IgnoreCase))
+                        .Distinct(StringComparer.OrdinalIgnoreCase).Select(n => "<FileDetail><FileName>" + Esc(n) + "</FileName></FileDetail>")) + "</Query>");
                 case "CS":
                     return Text("<Query><ProgramAllowed>" + (Resolve(Dir("Controls"), "ctl_" + name, ".xml") != null ? "Y" : "N") + "</ProgramAllowed><ProgramName>" + Esc(name) + "</ProgramName></Query>");
                 case "F7": return Text(ShiftF7(name));
