@@ -213,6 +213,17 @@ namespace SRS_Reporting_Services_Server {
             }
         }
 
+        private void cmArchiveShow_Click(object sender, EventArgs e) {
+            try {
+                // Opens the row wndReportControl_RowRClick remembered, as a double-click on it does.
+                if (rightClickReportItem != null) {
+                    srsRcArchive.ShowRow(rightClickReportItem.row);
+                }
+            } catch (System.Exception ex) {
+                MessageBox.Show(ex.Message, clsHelper.getTranslation("Error on Archive Display"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
         private void dgArchive_CellDoubleClick(object sender, DataGridViewCellEventArgs e) { }
 
         private void dgArchive_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e) { }

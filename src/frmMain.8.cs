@@ -101,6 +101,7 @@ namespace SRS_Reporting_Services_Server
             this.cmArchiveShow.Name = "cmArchiveShow";
             this.cmArchiveShow.Size = new System.Drawing.Size(103, 22);
             this.cmArchiveShow.Text = "&Show";
+            this.cmArchiveShow.Click += new System.EventHandler(this.cmArchiveShow_Click);
             // 
             // cmArchiveAllFormats
             // 

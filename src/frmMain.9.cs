@@ -948,6 +948,8 @@ namespace SRS_Reporting_Services_Server
                 }
 
                 srsRcArchive.wndReportControl.Records.DeleteAll();
+                // The right-clicked row goes with the rows, so Show opens none it no longer lists.
+                rightClickReportItem = null;
                 if (SelectedNode.Level >= 3)
                 {
                     AddArchivedReports(SelectedNode);

@@ -1977,6 +1977,19 @@ namespace SRS_Reporting_Services_Server.BELMEVELReportControl
         }
 
         //---------------------------------------------------------------------------
+        // Raise the double click routine on a row of the underlying report control
+        //---------------------------------------------------------------------------
+        public void ShowRow(ReportRow row)
+        {
+            // Public so that the archive's Show item opens a row exactly as a double-click does,
+            // with the Name column as the clicked item, as Enter takes it.
+            _DReportControlEvents_RowDblClickEvent e = new _DReportControlEvents_RowDblClickEvent();
+            e.row = row;
+            e.item = row.Record[1];
+            this.wndReportControl_RowDblClick(this, e);
+        }
+
+        //---------------------------------------------------------------------------
         // Raise a click routine to the underlying Column Headers item
         //---------------------------------------------------------------------------
         private void ShowHeaders()
