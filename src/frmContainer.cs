@@ -114,7 +114,20 @@ namespace SRS_Reporting_Services_Server
 
         private void miOpenOtherArchive_Click(object sender, EventArgs e)
         {
+            clsModule.srsMenuItemAdded = false;
             ShowDialogForm(new OpenOtherMenu.frmOpenOtherArchive());
+            try
+            {
+                // OK raises the flag: the archive pane then shows the group's or operator's archive.
+                if (clsModule.srsMenuItemAdded)
+                {
+                    frmMainMenu.ShowOtherArchive();
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, clsHelper.getTranslation("Error on Archive show"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void miExit_Click(object sender, EventArgs e)

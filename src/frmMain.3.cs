@@ -1059,6 +1059,21 @@ namespace SRS_Reporting_Services_Server {
                     SecurityArcFilterValue = clsHelper.operatorNetCode;
                 }
 
+                // A group or operator chosen in Open Other User's Archive (index 0 is "All")
+                // narrows the list the same way, to that group's operators or that operator; "All"
+                // again shows every archive the rights allow.
+                if (clsModule.GroupIndex > 0) {
+                    SecurityArcFilterType = "L";
+                    SecurityArcFilterValue = "";
+                    foreach (OperatorItem item in operatorItemCollection) {
+                        if (item.GroupCode == clsModule.GroupText.Split('-')[0].Trim() && (clsModule.OperatorIndex == 0 || item.OperatorCode == clsModule.OperatorText.Split('-')[0].Trim()))
+                            SecurityArcFilterValue = SecurityArcFilterValue + item.OperatorCode + ",";
+                    }
+                }
+                else if (clsHelper.allowedToViewAllArc) {
+                    SecurityArcFilterType = "A";
+                }
+
                 xmlOperator = null;
             }
             catch (Exception ex) {

@@ -1033,6 +1033,26 @@ namespace SRS_Reporting_Services_Server
         }
 
         /// <summary>
+        /// Shows the archive pane with its tree built again, for the group or operator chosen in
+        /// Open Other User's Archive. Selecting the archive item builds it; when the pane is
+        /// already shown, it is built here.
+        /// </summary>
+        public void ShowOtherArchive()
+        {
+            try
+            {
+                if (sbMain.Selected.Id == 103)
+                    ShortCutIndexChanged(103);
+                else
+                    sbMain.Selected = sbMain.FindItem(103);
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+        }
+
+        /// <summary>
         /// Sets the archive format filter: 0 all formats, 1 PDF, 2 RPT (-1, no combo selection,
         /// counts as all). The combo, the context menu and the container's items are kept in step
         /// and the grid is listed again.

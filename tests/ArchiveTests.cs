@@ -43,6 +43,8 @@ namespace SRS_Reporting_Services_Server.Tests
         {
             dialogs.Dispose();
             container.Dispose();
+            clsModule.GroupIndex = clsModule.OperatorIndex = 0;
+            clsModule.GroupText = clsModule.OperatorText = null;
             Assert.Null(failure);
         }
 
@@ -107,6 +109,23 @@ namespace SRS_Reporting_Services_Server.Tests
                 Directory.CreateDirectory(november);
                 foreach (KeyValuePair<string, byte[]> file in kept) { File.WriteAllBytes(file.Key, file.Value); }
             }
+        }
+
+        // Job 27: File > Open Other User's Archive with group SALES and operator JOHN leaves only JOHN's archive in the pane.
+        [Fact]
+        public void ChoosingOperatorJohnLeavesOnlyHisArchiveInThePane()
+        {
+            operatorDoes = dialog =>
+            {
+                ComboBox groups = (ComboBox)Member(dialog, "cboGroups"), operators = (ComboBox)Member(dialog, "cboOperator");
+                groups.SelectedItem = groups.Items.Cast<object>().Single(i => i.ToString().StartsWith("SALES - "));
+                operators.SelectedItem = operators.Items.Cast<object>().Single(i => i.ToString().StartsWith("JOHN - "));
+                ((Button)Member(dialog, "btnOK")).PerformClick();
+            };
+            ((ToolStripMenuItem)Member(container, "miOpenOtherArchive")).PerformClick();
+
+            IEnumerable<TreeNode> archives = Year().Nodes.Cast<TreeNode>().SelectMany(month => month.Nodes.Cast<TreeNode>());
+            Assert.Equal(new[] { "JOHN.xml" }, archives.Select(n => n.Name));
         }
     }
 }
