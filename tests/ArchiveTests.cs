@@ -4,11 +4,12 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml;
 using Xunit;
 
 namespace SRS_Reporting_Services_Server.Tests
 {
-    // The workspace's Report Archive pane, against the ERP host stand-in's sample
+    // The workspace's Report Archive pane and Setup > Search Windows, against the ERP host stand-in's sample
     // archive of EDU1 (2026: November by ADMIN; December by ADMIN and JOHN). The dialogs open modally, so a
     // timer does the operator's part in the next one; any other modal window (a message box) is closed.
     public class ArchiveTests : IDisposable
@@ -126,6 +127,33 @@ namespace SRS_Reporting_Services_Server.Tests
 
             IEnumerable<TreeNode> archives = Year().Nodes.Cast<TreeNode>().SelectMany(month => month.Nodes.Cast<TreeNode>());
             Assert.Equal(new[] { "JOHN.xml" }, archives.Select(n => n.Name));
+        }
+
+        // Job 38: a tick in Search Windows' "Apply system-wide" is in the company options the host stores.
+        [Fact]
+        public void SystemWideTickIsStoredInTheCompanyOptions()
+        {
+            string options = Path.Combine(data, "Options", "EDU1.xml"), saved = File.ReadAllText(options);
+            // The browses come from the Browses folder beside the program, which the test runner's folder lacks.
+            clsHelper._ListOfBrowses.Add(new Search.clsListOfBrowses { BrowseName = "ArCustomer", Description = "Customers" });
+            try
+            {
+                operatorDoes = search =>
+                {
+                    AxXtremeReportControl.AxReportControl grid = (AxXtremeReportControl.AxReportControl)Member(search, "wndReportControl");
+                    grid.Records.get_Record(0)[2].Checked = true;
+                    search.Close();
+                };
+                ((ToolStripMenuItem)Member(container, "miSearchWindows")).PerformClick();
+
+                XmlDocument stored = new XmlDocument();
+                stored.Load(options);
+                Assert.Equal("Y", stored.SelectSingleNode("/ReportingServicesOptions/SearchWindows/ArCustomer").InnerText);
+            }
+            finally
+            {
+                File.WriteAllText(options, saved);
+            }
         }
     }
 }

@@ -143,6 +143,7 @@ namespace SRS_Reporting_Services_Server.Search
                         // The shared document must already hold a SearchWindows element under its
                         // root.
                         clsHelper.xmlSystemWideSearch.DocumentElement.SelectSingleNode("SearchWindows").InnerXml = YesNo1;
+                        clsHelper.saveSystemWideSearchToServer();
                     }
 
                     node = null;
