@@ -948,6 +948,8 @@ namespace SRS_Reporting_Services_Server
                 }
 
                 srsRcArchive.wndReportControl.Records.DeleteAll();
+                // The right-clicked row goes with the rows, so Show opens none it no longer lists.
+                rightClickReportItem = null;
                 if (SelectedNode.Level >= 3)
                 {
                     AddArchivedReports(SelectedNode);
@@ -1027,6 +1029,26 @@ namespace SRS_Reporting_Services_Server
                     }
                 }
                 Record.Tag = ArchiveType;
+            }
+        }
+
+        /// <summary>
+        /// Shows the archive pane with its tree built again, for the group or operator chosen in
+        /// Open Other User's Archive. Selecting the archive item builds it; when the pane is
+        /// already shown, it is built here.
+        /// </summary>
+        public void ShowOtherArchive()
+        {
+            try
+            {
+                if (sbMain.Selected.Id == 103)
+                    ShortCutIndexChanged(103);
+                else
+                    sbMain.Selected = sbMain.FindItem(103);
+            }
+            catch (Exception ex)
+            {
+                throw ex;
             }
         }
 
