@@ -615,12 +615,14 @@ namespace SRS_Reporting_Services_Server {
                 XmlNode nd = GetControlNode();
                 ReportType = nd.Attributes.GetNamedItem("Type").Value;
                 // In define-options mode, used when editing a schedule, the prompts are validated
-                // and the preferences saved, and the dialog is then only hidden. Nothing runs
+                // and the preferences saved, and the dialog is then only hidden (its owner enabled
+                // again, as a hidden modal dialog ends). Nothing runs
                 // here, and this early return comes before any run-time checks.
                 if(this.defineOptions) {
                     if(this.ValidateRunPrompts()) {
                         this.SaveFormPreference();
                         this.Hide();
+                        this.Owner.Enabled = true;
                     }
                     return;
                 }

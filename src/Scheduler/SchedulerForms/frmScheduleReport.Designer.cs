@@ -174,6 +174,7 @@ namespace SRS_Reporting_Services_Server.Scheduler.SchedulerForms
             this.txtScheduleText.Name = "txtScheduleText";
             this.txtScheduleText.Size = new System.Drawing.Size(150, 64);
             this.txtScheduleText.TabIndex = 6;
+            this.txtScheduleText.KeyUp += new System.Windows.Forms.KeyEventHandler(this.txtScheduleText_KeyUp);
             // 
             // lblScheduleText
             // 

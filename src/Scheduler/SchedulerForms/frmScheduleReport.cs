@@ -329,13 +329,13 @@ namespace SRS_Reporting_Services_Server.Scheduler.SchedulerForms
                     bWarningDisplayed = true;
                 }
                 EnableDisableDefineOptions(false);
+                // This reload is outside the Checked test, so it also runs when this radio is
+                // being cleared.
+                GetSavedOptionsXMLIN();
                 if (rbPreference.Checked)
                 {
                     UpdateOptionsXML("PR");
                 }
-                // This reload is outside the Checked test, so it also runs when this radio is
-                // being cleared.
-                GetSavedOptionsXMLIN();
             }
             catch (Exception ex)
             {
@@ -1801,15 +1801,11 @@ namespace SRS_Reporting_Services_Server.Scheduler.SchedulerForms
                     RemoveEvents();
                     EditingEvent = dayControl.mcDay.DataProvider.CreateEvent();
                 }
-                // When editing an occurrence of a recurring schedule, the report ids are not
-                // reassigned here. Monthly saves set them for each event in
+                // Monthly saves set the report ids again for each event in
                 // UpdateDataStructureForMonthSchedule.
-                if (!isRecursive)
+                if (ListOfReportsToSchedule.Count > 0)
                 {
-                    if (ListOfReportsToSchedule.Count > 0)
-                    {
-                        SetScheduleID("SRS" + EditingEvent.Id.ToString());
-                    }
+                    SetScheduleID("SRS" + EditingEvent.Id.ToString());
                 }
                 if (rbOnce.Checked)
                 {
