@@ -1,8 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml;
+using SRS_Reporting_Services_Server.Scheduler.SchedulerForms;
+using SRS_Reporting_Services_Server.SRSPerformance;
+using XtremeCalendarControl;
 using Xunit;
 
 namespace SRS_Reporting_Services_Server.Tests
@@ -11,11 +16,30 @@ namespace SRS_Reporting_Services_Server.Tests
     {
         readonly frmContainer container;
         readonly frmMain menu;
+        // the report service's folder and the calendar file the ERP host stand-in keeps (COMSSC SC)
+        readonly string service = Path.Combine(Path.GetTempPath(), "srs_sched_" + Guid.NewGuid().ToString("N"));
+        readonly string calendar = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ErpHostData", "Schedule", "EDU1", "ADMIN", "SC.xml");
+        // a message box that would block is closed and its text recorded
+        readonly Timer closer = new Timer { Interval = 100 };
+        readonly List<string> messages = new List<string>();
 
         // The workspace as Program opens it, on its Report Scheduler pane (shortcut item 102).
         public SchedulerTests()
         {
             TestSession.StartWorkspace();
+            clsSRSPerformance.SRSServiceAddress = service;
+            Directory.CreateDirectory(Path.Combine(service, "Templates"));
+            foreach (string template in new[] { "ar_customer_list.rpt", "ar_sales_summary.rpt" })
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ErpHostData", "Templates", template), Path.Combine(service, "Templates", template));
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    messages.Add(f.Text);
+                    f.Close();
+                }
+            };
+            closer.Start();
             container = new frmContainer();
             container.Show();
             menu = container.frmMainMenu;
@@ -23,7 +47,11 @@ namespace SRS_Reporting_Services_Server.Tests
 
         public void Dispose()
         {
+            closer.Dispose();
             container.Dispose();
+            File.Delete(calendar);
+            File.Delete(Path.GetTempPath() + frmMain.ScheduleGuid);
+            if (Directory.Exists(service)) Directory.Delete(service, true);
         }
 
         private object Call(string method, params object[] args)
@@ -40,6 +68,66 @@ namespace SRS_Reporting_Services_Server.Tests
         private void ShowScheduler()
         {
             Call("sbMain_SelectedChanged", menu.sbMain, new AxXtremeShortcutBar._DShortcutBarEvents_SelectedChangedEvent { item = menu.sbMain.FindItem(102) });
+        }
+
+        private static T Get<T>(frmScheduleReport form, string name)
+        {
+            return (T)typeof(frmScheduleReport).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        // The schedule dialog as frmMain opens it (ScheduleNewReport, or ScheduledReportEdit on the event in ContextEvent),
+        // shown modeless; after a save frmMain loads the calendar again.
+        private void Schedule(CalendarEvent edit, Action<frmScheduleReport> fill)
+        {
+            Controls.CalenderControl day = Field<Controls.CalenderControl>("dayControl");
+            CalendarDataProvider data = Field<CalendarDataProvider>("pCalendarData");
+            typeof(frmMain).GetField("ContextEvent").SetValue(menu, edit);
+            using (frmScheduleReport form = new frmScheduleReport(ref day, Path.GetTempPath() + frmMain.ScheduleGuid, ref data))
+            {
+                if (edit == null) form.CreateNewEvent(); else form.ModifyEvent(edit);
+                form.Show();
+                typeof(frmScheduleReport).GetField("bWarningDisplayed", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, true);
+                fill(form);
+                Get<Button>(form, "btnSave").PerformClick();
+            }
+            Call("LoadSchedule");
+            Assert.Empty(messages);
+        }
+
+        // A report picked in the dialog's menu tree and added with the Add button.
+        private static void AddReport(frmScheduleReport form, string report)
+        {
+            TreeView tree = Get<TreeView>(form, "trvReports");
+            tree.SelectedNode = All(tree.Nodes).First(n => n.Text == report);
+            Get<Button>(form, "btnAdd").PerformClick();
+        }
+
+        private static IEnumerable<TreeNode> All(TreeNodeCollection nodes)
+        {
+            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(All(n.Nodes)));
+        }
+
+        // The schedules the report service keeps: id -> (report, ScheduleId, Options) of each report.
+        private Dictionary<string, string[][]> ServiceSchedules()
+        {
+            return Directory.GetFiles(Path.Combine(service, "Schedules"), "EDU1_*.xml").ToDictionary(f => Path.GetFileNameWithoutExtension(f).Substring(5), f =>
+            {
+                XmlDocument d = new XmlDocument();
+                d.Load(f);
+                return d.SelectNodes("//SRSReportSchedule").Cast<XmlNode>().Select(r =>
+                {
+                    XmlDocument o = new XmlDocument();
+                    o.LoadXml(r["ReportOptions"].InnerText);
+                    return new[] { o.SelectSingleNode("//ReportName").InnerText, r["ScheduleId"].InnerText, o.SelectSingleNode("ReportOptions/Options").InnerText };
+                }).ToArray();
+            });
+        }
+
+        private int[] CalendarEventIds()
+        {
+            XmlDocument d = new XmlDocument();
+            d.Load(calendar);
+            return d.SelectNodes("/Calendar/Event/@Id").Cast<XmlNode>().Select(a => int.Parse(a.Value)).ToArray();
         }
 
         // Jobs 29-31: a click on an empty slot leaves Create Schedule on the toolbar, a click on an event Edit and Delete.
@@ -90,6 +178,92 @@ namespace SRS_Reporting_Services_Server.Tests
             {
                 File.Delete(log);
             }
+        }
+
+        // Job 28: the scheduler pane shows the events of the calendar file (COMQSC SC) on their days.
+        [Fact]
+        public void SchedulerPaneShowsTheCalendarFileEventsOnTheirDays()
+        {
+            DateTime monday = DateTime.Today.AddDays(8 - (int)DateTime.Today.DayOfWeek);
+            File.WriteAllText(calendar, "<Calendar NextId=\"3\"><Event Id=\"1\" Subject=\"Month end\" StartTime=\"" + monday.AddHours(10).ToString("s")
+                + "\" EndTime=\"" + monday.AddHours(10.5).ToString("s") + "\"/><Event Id=\"2\" Subject=\"Weekly sales\" StartTime=\"" + monday.AddHours(8).ToString("s")
+                + "\" EndTime=\"" + monday.AddHours(8.2).ToString("s") + "\"><Recurrence StartDate=\"" + monday.ToString("s") + "\" StartTime=\"" + monday.AddHours(8).ToString("s")
+                + "\" EndMethod=\"2\"><Options RecurrenceType=\"2\" WeeklyDayOfWeekMask=\"10\"/></Recurrence></Event></Calendar>");
+            ShowScheduler();
+            CalendarDataProvider shown = Field<Controls.CalenderControl>("dayControl").mcDay.DataProvider;
+            Func<DateTime, string[]> subjects = d => Enumerable.Range(0, shown.RetrieveDayEvents(d).Count).Select(i => shown.RetrieveDayEvents(d).get_Event(i).Subject).ToArray();
+            Assert.Equal(new[] { "Weekly sales", "Month end" }, subjects(monday));
+            Assert.Empty(subjects(monday.AddDays(1)));
+            Assert.Equal(new[] { "Weekly sales" }, subjects(monday.AddDays(2)));
+        }
+
+        // Job 29: a new schedule with one report on Saved options is kept by the report service with PR, and its
+        // calendar event is stored (COMSSC SC).
+        [Fact]
+        public void NewScheduleKeepsSavedOptionsOnTheServiceAndItsEvent()
+        {
+            ShowScheduler();
+            Schedule(null, form =>
+            {
+                AddReport(form, "Sales Summary");
+                Get<RadioButton>(form, "rbPreference").Checked = true;
+                Get<DateTimePicker>(form, "dtpDateStart").Value = DateTime.Today.AddDays(1);
+            });
+            var kept = Assert.Single(ServiceSchedules());
+            Assert.Equal(new[] { new[] { "Sales Summary", kept.Key, "PR" } }, kept.Value);
+            Assert.Equal(new[] { "SRS" + Assert.Single(CalendarEventIds()) }, new[] { kept.Key });
+        }
+
+        // Job 30: editing a weekly schedule (another day, one more report) replaces the service's copy under the new
+        // event's id.
+        [Fact]
+        public void EditingAWeeklyScheduleReplacesTheServiceCopyUnderTheNewId()
+        {
+            ShowScheduler();
+            Schedule(null, form =>
+            {
+                AddReport(form, "Customer List");
+                Get<RadioButton>(form, "rbWeekly").Checked = true;
+                Get<CheckBox>(form, "chkMonday").Checked = true;
+            });
+            string first = Assert.Single(ServiceSchedules()).Key;
+            DateTime monday = DateTime.Today.AddDays(8 - (int)DateTime.Today.DayOfWeek);
+            CalendarEvent occurrence = Field<Controls.CalenderControl>("dayControl").mcDay.DataProvider.RetrieveDayEvents(monday).get_Event(0);
+
+            Schedule(occurrence, form =>
+            {
+                AddReport(form, "Sales Summary");
+                Get<CheckBox>(form, "chkTuesday").Checked = true;
+            });
+            var kept = Assert.Single(ServiceSchedules());
+            Assert.NotEqual(first, kept.Key);
+            Assert.Equal(new[] { "SRS" + Assert.Single(CalendarEventIds()) }, new[] { kept.Key });
+            Assert.Equal(new[] { new[] { "Customer List", kept.Key, "DF" }, new[] { "Sales Summary", kept.Key, "DF" } }, kept.Value);
+        }
+
+        // Job 31: deleting a schedule's event (after its confirmation) removes the schedule from the report service and
+        // the event from the calendar file.
+        [Fact]
+        public void DeletingAScheduleRemovesItFromTheServiceAndTheCalendar()
+        {
+            ShowScheduler();
+            Schedule(null, form =>
+            {
+                AddReport(form, "Customer List");
+                Get<DateTimePicker>(form, "dtpDateStart").Value = DateTime.Today.AddDays(1);
+            });
+            Assert.Single(ServiceSchedules());
+            typeof(frmMain).GetField("ContextEvent").SetValue(menu, Field<Controls.CalenderControl>("dayControl").mcDay.DataProvider.GetEvent(CalendarEventIds()[0]));
+            // the confirmation is answered Yes
+            closer.Stop();
+            Timer yes = new Timer { Interval = 100 };
+            yes.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) { messages.Add(f.Text); f.DialogResult = DialogResult.Yes; } };
+            yes.Start();
+            Call("ScheduledReportDelete");
+            yes.Dispose();
+            Assert.Equal(new[] { clsHelper.getTranslation("Confirm Delete", false) }, messages);
+            Assert.Empty(ServiceSchedules());
+            Assert.Empty(CalendarEventIds());
         }
     }
 }
