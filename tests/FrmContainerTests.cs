@@ -1,14 +1,20 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using System.Xml;
 using Xunit;
 
 namespace SRS_Reporting_Services_Server.Tests
 {
-    // The workspace (action Menu): Program runs new frmContainer() once the session is set up.
+    // The workspace (action Menu): Program runs new frmContainer() once the session is set up; its menus open the setup forms
+    // as dialogs. What they store lands in the ERP host stand-in's data folder, put back after each test.
     public class FrmContainerTests : IDisposable
     {
         readonly frmContainer container;
+        readonly MessageBoxes messages = new MessageBoxes();
+        readonly IDisposable hostData = TestSession.KeepHostData();
 
         public FrmContainerTests()
         {
@@ -19,7 +25,33 @@ namespace SRS_Reporting_Services_Server.Tests
         public void Dispose()
         {
             container.Dispose();
+            messages.Dispose();
+            hostData.Dispose();
         }
+
+        static object Call(object o, string method, params object[] args)
+        {
+            try { return o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args); }
+            catch (TargetInvocationException e) { throw e.InnerException; }
+        }
+
+        static T Get<T>(Control form, string name) where T : Control { return (T)form.Controls.Find(name, true)[0]; }
+
+        // A property grid item changed as the user changes it: the value, then the grid's ValueChanged handler.
+        static void SetGridItem(Form form, int id, object value)
+        {
+            AxXtremePropertyGrid.AxPropertyGrid grid = Get<AxXtremePropertyGrid.AxPropertyGrid>(form, "wndPropertyGrid");
+            grid.FindItem(id).Value = value;
+            Call(form, "wndPropertyGrid_ValueChanged", grid, new AxXtremePropertyGrid._DPropertyGridEvents_ValueChangedEvent { item = grid.FindItem(id) });
+        }
+
+        // A menu item of the container, as the user clicks it.
+        ToolStripMenuItem Item(string name)
+        {
+            return (ToolStripMenuItem)typeof(frmContainer).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(container);
+        }
+
+        static string Menu(string name) { return Path.Combine(TestSession.HostData, "Menus", name + ".xml"); }
 
         [Fact]
         public void WorkspaceLoadsTheMainMenuAsItsChildAndKeepsTheArchiveFormatInStep()
@@ -35,15 +67,57 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.Equal(new[] { "AR", "GL" }, root.Nodes.Cast<TreeNode>().Select(n => n.Name));
             Assert.Equal(new[] { "ar_customer_list", "ar_sales_summary" }, root.Nodes["AR"].Nodes.Cast<TreeNode>().Select(n => n.Name));
 
-            // the container's View > Archive Format items and frmMain's filter follow each other
+            // the container's View > Archive Format items and the archive toolbar's format filter follow each other
+            ToolStripComboBox filter = (ToolStripComboBox)typeof(frmMain).GetField("tiFilterCombo", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(menu);
             container.miArchiveRPT.PerformClick();
-            Assert.True(menu.cmArchiveRPT.Checked);
-            Assert.False(menu.cmArchiveAllFormats.Checked);
+            Assert.Equal(2, filter.SelectedIndex);
             Assert.Equal(new[] { false, false, true }, new[] { container.miArchiveAllFormats.Checked, container.miArchivePDF.Checked, container.miArchiveRPT.Checked });
-            menu.ChangeFilterFormatType(1);
+            filter.SelectedIndex = 1;
             Assert.Equal(new[] { false, true, false }, new[] { container.miArchiveAllFormats.Checked, container.miArchivePDF.Checked, container.miArchiveRPT.Checked });
-            menu.cmArchiveAllFormats.PerformClick();
-            Assert.Equal(new[] { true, false, false }, new[] { container.miArchiveAllFormats.Checked, container.miArchivePDF.Checked, container.miArchiveRPT.Checked });
+            container.miArchiveAllFormats.PerformClick();
+            Assert.Equal(0, filter.SelectedIndex);
+        }
+
+        // Job 33: Maintain Report Menus, New for an operator stores reportmenu_oper_<op>; Delete removes it.
+        [Fact]
+        public void MaintainReportMenusCreatesAndDeletesAnOperatorMenu()
+        {
+            container.Show();
+            TestSession.WithDialogs<OpenOtherMenu.frmMaintainMenu>(() => Item("miMaintainMenus").PerformClick(), maintain =>
+                TestSession.WithDialogs<OpenOtherMenu.frmOpenOtherMenu>(() => Call(maintain, "tsAdd_Click", null, EventArgs.Empty), create =>
+                {
+                    Get<RadioButton>(create, "rdoOperator").Checked = true;
+                    ComboBox codes = Get<ComboBox>(create, "cboCode");
+                    codes.SelectedItem = codes.Items.Cast<string>().Single(c => c.StartsWith("JOHN - "));
+                    Call(create, "btnOk_Click", null, EventArgs.Empty);
+                }));
+            Assert.True(File.Exists(Menu("reportmenu_oper_JOHN")));
+
+            messages.Answer = DialogResult.Yes;   // "Delete the menu?"
+            TestSession.WithDialogs<OpenOtherMenu.frmMaintainMenu>(() => Item("miMaintainMenus").PerformClick(), maintain =>
+            {
+                TreeView menus = Get<TreeView>(maintain, "trvMaintainMenus");
+                menus.SelectedNode = menus.Nodes[0].Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Single(n => (string)n.Tag == "O" && n.Text.StartsWith("JOHN - "));
+                Call(maintain, "tsDelete_Click", null, EventArgs.Empty);
+            });
+            Assert.False(File.Exists(Menu("reportmenu_oper_JOHN")), string.Join("; ", messages.Shown));
+        }
+
+        // Job 34: Save Menu For an operator stores the menu as reportmenu_oper_<op>.
+        [Fact]
+        public void SaveMenuForAnOperatorStoresTheMenu()
+        {
+            container.Show();
+            TestSession.WithDialogs<SaveFor.frmSaveFor>(() => Item("miSaveMenuFor").PerformClick(), saveFor =>
+            {
+                SetGridItem(saveFor, 13, 3);   // Operator
+                SetGridItem(saveFor, 70, "JOHN - John Miller");
+                Call(saveFor, "btnSave_Click", null, EventArgs.Empty);
+            });
+            XmlDocument saved = new XmlDocument();
+            saved.Load(Menu("reportmenu_oper_JOHN"));
+            Assert.Equal("reportmenu_oper_JOHN", saved.DocumentElement.GetAttribute("SaveValue"));
+            Assert.NotNull(saved.SelectSingleNode("/ReportMenu/Module[@Id='AR']/Report[@Id='ar_sales_summary']"));
         }
     }
 }

@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
+using SRS_Reporting_Services_Server.SRSPerformance;
 using Xunit;
 
 namespace SRS_Reporting_Services_Server.Tests
@@ -12,11 +14,16 @@ namespace SRS_Reporting_Services_Server.Tests
     {
         readonly frmContainer container;
         readonly frmMain menu;
+        readonly MessageBoxes messages = new MessageBoxes();
+        readonly string service = Path.Combine(Path.GetTempPath(), "srs_main_" + Guid.NewGuid().ToString("N"));
 
         // The workspace as Program opens it for the sample company: frmContainer loads frmMain as its MDI child.
         public FrmMainTests()
         {
             TestSession.StartWorkspace();
+            clsSRSPerformance.SRSServiceAddress = service;   // the report service checks the templates it holds
+            Directory.CreateDirectory(Path.Combine(service, "Templates"));
+            foreach (string f in Directory.GetFiles(Path.Combine(TestSession.HostData, "Templates"))) { File.Copy(f, Path.Combine(service, "Templates", Path.GetFileName(f))); }
             container = new frmContainer();
             container.Show();
             menu = container.frmMainMenu;
@@ -27,6 +34,25 @@ namespace SRS_Reporting_Services_Server.Tests
         public void Dispose()
         {
             container.Dispose();
+            messages.Dispose();
+            if (Directory.Exists(service)) { Directory.Delete(service, true); }
+        }
+
+        private T Field<T>(string name)
+        {
+            return (T)typeof(frmMain).GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(menu);
+        }
+
+        private static object Call(object o, string method, params object[] args)
+        {
+            try { return o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args); }
+            catch (TargetInvocationException e) { throw e.InnerException; }
+        }
+
+        // A button of the Available Reports toolbar, by its tool tip.
+        private ToolStripItem AvailButton(string tip)
+        {
+            return Field<ToolStrip>("tsAvail").Items.Cast<ToolStripItem>().Single(i => i.ToolTipText == clsHelper.getTranslation(tip));
         }
 
         // The folders of every tree level are the Module elements of the same xmlMenu level, in order.
@@ -99,11 +125,80 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.Contains("PDF", formats);
             Assert.Contains("RPT", formats);
 
-            menu.cmArchivePDF.PerformClick();
+            Field<ToolStripComboBox>("tiFilterCombo").SelectedIndex = 1;   // the archive toolbar's format filter: PDF
             List<string> shown = new List<string>();
             foreach (XtremeReportControl.ReportRecord record in grid.Records) { shown.Add((string)record.Tag); }
             Assert.Equal(formats.Count(f => f == "PDF"), shown.Count);
             Assert.All(shown, f => Assert.Equal("PDF", f));
+        }
+
+        // Job 6: selecting a module node fills the list with its reports; a double-click on a report opens its run form.
+        [Fact]
+        public void ModuleNodeListsItsReportsAndADoubleClickOpensTheRunForm()
+        {
+            ListView list = Field<ListView>("lvMenu");
+            menu.trvMenu.SelectedNode = menu.trvMenu.Nodes[0].Nodes["AR"];
+            Assert.Equal(new[] { "ar_customer_list", "ar_sales_summary" }, list.Items.Cast<ListViewItem>().Select(i => i.Name));
+
+            list.Items["ar_sales_summary"].Selected = true;
+            Call(menu, "lvMenu_Click", list, EventArgs.Empty);
+            Call(menu, "lvMenu_DoubleClick", list, EventArgs.Empty);
+            frmRunReport run = Application.OpenForms.OfType<frmRunReport>().Single();
+            try { Assert.Equal("Sales Summary", run.Text); Assert.Empty(messages.Shown); }
+            finally { run.Dispose(); }
+        }
+
+        // Job 13: Add SRS Menu Item adds the report chosen from the SRS menu under the selected folder.
+        [Fact]
+        public void AddSrsMenuItemAddsTheChosenReportUnderTheSelectedFolder()
+        {
+            menu.trvMenu.SelectedNode = menu.trvMenu.Nodes[0].Nodes["GL"];
+            TestSession.WithDialogs<AddMenuItem.frmAddBELMEVELItem>(() => AvailButton("Add SRS Menu Item...").PerformClick(), dialog =>
+            {
+                TreeView reports = (TreeView)dialog.Controls.Find("trvReports", true)[0];
+                reports.SelectedNode = reports.Nodes[0].Nodes["BELMEVEL"].Nodes["AR"].Nodes["ar_customer_list"];
+                Call(dialog, "btnAdd_Click", null, EventArgs.Empty);
+            });
+            Assert.NotNull(menu.trvMenu.Nodes[0].Nodes["GL"].Nodes["ar_customer_list"]);
+            Assert.NotNull(menu.xmlMenu.SelectSingleNode("/ReportMenu/Module[@Id='GL']/Report[@Id='ar_customer_list'][@Description='Customer List']"));
+        }
+
+        // Job 14: Add Other Menu Item with a name adds it under the selected folder; with an empty name nothing is added.
+        [Fact]
+        public void AddOtherMenuItemAddsANamedEntryAndNothingWithoutAName()
+        {
+            TreeNode ar = menu.trvMenu.Nodes[0].Nodes["AR"];
+            foreach (string name in new[] { "", "Debtor Ageing" })
+            {
+                menu.trvMenu.SelectedNode = ar;
+                TestSession.WithDialogs<AddMenuItem.frmAddOtherItem>(() => AvailButton("Add Other Menu Item...").PerformClick(), dialog =>
+                {
+                    AxXtremePropertyGrid.AxPropertyGrid grid = (AxXtremePropertyGrid.AxPropertyGrid)dialog.Controls.Find("wndPropertyGrid", true)[0];
+                    grid.FindItem(101).Value = name;
+                    Call(dialog, "tsAdd_Click");
+                });
+                Assert.Equal(name == "" ? 2 : 3, ar.Nodes.Count);
+            }
+            Assert.Equal("Debtor Ageing", ar.Nodes["debtor_ageing"].Text);
+            Assert.NotNull(menu.xmlMenu.SelectSingleNode("/ReportMenu/Module[@Id='AR']/Report[@Id='debtor_ageing'][@Description='Debtor Ageing']"));
+        }
+
+        // Job 23: Default Paper Size A4 on a report puts PaperSize 2 in the next request of that report.
+        [Fact]
+        public void DefaultPaperSizeA4GoesIntoTheNextRequestOfTheReport()
+        {
+            menu.trvMenu.SelectedNode = menu.trvMenu.Nodes[0].Nodes["AR"].Nodes["ar_sales_summary"];
+            Field<ToolStripMenuItem>("cmDefPaperSizeA4").PerformClick();
+            Call(menu, "trvMenu_DoubleClick", menu.trvMenu, EventArgs.Empty);
+            using (frmRunReport run = Application.OpenForms.OfType<frmRunReport>().Single())
+            {
+                object button = run.runButton;
+                run.RunReport(ref button);
+            }
+            XmlDocument request = new XmlDocument(), options = new XmlDocument();
+            request.Load(Directory.GetFiles(Path.Combine(service, "Output")).Single());
+            options.LoadXml(request.SelectSingleNode("/ReportRequest/ReportOptions").InnerText);
+            Assert.Equal("2", options.SelectSingleNode("//PaperSize").InnerText);
         }
     }
 }

@@ -1,5 +1,9 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 
 namespace SRS_Reporting_Services_Server.Tests
 {
@@ -54,5 +58,78 @@ namespace SRS_Reporting_Services_Server.Tests
             clsHelper.allowedToViewGroupArc = clsHelper.allowedToViewAllArc = clsHelper.allowedToSchedule = clsHelper.AllowedToCreateSystemWideSearch = true;
             StartUp();
         }
+
+        // The ERP host stand-in's data folder next to the program; what a test stores there goes when the result is disposed.
+        public static readonly string HostData = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ErpHostData");
+
+        public static IDisposable KeepHostData()
+        {
+            string copy = Path.Combine(Path.GetTempPath(), "hostdata_" + Guid.NewGuid().ToString("N"));
+            Copy(HostData, copy);
+            return new Restore(() => { Directory.Delete(HostData, true); Copy(copy, HostData); Directory.Delete(copy, true); });
+        }
+
+        static void Copy(string from, string to)
+        {
+            Directory.CreateDirectory(to);
+            foreach (string f in Directory.GetFiles(from)) { File.Copy(f, Path.Combine(to, Path.GetFileName(f))); }
+            foreach (string d in Directory.GetDirectories(from)) { Copy(d, Path.Combine(to, Path.GetFileName(d))); }
+        }
+
+        class Restore : IDisposable
+        {
+            readonly Action undo;
+            public Restore(Action undo) { this.undo = undo; }
+            public void Dispose() { undo(); }
+        }
+
+        // Runs open, which shows dialogs with ShowDialog: each dialog of type T is handed to onDialog and closed
+        // afterwards if still open. An exception of onDialog is thrown once open returns.
+        public static void WithDialogs<T>(Action open, Action<T> onDialog) where T : Form
+        {
+            HashSet<T> handled = new HashSet<T>();
+            Exception error = null;
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (T f in Application.OpenForms.OfType<T>().Where(f => f.Modal && f.Visible && !handled.Contains(f)).ToList())
+                    {
+                        handled.Add(f);
+                        try { onDialog(f); }
+                        catch (Exception x) { error = error ?? x; }
+                        if (f.Visible) { f.Close(); }
+                    }
+                };
+                timer.Start();
+                open();
+            }
+            if (error != null) { throw new TargetInvocationException(error.Message, error); }
+        }
+    }
+
+    // While it lives, each message box the code shows on the test's thread is closed and its caption and text kept:
+    // a test never blocks on one.
+    class MessageBoxes : IDisposable
+    {
+        public readonly List<string> Shown = new List<string>();
+        public DialogResult Answer = DialogResult.Cancel;   // what MessageBox.Show returns
+        readonly Timer timer = new Timer { Interval = 100 };
+
+        public MessageBoxes()
+        {
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().DeclaringType == typeof(MessageBox)).ToList())
+                {
+                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    Shown.Add(f.Text + ": " + (text == null ? "" : text.GetValue(f)));
+                    f.DialogResult = Answer;
+                }
+            };
+            timer.Start();
+        }
+
+        public void Dispose() { timer.Dispose(); }
     }
 }
