@@ -119,5 +119,92 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.Equal("reportmenu_oper_JOHN", saved.DocumentElement.GetAttribute("SaveValue"));
             Assert.NotNull(saved.SelectSingleNode("/ReportMenu/Module[@Id='AR']/Report[@Id='ar_sales_summary']"));
         }
+
+        // Job 35: Report Options saves the company options (archive type, paper size) to the ERP host.
+        [Fact]
+        public void ReportOptionsSavesTheCompanyOptions()
+        {
+            container.Show();
+            TestSession.WithDialogs<ReportOptions.frmOptions>(() => Item("miReportOptions").PerformClick(), options =>
+            {
+                Get<RadioButton>(options, "rbPDF").Checked = true;
+                Get<ComboBox>(options, "cboDefaultPaperSize").SelectedIndex = 2;   // A4
+                Call(options, "btnSave_Click", null, EventArgs.Empty);
+            });
+            XmlDocument saved = new XmlDocument();
+            saved.Load(Path.Combine(TestSession.HostData, "Options", "EDU1.xml"));
+            Assert.Equal("PDF", saved.SelectSingleNode("/ReportingServicesOptions/Archive/@Type").Value);
+            Assert.Equal("2", saved.SelectSingleNode("/ReportingServicesOptions/Printing/@PaperSize").Value);
+        }
+
+        // Job 36: BO Setup, a new business-object configuration is saved; adding the same input schema twice is refused.
+        [Fact]
+        public void BusinessObjectSetupSavesANewConfigurationAndRefusesARepeatedInputSchema()
+        {
+            container.Show();
+            TestSession.WithDialogs<ReportControl.frmBusinessObjectsSetup>(() => Item("miBusinessObjectSetup").PerformClick(), setup =>
+                TestSession.WithDialogs<ReportControl.frmNewBOSetup>(() => Call(setup, "tsbtnNew_Click", null, EventArgs.Empty), bo =>
+                {
+                    Get<TextBox>(bo, "txtBOName").Text = "ARSCST";
+                    Get<TextBox>(bo, "txtBoDescrp").Text = "Customer statement";
+                    Get<TextBox>(bo, "txtSchmaIn").Text = "ar_customer_list_in";
+                    Get<TextBox>(bo, "txtSchemaOut").Text = "ar_customer_list_out";
+                    Call(bo, "btnAdd_Click", null, EventArgs.Empty);
+                    Call(bo, "btnAdd_Click", null, EventArgs.Empty);
+                    Assert.Single(Get<ListView>(bo, "lstvSchemaInOut").Items.Cast<ListViewItem>());
+                    Call(bo, "btnSave_Click", null, EventArgs.Empty);
+                }));
+            XmlDocument saved = new XmlDocument();
+            saved.Load(Path.Combine(TestSession.HostData, "System", "BOCONFIG.xml"));
+            XmlNode added = saved.SelectSingleNode("/BOConfigurations/BOConfiguration[@BO='ARSCST'][@Description='Customer statement']");
+            XmlElement item = (XmlElement)Assert.Single(added.SelectNodes("BOConfigItems/BOConfigItem").Cast<XmlNode>());
+            Assert.Equal(new[] { "ar_customer_list_in", "ar_customer_list_out" }, new[] { item.GetAttribute("SchemaIn"), item.GetAttribute("SchemaOut") });
+            Assert.Contains(messages.Shown, m => m.StartsWith("Business object configuration:"));
+        }
+
+        // Job 40: View > Report Queue lists the operator's requests on the report service, not another operator's.
+        [Fact]
+        public void ReportQueueListsTheOperatorsRequests()
+        {
+            string service = Path.Combine(Path.GetTempPath(), "srs_queue_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(service, "Output"));
+            foreach (string[] r in new[] { new[] { "1", "ADMIN", "ar_sales_summary" }, new[] { "2", "JOHN", "ar_customer_list" } })
+            {
+                File.WriteAllText(Path.Combine(service, "Output", r[0] + ".xml"), "<ReportRequest><Received>2026-12-01T10:00:0" + r[0] + "</Received><ReportID>" + r[2]
+                    + "</ReportID><ReportDescription/><OperatorCode>" + r[1] + "</OperatorCode><Company>EDU1</Company></ReportRequest>");
+            }
+            SRSPerformance.clsSRSPerformance.SRSServiceAddress = service;
+            container.Show();
+            try
+            {
+                string[] listed = null;
+                TestSession.WithDialogs<frmReportQueue>(() => Item("miReportQueue").PerformClick(), queue =>
+                    listed = queue.Controls.Cast<Control>().SelectMany(c => c.Controls.OfType<ListView>()).Single().Items.Cast<ListViewItem>()
+                        .Select(i => string.Join(" ", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))).ToArray());
+                Assert.Contains("ar_sales_summary", Assert.Single(listed));
+            }
+            finally { Directory.Delete(service, true); }
+        }
+
+        // Job 20: Copy in the report designer stores the company copy of the template on the ERP host.
+        [Fact]
+        public void ReportDesignerCopyStoresTheCompanyCopyOfTheTemplate()
+        {
+            container.Show();
+            Item("miReportDesigner").PerformClick();
+            Designers.Report_Designer.frmReportDesigner designer = container.MdiChildren.OfType<Designers.Report_Designer.frmReportDesigner>().Single();
+            TreeView templates = Get<TreeView>(designer, "trvReports");
+            templates.Nodes["Root"].Nodes["Standard"].Expand();   // the user opens Standard and clicks the template in it
+            templates.Focus();
+            templates.SelectedNode = templates.Nodes["Root"].Nodes["Standard"].Nodes["ar_sales_summary"];
+            TestSession.WithDialogs<Designers.ReportDesigner.frmCopyReport>(() => Call(designer, "tsCopy_Click", null, EventArgs.Empty), copy =>
+            {
+                SetGridItem(copy, 13, 1);   // Company
+                SetGridItem(copy, 50, "EDU1 - Education Company One");
+                Call(copy, "PerformCopy");
+            });
+            string templateFolder = Path.Combine(TestSession.HostData, "Templates");
+            Assert.Equal(File.ReadAllBytes(Path.Combine(templateFolder, "ar_sales_summary.rpt")), File.ReadAllBytes(Path.Combine(templateFolder, "ar_sales_summary_comp_EDU1.rpt")));
+        }
     }
 }
