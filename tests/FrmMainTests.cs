@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -199,6 +200,26 @@ namespace SRS_Reporting_Services_Server.Tests
             request.Load(Directory.GetFiles(Path.Combine(service, "Output")).Single());
             options.LoadXml(request.SelectSingleNode("/ReportRequest/ReportOptions").InnerText);
             Assert.Equal("2", options.SelectSingleNode("//PaperSize").InnerText);
+        }
+
+        // Job 19: Design Report on a report opens its report designer, whose Design starts the designer program on the
+        // report's template, unpacked from the report service.
+        [Fact]
+        public void DesignReportStartsTheDesignerOnTheReportsTemplate()
+        {
+            menu.trvMenu.SelectedNode = menu.trvMenu.Nodes[0].Nodes["AR"].Nodes["ar_sales_summary"];
+            ContextMenuStrip context = Field<ContextMenuStrip>("cmMenu");
+            Call(context, "SetSourceControl", menu.trvMenu);   // the right-click on the report, as the tree opens its context menu
+            context.Show(menu.trvMenu, 10, 10);
+            Field<ToolStripMenuItem>("cmDesignReport").PerformClick();
+            context.Close();
+            Designers.Report_Designer.frmReportDesigner designer = container.MdiChildren.OfType<Designers.Report_Designer.frmReportDesigner>().Single();
+            Call(designer, "tsDesign_Click", null, EventArgs.Empty);
+
+            Process started = ((Dictionary<string, Process>)typeof(clsHelper).GetField("reportsInDesigner", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))["ar_sales_summary"];
+            string template = started.StartInfo.Arguments.Split('"').Single(a => a.EndsWith("ar_sales_summary.rpt"));
+            Assert.Equal(File.ReadAllBytes(Path.Combine(service, "Templates", "ar_sales_summary.rpt")), File.ReadAllBytes(template));
+            Directory.Delete(Path.GetDirectoryName(template), true);
         }
     }
 }

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
@@ -13,6 +15,7 @@ namespace SRS_Reporting_Services_Server.Tests
     public class FrmRunReportTests : IDisposable
     {
         readonly string service = Path.Combine(Path.GetTempPath(), "srs_run_" + Guid.NewGuid().ToString("N"));
+        readonly IDisposable hostData = TestSession.KeepHostData();
 
         public FrmRunReportTests()
         {
@@ -34,6 +37,7 @@ namespace SRS_Reporting_Services_Server.Tests
         public void Dispose()
         {
             if (Directory.Exists(service)) Directory.Delete(service, true);
+            hostData.Dispose();
         }
 
         [Fact]
@@ -95,6 +99,39 @@ namespace SRS_Reporting_Services_Server.Tests
                 Assert.Equal("tabReportOptions", tabs.SelectedTab.Name);  // the form goes back to the prompt
             }
             Assert.Empty(Requests());
+        }
+
+        // Job 10: options saved with "Save report options" are restored when the report's run form opens again.
+        [Fact]
+        public void SavedReportOptionsComeBackWhenTheFormOpensAgain()
+        {
+            using (frmRunReport run = Open("ar_sales_summary", "Sales Summary", "placeholder"))
+            {
+                Get<ComboBox>(run, "cboDetailLines").SelectedIndex = 1;
+                Get<CheckBox>(run, "stdchkSavePreferences").Checked = true;
+                Process(run);
+            }
+            using (frmRunReport again = Open("ar_sales_summary", "Sales Summary", "placeholder"))
+            {
+                Assert.Equal(1, Get<ComboBox>(again, "cboDetailLines").SelectedIndex);
+            }
+        }
+
+        // Job 11: Shift+F7 on a run form shows the report's control information: business object, schemas, template.
+        [Fact]
+        public void ShiftF7ShowsTheReportsControlInformation()
+        {
+            using (frmRunReport run = Open("ar_sales_summary", "Sales Summary", "placeholder"))
+            {
+                string[] shown = null;
+                TestSession.WithDialogs<ShiftF7.frmRunReportSHF7>(() => run.GetType().GetMethod("frmRunReport_KeyUp", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(run, new object[] { run, new KeyEventArgs(Keys.F7 | Keys.Shift) }), info =>
+                {
+                    AxXtremePropertyGrid.AxPropertyGrid grid = Get<AxXtremePropertyGrid.AxPropertyGrid>(info, "PropertyGridA");
+                    shown = new[] { 1, 4, 5, 6, 7 }.Select(id => grid.FindItem(id).Value.ToString()).ToArray();
+                });
+                Assert.Equal(new[] { "ctl_ar_sales_summary_system", "ARSSSM - Sales Summary", "ar_sales_summary_in.xsd", "ar_sales_summary_out.xsd", "ar_sales_summary" }, shown);
+            }
         }
 
         // The report's shipped prompt form (frm_<report>_system of the sample company); its template on the report service.
