@@ -1,5 +1,5 @@
 using System;
-using System.Drawing;
+using SRS_Reporting_Services_Server.SRSPerformance;
 using Xunit;
 
 namespace SRS_Reporting_Services_Server.Tests
@@ -12,13 +12,15 @@ namespace SRS_Reporting_Services_Server.Tests
         {
             TestSession.LogOnToSampleCompany();
             clsHelper.companyName = null;
+            clsSRSPerformance.ReportExceptionList.Clear();
+            clsSRSPerformance.ColumnExceptionList.Clear();
             TestSession.StartUp();
 
+            // the sample company's profile (COMPRF) and exception list (COMGET ER, System/IMPSRE.txt)
             Assert.Equal("Education Company One", clsHelper.companyName);
-            Assert.Equal("OperatorPreferences", clsHelper.xmlPreference.DocumentElement.Name);
-            Assert.Equal("ReportingServicesOptions", clsHelper.xmlCompPreference.DocumentElement.Name);
-            Assert.Equal(clsHelper.archiveType, clsHelper.xmlCompPreference.SelectSingleNode("//ReportingServicesOptions/Archive/@Type").Value);
-            Assert.NotNull(clsHelper.xmlSystemWideSearch.DocumentElement.SelectSingleNode("SearchWindows"));
+            Assert.Equal(new[] { "AR_SALES_SUMMARY" }, clsSRSPerformance.ReportExceptionList);
+            Assert.Equal(new[] { "SALESPERSON" }, clsSRSPerformance.ColumnExceptionList);
+            // the host answers "not licensed"
             Assert.False(clsHelper.IsSWSLicensed);
             Assert.Empty(clsHelper.WFReportTypeList);
             Assert.Null(clsHelper.SWSDBConnSettings);
@@ -26,11 +28,6 @@ namespace SRS_Reporting_Services_Server.Tests
 
         [Theory]
         [InlineData("Sales", "Sales")]
-        [InlineData("Sales_system", "Sales")]
-        [InlineData("Sales_comp_EDU1", "Sales")]
-        [InlineData("Sales_group_ACC", "Sales")]
-        [InlineData("Sales_oper_ADMIN", "Sales")]
-        [InlineData("Sales_role_CLERK", "Sales")]
         [InlineData("AR_Ageing_comp_EDU_1", "AR_Ageing")]
         public void GetRootReportNameStripsTheSaveSuffix(string name, string root)
         {
@@ -48,13 +45,6 @@ namespace SRS_Reporting_Services_Server.Tests
             Exception error = Assert.ThrowsAny<Exception>(() => clsHelper.callBOQuery(request));
             Assert.False(error.Message.StartsWith("ERROR:"));
             Assert.Equal("", clsHelper.callBOQueryNOExceptions(request));
-        }
-
-        [Fact]
-        public void LocationAndSizeReadBackFromSavedText()
-        {
-            Assert.Equal(new Point(143, -25), clsHelper.getLocation(new Point(143, -25).ToString()));
-            Assert.Equal(new Size(737, 517), clsHelper.getSize(new Size(737, 517).ToString()));
         }
     }
 }

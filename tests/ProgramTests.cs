@@ -2,12 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using Microsoft.Win32;
 using SRS_Reporting_Services_Server.Encryption;
 using SRS_Reporting_Services_Server.SRSPerformance;
+using SRS_Reporting_Services_Server.Scheduler.SchedulerClass;
 using Xunit;
 
 namespace SRS_Reporting_Services_Server.Tests
@@ -18,26 +21,31 @@ namespace SRS_Reporting_Services_Server.Tests
         static readonly string output = Path.GetDirectoryName(typeof(clsHelper).Assembly.Location);
         readonly string service = Path.Combine(Path.GetTempPath(), "ProgramTests_" + Guid.NewGuid().ToString("N"));
         readonly List<string> files = new List<string>();
-        readonly string baseDirName;
+        readonly List<string> baseDirNames = new List<string>();
+        readonly IDisposable hostData = TestSession.KeepHostData();
 
-        // The installer's registry value BaseDir<n> naming the program folder: here the StartupPath the tests run with.
+        // The installer's registry values BaseDir<n> naming the program folder: here the StartupPath the tests run with, and the
+        // program's own folder for the program started as its own process.
         public ProgramTests()
         {
             RegistryKey key = Registry.LocalMachine.CreateSubKey(@"Software\BELMEVEL\e.net solutions");
-            foreach (string name in key.GetValueNames())
+            foreach (string folder in new[] { Application.StartupPath, output })
             {
-                if (name.ToUpper().StartsWith("BASEDIR") && key.GetValue(name).ToString().ToUpper() == Application.StartupPath.ToUpper()) { return; }
+                if (key.GetValueNames().Any(name => name.ToUpper().StartsWith("BASEDIR") && key.GetValue(name).ToString().ToUpper() == folder.ToUpper())) { continue; }
+                string name = "BaseDir" + Enumerable.Range(1, 9).First(n => key.GetValue("BaseDir" + n) == null);
+                key.SetValue(name, folder);
+                baseDirNames.Add(name);
             }
-            for (int n = 1; baseDirName == null; n++)
-            {
-                if (key.GetValue("BaseDir" + n) == null) { baseDirName = "BaseDir" + n; }
-            }
-            key.SetValue(baseDirName, Application.StartupPath);
+            key.Close();   // written through to Mono's registry files, where the program's own process reads it
         }
 
         public void Dispose()
         {
-            if (baseDirName != null) { Registry.LocalMachine.CreateSubKey(@"Software\BELMEVEL\e.net solutions").DeleteValue(baseDirName, false); }
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"Software\BELMEVEL\e.net solutions"))
+            {
+                foreach (string name in baseDirNames) { key.DeleteValue(name, false); }
+            }
+            hostData.Dispose();
             foreach (string f in files) { File.Delete(f); }
             if (Directory.Exists(service)) { Directory.Delete(service, true); }
         }
@@ -78,32 +86,31 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.Equal(clsHelper.EnumReportAction.actionRunMenu, clsHelper.action);
         }
 
+        // The program started from its folder with the design input: the designer program it starts (the stand-in logs each
+        // template it is given) finds the document template unpacked from the report service.
         [Fact]
         public void DesignInputOpensTheDocumentTemplateInTheDesigner()
         {
             Directory.CreateDirectory(Path.Combine(service, "Templates"));
             foreach (string f in new[] { @"Templates\invoice.rpt", @"System\DocumentConfiguration.xml" })
             {
-                File.Copy(Path.Combine(output, "ErpHostData", f), Path.Combine(service, "Templates", Path.GetFileName(f)));
+                File.Copy(Path.Combine(TestSession.HostData, f), Path.Combine(service, "Templates", Path.GetFileName(f)));
             }
-            Invoke("getCommandLine", Sample("design"));
-            Assert.Equal(clsHelper.EnumReportAction.actionDesign, clsHelper.action);
-            TestSession.LogOnToSampleCompany();
-            TestSession.StartUp();
-            string preferences = Path.Combine(output, "ErpHostData", "Preferences", "ADMIN.xml"), saved = File.ReadAllText(preferences);
-            try
+            string log = Path.Combine(output, "ReportDesigner.log");
+            int logged = File.Exists(log) ? File.ReadAllLines(log).Length : 0;
+            using (Process program = Start("\"" + Sample("design") + "\""))
             {
-                new clsDesignDocument(clsHelper.documentModuleId, clsHelper.documentType, clsHelper.reportId).LoadDesigner();
-
-                XmlNode folder = clsHelper.xmlPreference.SelectSingleNode("//DeleteDirectories/Directory[last()]/text()");
-                Assert.True(File.Exists(Path.Combine(folder.Value, "invoice.rpt")));
-                Assert.Contains(folder.Value, File.ReadAllText(preferences));
-                Process designer = ((Dictionary<string, Process>)typeof(clsHelper).GetField("reportsInDesigner", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))["invoice"];
-                Assert.Contains(folder.Value + "\\invoice.rpt", designer.StartInfo.Arguments);
-                Assert.Contains("ReportDesigner.exe", designer.StartInfo.FileName + designer.StartInfo.Arguments);
-                Directory.Delete(folder.Value, true);
+                Assert.True(program.WaitForExit(60000));
             }
-            finally { File.WriteAllText(preferences, saved); }
+            string line = null;
+            for (int i = 0; i < 300 && line == null; i++, Thread.Sleep(100))
+            {
+                line = File.Exists(log) ? File.ReadAllLines(log).Skip(logged).FirstOrDefault(l => l.Contains("invoice.rpt")) : null;
+            }
+            Assert.NotNull(line);
+            string[] fields = line.Split('\t');
+            Assert.Equal("found", fields.Last());
+            Directory.Delete(Path.GetDirectoryName(fields[1]), true);
         }
 
         [Fact]
@@ -131,28 +138,99 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.Contains(missing, error.Message);
         }
 
-        // Main shows its argument errors in a MessageBox; without a display the program can only end there,
-        // so this checks that it ends without opening a window and, given too many arguments, before reading its input.
-        [Theory]
-        [InlineData(false)]
-        [InlineData(true)]
-        public void WrongArgumentCountEndsTheProgram(bool tooMany)
+        // Main refuses more arguments than the input and the debug switch before it reads its input: started so, the program
+        // leaves its input unread, while a start with the right arguments begun after it has read and deleted its own by then.
+        [Fact]
+        public void TooManyArgumentsEndTheProgramBeforeItReadsItsInput()
         {
-            string input = Sample("menu");
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(output, "BELMEVELReportingServices.exe") + "\"" + (tooMany ? " \"" + input + "\" srs001 extra" : ""))
+            string refused = Sample("menu", "PROGRAMTESTS"), accepted = Sample("menu", "PROGRAMTESTS");
+            files.Add(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\BELMEVEL\SRS\PROGRAMTESTS.xml");
+            using (Process tooMany = Start("\"" + refused + "\" srs001 extra"))
+            using (Process right = Start("\"" + accepted + "\""))
             {
-                UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true
-            };
-            start.EnvironmentVariables.Remove("DISPLAY");
-            start.EnvironmentVariables["MONO_IOMAP"] = "all";
-            using (Process program = Process.Start(start))
-            {
-                string errors = program.StandardError.ReadToEnd() + program.StandardOutput.ReadToEnd();
-                Assert.True(program.WaitForExit(60000));
-                Assert.NotEqual(0, program.ExitCode);
-                Assert.Contains("Could not open display", errors);
+                try
+                {
+                    for (int i = 0; i < 600 && File.Exists(accepted); i++) { Thread.Sleep(100); }
+                    Assert.False(File.Exists(accepted));
+                    Assert.True(File.Exists(refused));
+                }
+                finally
+                {
+                    foreach (Process p in new[] { tooMany, right }) { if (!p.HasExited) { p.Kill(); } }
+                }
             }
-            Assert.True(File.Exists(input));
+        }
+
+        // Job 2: after a run from the Run start the operator preferences are saved on close (COMSET PR) and the report
+        // queue is shown with the run's request.
+        [Fact]
+        public void RunStartSavesThePreferencesOnCloseAndShowsTheReportQueue()
+        {
+            Invoke("getCommandLine", Sample("run"));
+            TestSession.StartUp();
+            Directory.CreateDirectory(Path.Combine(service, "Templates"));
+            File.Copy(Path.Combine(TestSession.HostData, "Templates", "ar_sales_summary.rpt"), Path.Combine(service, "Templates", "ar_sales_summary.rpt"));
+            string preferences = Path.Combine(TestSession.HostData, "Preferences", "ADMIN.xml");
+            using (frmRunReport run = new frmRunReport(clsHelper.reportId, clsHelper.reportDescription))
+            {
+                run.Show();
+                ((CheckBox)run.Controls.Find("stdchkSavePreferences", true)[0]).Checked = true;
+                object button = run.runButton;
+                run.RunReport(ref button);
+                Assert.DoesNotContain("ar_sales_summary", File.ReadAllText(preferences));
+                run.Close();
+            }
+            Assert.NotNull(XDocument(preferences).SelectSingleNode("/OperatorPreferences/Forms/Report[@Id='ar_sales_summary']"));
+
+            string[] listed = null;
+            TestSession.WithDialogs<frmReportQueue>(() => Invoke("ShowprintQueue"), queue =>
+                listed = queue.Controls.Cast<Control>().SelectMany(c => c.Controls.OfType<ListView>()).Single().Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray());
+            Assert.Equal(new[] { "ar_sales_summary" }, listed);
+        }
+
+        // Job 5: the unattended schedule SRS1, run as Program runs it, stores its run log (COMSSC ST) with both its reports.
+        [Fact]
+        public void ScheduleStoresARunLogWithBothReports()
+        {
+            Invoke("getCommandLine", Sample("menu"));
+            Invoke("StoreAndEncrypt");
+            files.Add(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\BELMEVEL\SRS\ADMIN.xml");
+            Invoke("getCommandLine", new BELMEVELEncryption().EncryptXMLString("XSCHXWZY; SRS1; ADMIN"));
+            TestSession.StartUp();
+            BELMEVELScheduler.ScheduledTasks tasks = new BELMEVELScheduler.ScheduledTasks();
+            if (tasks.OpenTask("SRS1") == null)
+            {
+                // the Windows task that starts the schedule, as stubs/start.sh creates it
+                BELMEVELScheduler.Task task = tasks.CreateTask("SRS1");
+                task.ApplicationName = "BELMEVELReportingServices.exe";
+                task.Comment = "Schedule SRS1";
+                task.Save();
+            }
+
+            clsScheduler scheduler = new clsScheduler();
+            scheduler.RunSchedule();
+            scheduler.SaveStoredInfo();
+
+            XmlNode run = XDocument(Path.Combine(TestSession.HostData, "Schedule", "EDU1", "ADMIN", "ST.xml")).SelectSingleNode("/StoredList/Reports[@Id='SRS1']");
+            Assert.Equal(new[] { "ar_customer_list", "gl_income_statement" }, run.SelectNodes("Report/@Id").Cast<XmlNode>().Select(a => a.Value));
+        }
+
+        static XmlDocument XDocument(string file)
+        {
+            XmlDocument d = new XmlDocument();
+            d.Load(file);
+            return d;
+        }
+
+        // The program as its own process, started from its folder as the ERP host starts it.
+        Process Start(string arguments)
+        {
+            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(output, "BELMEVELReportingServices.exe") + "\" " + arguments)
+            {
+                UseShellExecute = false, WorkingDirectory = output
+            };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            return Process.Start(start);
         }
     }
 }
