@@ -18,8 +18,8 @@ namespace SRS_Reporting_Services_Server.Tests
     /// </summary>
     public class DialogTests : IDisposable
     {
-        private readonly Timer closer = new Timer { Interval = 100 };
-        private readonly List<string> messageBoxes = new List<string>();
+        private readonly MessageBoxes closer = new MessageBoxes();
+        private readonly List<string> messageBoxes;
         private readonly string folder = Path.Combine(Path.GetTempPath(), "dlgtests_" + Guid.NewGuid().ToString("N"));
 
         public DialogTests()
@@ -29,16 +29,7 @@ namespace SRS_Reporting_Services_Server.Tests
             clsHelper.languageCode = "EN";
             clsHelper.CCIObject = null;   // the next host call logs on again as ADMIN in EDU1
             Directory.CreateDirectory(folder);
-
-            closer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                {
-                    messageBoxes.Add(f.Text);
-                    f.Close();
-                }
-            };
-            closer.Start();
+            messageBoxes = closer.Shown;
         }
 
         public void Dispose()

@@ -157,6 +157,7 @@ namespace SRS_Reporting_Services_Server.Tests
             XmlDocument saved = new XmlDocument();
             saved.Load(Path.Combine(TestSession.HostData, "System", "BOCONFIG.xml"));
             XmlNode added = saved.SelectSingleNode("/BOConfigurations/BOConfiguration[@BO='ARSCST'][@Description='Customer statement']");
+            Assert.True(added != null, saved.OuterXml + " | " + string.Join("; ", messages.Shown));
             XmlElement item = (XmlElement)Assert.Single(added.SelectNodes("BOConfigItems/BOConfigItem").Cast<XmlNode>());
             Assert.Equal(new[] { "ar_customer_list_in", "ar_customer_list_out" }, new[] { item.GetAttribute("SchemaIn"), item.GetAttribute("SchemaOut") });
             Assert.Contains(messages.Shown, m => m.StartsWith("Business object configuration:"));
@@ -192,17 +193,19 @@ namespace SRS_Reporting_Services_Server.Tests
         {
             container.Show();
             Item("miReportDesigner").PerformClick();
-            Designers.Report_Designer.frmReportDesigner designer = container.MdiChildren.OfType<Designers.Report_Designer.frmReportDesigner>().Single();
-            TreeView templates = Get<TreeView>(designer, "trvReports");
-            templates.Nodes["Root"].Nodes["Standard"].Expand();   // the user opens Standard and clicks the template in it
-            templates.Focus();
-            templates.SelectedNode = templates.Nodes["Root"].Nodes["Standard"].Nodes["ar_sales_summary"];
-            TestSession.WithDialogs<Designers.ReportDesigner.frmCopyReport>(() => Call(designer, "tsCopy_Click", null, EventArgs.Empty), copy =>
+            using (Designers.Report_Designer.frmReportDesigner designer = container.MdiChildren.OfType<Designers.Report_Designer.frmReportDesigner>().Single())
             {
-                SetGridItem(copy, 13, 1);   // Company
-                SetGridItem(copy, 50, "EDU1 - Education Company One");
-                Call(copy, "PerformCopy");
-            });
+                TreeView templates = Get<TreeView>(designer, "trvReports");
+                templates.Nodes["Root"].Nodes["Standard"].Expand();   // the user opens Standard and clicks the template in it
+                templates.Focus();
+                templates.SelectedNode = templates.Nodes["Root"].Nodes["Standard"].Nodes["ar_sales_summary"];
+                TestSession.WithDialogs<Designers.ReportDesigner.frmCopyReport>(() => Call(designer, "tsCopy_Click", null, EventArgs.Empty), copy =>
+                {
+                    SetGridItem(copy, 13, 1);   // Company
+                    SetGridItem(copy, 50, "EDU1 - Education Company One");
+                    Call(copy, "PerformCopy");
+                });
+            }
             string templateFolder = Path.Combine(TestSession.HostData, "Templates");
             Assert.Equal(File.ReadAllBytes(Path.Combine(templateFolder, "ar_sales_summary.rpt")), File.ReadAllBytes(Path.Combine(templateFolder, "ar_sales_summary_comp_EDU1.rpt")));
         }

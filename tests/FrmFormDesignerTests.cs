@@ -21,8 +21,8 @@ namespace SRS_Reporting_Services_Server.Tests
     public class FrmFormDesignerTests : IDisposable
     {
         private readonly string serviceFolder = Path.Combine(Path.GetTempPath(), "fdtests_" + Guid.NewGuid().ToString("N"));
-        private readonly Timer closer = new Timer { Interval = 100 };
-        private readonly List<string> messageBoxes = new List<string>();
+        private readonly MessageBoxes closer = new MessageBoxes();
+        private readonly List<string> messageBoxes;
         private frmContainer container;
         private frmFormDesigner designer;
 
@@ -31,15 +31,7 @@ namespace SRS_Reporting_Services_Server.Tests
             TestSession.StartWorkspace();
             SRSPerformance.clsSRSPerformance.SRSServiceAddress = serviceFolder;
             container = new frmContainer();
-            closer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                {
-                    messageBoxes.Add(f.Text);
-                    f.Close();
-                }
-            };
-            closer.Start();
+            messageBoxes = closer.Shown;
         }
 
         // As FormClosed does: CloseForm disposes the design surface.

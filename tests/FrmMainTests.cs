@@ -213,10 +213,13 @@ namespace SRS_Reporting_Services_Server.Tests
             context.Show(menu.trvMenu, 10, 10);
             Field<ToolStripMenuItem>("cmDesignReport").PerformClick();
             context.Close();
-            Designers.Report_Designer.frmReportDesigner designer = container.MdiChildren.OfType<Designers.Report_Designer.frmReportDesigner>().Single();
-            Call(designer, "tsDesign_Click", null, EventArgs.Empty);
+            using (Designers.Report_Designer.frmReportDesigner designer = container.MdiChildren.OfType<Designers.Report_Designer.frmReportDesigner>().Single())
+            {
+                Call(designer, "tsDesign_Click", null, EventArgs.Empty);
+            }
 
             Process started = ((Dictionary<string, Process>)typeof(clsHelper).GetField("reportsInDesigner", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))["ar_sales_summary"];
+            started.WaitForExit();   // it ends within this test
             string template = started.StartInfo.Arguments.Split('"').Single(a => a.EndsWith("ar_sales_summary.rpt"));
             Assert.Equal(File.ReadAllBytes(Path.Combine(service, "Templates", "ar_sales_summary.rpt")), File.ReadAllBytes(template));
             Directory.Delete(Path.GetDirectoryName(template), true);

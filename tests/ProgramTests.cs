@@ -156,7 +156,8 @@ namespace SRS_Reporting_Services_Server.Tests
                 }
                 finally
                 {
-                    foreach (Process p in new[] { tooMany, right }) { if (!p.HasExited) { p.Kill(); } }
+                    // both end within this test
+                    foreach (Process p in new[] { tooMany, right }) { if (!p.HasExited) { p.Kill(); } p.WaitForExit(); }
                 }
             }
         }

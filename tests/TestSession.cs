@@ -89,10 +89,12 @@ namespace SRS_Reporting_Services_Server.Tests
         {
             HashSet<T> handled = new HashSet<T>();
             Exception error = null;
+            bool done = false;
             using (Timer timer = new Timer { Interval = 100 })
             {
                 timer.Tick += (s, e) =>
                 {
+                    if (done) { return; }   // a timer Mono keeps ticking after its Dispose does nothing
                     foreach (T f in Application.OpenForms.OfType<T>().Where(f => f.Modal && f.Visible && !handled.Contains(f)).ToList())
                     {
                         handled.Add(f);
@@ -102,8 +104,11 @@ namespace SRS_Reporting_Services_Server.Tests
                     }
                 };
                 timer.Start();
-                open();
+                Application.DoEvents();   // what an earlier test left in the thread's queue would otherwise end the dialog's modal loop at once
+                try { open(); }
+                finally { done = true; }
             }
+            if (handled.Count == 0) { throw new InvalidOperationException("No " + typeof(T).Name + " was shown (open: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name)) + ")."); }
             if (error != null) { throw new TargetInvocationException(error.Message, error); }
         }
     }
@@ -115,11 +120,13 @@ namespace SRS_Reporting_Services_Server.Tests
         public readonly List<string> Shown = new List<string>();
         public DialogResult Answer = DialogResult.Cancel;   // what MessageBox.Show returns
         readonly Timer timer = new Timer { Interval = 100 };
+        bool done;
 
         public MessageBoxes()
         {
             timer.Tick += (s, e) =>
             {
+                if (done) { return; }   // a timer Mono keeps ticking after its Dispose does nothing
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().DeclaringType == typeof(MessageBox)).ToList())
                 {
                     FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -130,6 +137,6 @@ namespace SRS_Reporting_Services_Server.Tests
             timer.Start();
         }
 
-        public void Dispose() { timer.Dispose(); }
+        public void Dispose() { done = true; timer.Dispose(); }
     }
 }
