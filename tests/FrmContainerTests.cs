@@ -1,14 +1,20 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using System.Xml;
 using Xunit;
 
 namespace SRS_Reporting_Services_Server.Tests
 {
-    // The workspace (action Menu): Program runs new frmContainer() once the session is set up.
+    // The workspace (action Menu): Program runs new frmContainer() once the session is set up; its menus open the setup forms
+    // as dialogs. What they store lands in the ERP host stand-in's data folder, put back after each test.
     public class FrmContainerTests : IDisposable
     {
         readonly frmContainer container;
+        readonly MessageBoxes messages = new MessageBoxes();
+        readonly IDisposable hostData = TestSession.KeepHostData();
 
         public FrmContainerTests()
         {
@@ -19,7 +25,33 @@ namespace SRS_Reporting_Services_Server.Tests
         public void Dispose()
         {
             container.Dispose();
+            messages.Dispose();
+            hostData.Dispose();
         }
+
+        static object Call(object o, string method, params object[] args)
+        {
+            try { return o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args); }
+            catch (TargetInvocationException e) { throw e.InnerException; }
+        }
+
+        static T Get<T>(Control form, string name) where T : Control { return (T)form.Controls.Find(name, true)[0]; }
+
+        // A property grid item changed as the user changes it: the value, then the grid's ValueChanged handler.
+        static void SetGridItem(Form form, int id, object value)
+        {
+            AxXtremePropertyGrid.AxPropertyGrid grid = Get<AxXtremePropertyGrid.AxPropertyGrid>(form, "wndPropertyGrid");
+            grid.FindItem(id).Value = value;
+            Call(form, "wndPropertyGrid_ValueChanged", grid, new AxXtremePropertyGrid._DPropertyGridEvents_ValueChangedEvent { item = grid.FindItem(id) });
+        }
+
+        // A menu item of the container, as the user clicks it.
+        ToolStripMenuItem Item(string name)
+        {
+            return (ToolStripMenuItem)typeof(frmContainer).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(container);
+        }
+
+        static string Menu(string name) { return Path.Combine(TestSession.HostData, "Menus", name + ".xml"); }
 
         [Fact]
         public void WorkspaceLoadsTheMainMenuAsItsChildAndKeepsTheArchiveFormatInStep()
@@ -35,15 +67,147 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.Equal(new[] { "AR", "GL" }, root.Nodes.Cast<TreeNode>().Select(n => n.Name));
             Assert.Equal(new[] { "ar_customer_list", "ar_sales_summary" }, root.Nodes["AR"].Nodes.Cast<TreeNode>().Select(n => n.Name));
 
-            // the container's View > Archive Format items and frmMain's filter follow each other
+            // the container's View > Archive Format items and the archive toolbar's format filter follow each other
+            ToolStripComboBox filter = (ToolStripComboBox)typeof(frmMain).GetField("tiFilterCombo", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(menu);
             container.miArchiveRPT.PerformClick();
-            Assert.True(menu.cmArchiveRPT.Checked);
-            Assert.False(menu.cmArchiveAllFormats.Checked);
+            Assert.Equal(2, filter.SelectedIndex);
             Assert.Equal(new[] { false, false, true }, new[] { container.miArchiveAllFormats.Checked, container.miArchivePDF.Checked, container.miArchiveRPT.Checked });
-            menu.ChangeFilterFormatType(1);
+            filter.SelectedIndex = 1;
             Assert.Equal(new[] { false, true, false }, new[] { container.miArchiveAllFormats.Checked, container.miArchivePDF.Checked, container.miArchiveRPT.Checked });
-            menu.cmArchiveAllFormats.PerformClick();
-            Assert.Equal(new[] { true, false, false }, new[] { container.miArchiveAllFormats.Checked, container.miArchivePDF.Checked, container.miArchiveRPT.Checked });
+            container.miArchiveAllFormats.PerformClick();
+            Assert.Equal(0, filter.SelectedIndex);
+        }
+
+        // Job 33: Maintain Report Menus, New for an operator stores reportmenu_oper_<op>; Delete removes it.
+        [Fact]
+        public void MaintainReportMenusCreatesAndDeletesAnOperatorMenu()
+        {
+            container.Show();
+            TestSession.WithDialogs<OpenOtherMenu.frmMaintainMenu>(() => Item("miMaintainMenus").PerformClick(), maintain =>
+                TestSession.WithDialogs<OpenOtherMenu.frmOpenOtherMenu>(() => Call(maintain, "tsAdd_Click", null, EventArgs.Empty), create =>
+                {
+                    Get<RadioButton>(create, "rdoOperator").Checked = true;
+                    ComboBox codes = Get<ComboBox>(create, "cboCode");
+                    codes.SelectedItem = codes.Items.Cast<string>().Single(c => c.StartsWith("JOHN - "));
+                    Call(create, "btnOk_Click", null, EventArgs.Empty);
+                }));
+            Assert.True(File.Exists(Menu("reportmenu_oper_JOHN")));
+
+            messages.Answer = DialogResult.Yes;   // "Delete the menu?"
+            TestSession.WithDialogs<OpenOtherMenu.frmMaintainMenu>(() => Item("miMaintainMenus").PerformClick(), maintain =>
+            {
+                TreeView menus = Get<TreeView>(maintain, "trvMaintainMenus");
+                menus.SelectedNode = menus.Nodes[0].Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Single(n => (string)n.Tag == "O" && n.Text.StartsWith("JOHN - "));
+                Call(maintain, "tsDelete_Click", null, EventArgs.Empty);
+            });
+            Assert.False(File.Exists(Menu("reportmenu_oper_JOHN")), string.Join("; ", messages.Shown));
+        }
+
+        // Job 34: Save Menu For an operator stores the menu as reportmenu_oper_<op>.
+        [Fact]
+        public void SaveMenuForAnOperatorStoresTheMenu()
+        {
+            container.Show();
+            TestSession.WithDialogs<SaveFor.frmSaveFor>(() => Item("miSaveMenuFor").PerformClick(), saveFor =>
+            {
+                SetGridItem(saveFor, 13, 3);   // Operator
+                SetGridItem(saveFor, 70, "JOHN - John Miller");
+                Call(saveFor, "btnSave_Click", null, EventArgs.Empty);
+            });
+            XmlDocument saved = new XmlDocument();
+            saved.Load(Menu("reportmenu_oper_JOHN"));
+            Assert.Equal("reportmenu_oper_JOHN", saved.DocumentElement.GetAttribute("SaveValue"));
+            Assert.NotNull(saved.SelectSingleNode("/ReportMenu/Module[@Id='AR']/Report[@Id='ar_sales_summary']"));
+        }
+
+        // Job 35: Report Options saves the company options (archive type, paper size) to the ERP host.
+        [Fact]
+        public void ReportOptionsSavesTheCompanyOptions()
+        {
+            container.Show();
+            TestSession.WithDialogs<ReportOptions.frmOptions>(() => Item("miReportOptions").PerformClick(), options =>
+            {
+                Get<RadioButton>(options, "rbPDF").Checked = true;
+                Get<ComboBox>(options, "cboDefaultPaperSize").SelectedIndex = 2;   // A4
+                Call(options, "btnSave_Click", null, EventArgs.Empty);
+            });
+            XmlDocument saved = new XmlDocument();
+            saved.Load(Path.Combine(TestSession.HostData, "Options", "EDU1.xml"));
+            Assert.Equal("PDF", saved.SelectSingleNode("/ReportingServicesOptions/Archive/@Type").Value);
+            Assert.Equal("2", saved.SelectSingleNode("/ReportingServicesOptions/Printing/@PaperSize").Value);
+        }
+
+        // Job 36: BO Setup, a new business-object configuration is saved; adding the same input schema twice is refused.
+        [Fact]
+        public void BusinessObjectSetupSavesANewConfigurationAndRefusesARepeatedInputSchema()
+        {
+            container.Show();
+            TestSession.WithDialogs<ReportControl.frmBusinessObjectsSetup>(() => Item("miBusinessObjectSetup").PerformClick(), setup =>
+                TestSession.WithDialogs<ReportControl.frmNewBOSetup>(() => Call(setup, "tsbtnNew_Click", null, EventArgs.Empty), bo =>
+                {
+                    Get<TextBox>(bo, "txtBOName").Text = "ARSCST";
+                    Get<TextBox>(bo, "txtBoDescrp").Text = "Customer statement";
+                    Get<TextBox>(bo, "txtSchmaIn").Text = "ar_customer_list_in";
+                    Get<TextBox>(bo, "txtSchemaOut").Text = "ar_customer_list_out";
+                    Call(bo, "btnAdd_Click", null, EventArgs.Empty);
+                    Call(bo, "btnAdd_Click", null, EventArgs.Empty);
+                    Assert.Single(Get<ListView>(bo, "lstvSchemaInOut").Items.Cast<ListViewItem>());
+                    Call(bo, "btnSave_Click", null, EventArgs.Empty);
+                }));
+            XmlDocument saved = new XmlDocument();
+            saved.Load(Path.Combine(TestSession.HostData, "System", "BOCONFIG.xml"));
+            XmlNode added = saved.SelectSingleNode("/BOConfigurations/BOConfiguration[@BO='ARSCST'][@Description='Customer statement']");
+            Assert.True(added != null, saved.OuterXml + " | " + string.Join("; ", messages.Shown));
+            XmlElement item = (XmlElement)Assert.Single(added.SelectNodes("BOConfigItems/BOConfigItem").Cast<XmlNode>());
+            Assert.Equal(new[] { "ar_customer_list_in", "ar_customer_list_out" }, new[] { item.GetAttribute("SchemaIn"), item.GetAttribute("SchemaOut") });
+            Assert.Contains(messages.Shown, m => m.StartsWith("Business object configuration:"));
+        }
+
+        // Job 40: View > Report Queue lists the operator's requests on the report service, not another operator's.
+        [Fact]
+        public void ReportQueueListsTheOperatorsRequests()
+        {
+            string service = Path.Combine(Path.GetTempPath(), "srs_queue_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(service, "Output"));
+            foreach (string[] r in new[] { new[] { "1", "ADMIN", "ar_sales_summary" }, new[] { "2", "JOHN", "ar_customer_list" } })
+            {
+                File.WriteAllText(Path.Combine(service, "Output", r[0] + ".xml"), "<ReportRequest><Received>2026-12-01T10:00:0" + r[0] + "</Received><ReportID>" + r[2]
+                    + "</ReportID><ReportDescription/><OperatorCode>" + r[1] + "</OperatorCode><Company>EDU1</Company></ReportRequest>");
+            }
+            SRSPerformance.clsSRSPerformance.SRSServiceAddress = service;
+            container.Show();
+            try
+            {
+                string[] listed = null;
+                TestSession.WithDialogs<frmReportQueue>(() => Item("miReportQueue").PerformClick(), queue =>
+                    listed = queue.Controls.Cast<Control>().SelectMany(c => c.Controls.OfType<ListView>()).Single().Items.Cast<ListViewItem>()
+                        .Select(i => string.Join(" ", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))).ToArray());
+                Assert.Contains("ar_sales_summary", Assert.Single(listed));
+            }
+            finally { Directory.Delete(service, true); }
+        }
+
+        // Job 20: Copy in the report designer stores the company copy of the template on the ERP host.
+        [Fact]
+        public void ReportDesignerCopyStoresTheCompanyCopyOfTheTemplate()
+        {
+            container.Show();
+            Item("miReportDesigner").PerformClick();
+            using (Designers.Report_Designer.frmReportDesigner designer = container.MdiChildren.OfType<Designers.Report_Designer.frmReportDesigner>().Single())
+            {
+                TreeView templates = Get<TreeView>(designer, "trvReports");
+                templates.Nodes["Root"].Nodes["Standard"].Expand();   // the user opens Standard and clicks the template in it
+                templates.Focus();
+                templates.SelectedNode = templates.Nodes["Root"].Nodes["Standard"].Nodes["ar_sales_summary"];
+                TestSession.WithDialogs<Designers.ReportDesigner.frmCopyReport>(() => Call(designer, "tsCopy_Click", null, EventArgs.Empty), copy =>
+                {
+                    SetGridItem(copy, 13, 1);   // Company
+                    SetGridItem(copy, 50, "EDU1 - Education Company One");
+                    Call(copy, "PerformCopy");
+                });
+            }
+            string templateFolder = Path.Combine(TestSession.HostData, "Templates");
+            Assert.Equal(File.ReadAllBytes(Path.Combine(templateFolder, "ar_sales_summary.rpt")), File.ReadAllBytes(Path.Combine(templateFolder, "ar_sales_summary_comp_EDU1.rpt")));
         }
     }
 }
