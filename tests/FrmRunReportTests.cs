@@ -134,11 +134,10 @@ namespace SRS_Reporting_Services_Server.Tests
             }
         }
 
-        // The report's shipped prompt form (frm_<report>_system of the sample company); its template on the report service.
+        // The report's shipped prompt form (frm_<report>_system of the sample company); its template in the ERP host's store.
         frmRunReport Open(string report, string description, string template)
         {
-            Directory.CreateDirectory(Path.Combine(service, "Templates"));
-            File.WriteAllText(Path.Combine(service, "Templates", report + ".rpt"), template);
+            File.WriteAllText(Path.Combine(TestSession.HostData, "Templates", report + ".rpt"), template);
             frmRunReport run = new frmRunReport(report, description);
             run.frmRunReportLoadFunction();
             return run;

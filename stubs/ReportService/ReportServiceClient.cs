@@ -2,8 +2,7 @@
 // The service address (the input XML's SRSOptimization/SRSServiceAddress) names a folder on this machine
 // where the service keeps its files; its templates it reads and keeps in the ERP host's store, the ERP host
 // stand-in's data folder next to the program (ErpHostData):
-//   ErpHostData/Templates  report templates (<name>.rpt), also looked for first in <address>/Templates where that
-//                        folder exists; ErpHostData/System/DocumentConfiguration.xml (document templates);
+//   ErpHostData/Templates  report templates (<name>.rpt); ErpHostData/System/DocumentConfiguration.xml (document templates);
 //                        a template that is XML declares its parameters:
 //                        <ReportTemplate><Parameter Name= Prompt= Type="String|Number|Date|Boolean" Default= Dynamic="true">
 //                        <Value Key= Description=/>...</Parameter></ReportTemplate>; any other file declares none
@@ -253,13 +252,10 @@ namespace SYSPROSRSServer
         {
             name = BaseName(name);
             if (name.Length == 0) return null;
-            foreach (string folder in new[] { Path.Combine(serviceFolder, "Templates"), HostData("Templates") })
-            {
-                string[] files = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.rpt") : new string[0];
-                foreach (string wanted in new[] { name + ".rpt", name + "_system.rpt" })
-                    foreach (string file in files)
-                        if (string.Equals(Path.GetFileName(file), wanted, StringComparison.OrdinalIgnoreCase)) return file;
-            }
+            string[] files = Directory.GetFiles(HostData("Templates"), "*.rpt");
+            foreach (string wanted in new[] { name + ".rpt", name + "_system.rpt" })
+                foreach (string file in files)
+                    if (string.Equals(Path.GetFileName(file), wanted, StringComparison.OrdinalIgnoreCase)) return file;
             return null;
         }
 
