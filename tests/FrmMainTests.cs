@@ -22,9 +22,7 @@ namespace SRS_Reporting_Services_Server.Tests
         public FrmMainTests()
         {
             TestSession.StartWorkspace();
-            clsSRSPerformance.SRSServiceAddress = service;   // the report service checks the templates it holds
-            Directory.CreateDirectory(Path.Combine(service, "Templates"));
-            foreach (string f in Directory.GetFiles(Path.Combine(TestSession.HostData, "Templates"))) { File.Copy(f, Path.Combine(service, "Templates", Path.GetFileName(f))); }
+            clsSRSPerformance.SRSServiceAddress = service;
             container = new frmContainer();
             container.Show();
             menu = container.frmMainMenu;
@@ -221,7 +219,7 @@ namespace SRS_Reporting_Services_Server.Tests
             Process started = ((Dictionary<string, Process>)typeof(clsHelper).GetField("reportsInDesigner", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))["ar_sales_summary"];
             started.WaitForExit();   // it ends within this test
             string template = started.StartInfo.Arguments.Split('"').Single(a => a.EndsWith("ar_sales_summary.rpt"));
-            Assert.Equal(File.ReadAllBytes(Path.Combine(service, "Templates", "ar_sales_summary.rpt")), File.ReadAllBytes(template));
+            Assert.Equal(File.ReadAllBytes(Path.Combine(TestSession.HostData, "Templates", "ar_sales_summary.rpt")), File.ReadAllBytes(template));
             Directory.Delete(Path.GetDirectoryName(template), true);
         }
     }

@@ -91,11 +91,6 @@ namespace SRS_Reporting_Services_Server.Tests
         [Fact]
         public void DesignInputOpensTheDocumentTemplateInTheDesigner()
         {
-            Directory.CreateDirectory(Path.Combine(service, "Templates"));
-            foreach (string f in new[] { @"Templates\invoice.rpt", @"System\DocumentConfiguration.xml" })
-            {
-                File.Copy(Path.Combine(TestSession.HostData, f), Path.Combine(service, "Templates", Path.GetFileName(f)));
-            }
             string log = Path.Combine(output, "ReportDesigner.log");
             int logged = File.Exists(log) ? File.ReadAllLines(log).Length : 0;
             using (Process program = Start("\"" + Sample("design") + "\""))
@@ -169,8 +164,6 @@ namespace SRS_Reporting_Services_Server.Tests
         {
             Invoke("getCommandLine", Sample("run"));
             TestSession.StartUp();
-            Directory.CreateDirectory(Path.Combine(service, "Templates"));
-            File.Copy(Path.Combine(TestSession.HostData, "Templates", "ar_sales_summary.rpt"), Path.Combine(service, "Templates", "ar_sales_summary.rpt"));
             string preferences = Path.Combine(TestSession.HostData, "Preferences", "ADMIN.xml");
             using (frmRunReport run = new frmRunReport(clsHelper.reportId, clsHelper.reportDescription))
             {
