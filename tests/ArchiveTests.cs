@@ -10,16 +10,15 @@ using Xunit;
 namespace SRS_Reporting_Services_Server.Tests
 {
     // The workspace's Report Archive pane and Setup > Search Windows, against the ERP host stand-in's sample
-    // archive of EDU1 (2026: November by ADMIN; December by ADMIN and JOHN). The dialogs open modally, so a
-    // timer does the operator's part in the next one; any other modal window (a message box) is closed.
+    // archive of EDU1 (2026: November by ADMIN; December by ADMIN and JOHN). The dialogs open modally and the
+    // operator's part is done while they show; a message box is closed. What the jobs change in the host's data is put back.
     public class ArchiveTests : IDisposable
     {
         readonly frmContainer container;
         readonly frmMain menu;
-        readonly string data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ErpHostData");
-        readonly Timer dialogs = new Timer { Interval = 100 };
-        Action<Form> operatorDoes;
-        Exception failure;
+        readonly string data = TestSession.HostData;
+        readonly MessageBoxes messages = new MessageBoxes();
+        readonly IDisposable hostData = TestSession.KeepHostData();
 
         public ArchiveTests()
         {
@@ -27,26 +26,15 @@ namespace SRS_Reporting_Services_Server.Tests
             container = new frmContainer();
             container.Show();
             menu = container.frmMainMenu;
-            dialogs.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                {
-                    Action<Form> act = operatorDoes ?? (d => d.Close());
-                    operatorDoes = null;
-                    try { act(f); }
-                    catch (Exception ex) { failure = failure ?? ex; f.Close(); }
-                }
-            };
-            dialogs.Start();
         }
 
         public void Dispose()
         {
-            dialogs.Dispose();
             container.Dispose();
+            messages.Dispose();
+            hostData.Dispose();
             clsModule.GroupIndex = clsModule.OperatorIndex = 0;
             clsModule.GroupText = clsModule.OperatorText = null;
-            Assert.Null(failure);
         }
 
         private static object Member(object o, string name)
@@ -87,43 +75,32 @@ namespace SRS_Reporting_Services_Server.Tests
         public void PurgeBeforeAMonthRemovesTheOlderMonthsFromTheHostAndTheTree()
         {
             string november = Path.Combine(data, "Archive", "EDU1", "2026", "11");
-            Dictionary<string, byte[]> kept = Directory.GetFiles(november).ToDictionary(f => f, File.ReadAllBytes);
-            try
+            menu.sbMain.Selected = menu.sbMain.FindItem(103);
+            TestSession.WithDialogs<Purge.frmPurgeRepository>(() => ((ToolStripButton)Member(menu, "tiPurgeArchive")).PerformClick(), purge =>
             {
-                menu.sbMain.Selected = menu.sbMain.FindItem(103);
-                operatorDoes = purge =>
-                {
-                    AxXtremePropertyGrid.AxPropertyGrid grid = (AxXtremePropertyGrid.AxPropertyGrid)Member(purge, "wndPropertyGrid");
-                    grid.FindItem(15).MaskedText = "2026";
-                    grid.FindItem(16).MaskedText = "12 - December";
-                    XtremeCommandBars.CommandBar toolbar = (XtremeCommandBars.CommandBar)Member(purge, "SimultorToolBar");
-                    Call(purge, "CommandBars_Execute", null, new AxXtremeCommandBars._DCommandBarsEvents_ExecuteEvent { control = toolbar.Controls[1] });
-                };
-                ((ToolStripButton)Member(menu, "tiPurgeArchive")).PerformClick();
+                AxXtremePropertyGrid.AxPropertyGrid grid = (AxXtremePropertyGrid.AxPropertyGrid)Member(purge, "wndPropertyGrid");
+                grid.FindItem(15).MaskedText = "2026";
+                grid.FindItem(16).MaskedText = "12 - December";
+                XtremeCommandBars.CommandBar toolbar = (XtremeCommandBars.CommandBar)Member(purge, "SimultorToolBar");
+                Call(purge, "CommandBars_Execute", null, new AxXtremeCommandBars._DCommandBarsEvents_ExecuteEvent { control = toolbar.Controls[1] });
+            });
 
-                Assert.False(Directory.Exists(november));
-                Assert.True(File.Exists(Path.Combine(data, "Archive", "EDU1", "2026", "12", "ARC0004.pdf")));
-                Assert.Equal(new[] { "12" }, Year().Nodes.Cast<TreeNode>().Select(n => n.Name));
-            }
-            finally
-            {
-                Directory.CreateDirectory(november);
-                foreach (KeyValuePair<string, byte[]> file in kept) { File.WriteAllBytes(file.Key, file.Value); }
-            }
+            Assert.False(Directory.Exists(november));
+            Assert.True(File.Exists(Path.Combine(data, "Archive", "EDU1", "2026", "12", "ARC0004.pdf")));
+            Assert.Equal(new[] { "12" }, Year().Nodes.Cast<TreeNode>().Select(n => n.Name));
         }
 
         // Job 27: File > Open Other User's Archive with group SALES and operator JOHN leaves only JOHN's archive in the pane.
         [Fact]
         public void ChoosingOperatorJohnLeavesOnlyHisArchiveInThePane()
         {
-            operatorDoes = dialog =>
+            TestSession.WithDialogs<OpenOtherMenu.frmOpenOtherArchive>(() => ((ToolStripMenuItem)Member(container, "miOpenOtherArchive")).PerformClick(), dialog =>
             {
                 ComboBox groups = (ComboBox)Member(dialog, "cboGroups"), operators = (ComboBox)Member(dialog, "cboOperator");
                 groups.SelectedItem = groups.Items.Cast<object>().Single(i => i.ToString().StartsWith("SALES - "));
                 operators.SelectedItem = operators.Items.Cast<object>().Single(i => i.ToString().StartsWith("JOHN - "));
                 ((Button)Member(dialog, "btnOK")).PerformClick();
-            };
-            ((ToolStripMenuItem)Member(container, "miOpenOtherArchive")).PerformClick();
+            });
 
             IEnumerable<TreeNode> archives = Year().Nodes.Cast<TreeNode>().SelectMany(month => month.Nodes.Cast<TreeNode>());
             Assert.Equal(new[] { "JOHN.xml" }, archives.Select(n => n.Name));
@@ -133,27 +110,19 @@ namespace SRS_Reporting_Services_Server.Tests
         [Fact]
         public void SystemWideTickIsStoredInTheCompanyOptions()
         {
-            string options = Path.Combine(data, "Options", "EDU1.xml"), saved = File.ReadAllText(options);
+            string options = Path.Combine(data, "Options", "EDU1.xml");
             // The browses come from the Browses folder beside the program, which the test runner's folder lacks.
             clsHelper._ListOfBrowses.Add(new Search.clsListOfBrowses { BrowseName = "ArCustomer", Description = "Customers" });
-            try
+            TestSession.WithDialogs<Search.frmSearchWindows>(() => ((ToolStripMenuItem)Member(container, "miSearchWindows")).PerformClick(), search =>
             {
-                operatorDoes = search =>
-                {
-                    AxXtremeReportControl.AxReportControl grid = (AxXtremeReportControl.AxReportControl)Member(search, "wndReportControl");
-                    grid.Records.get_Record(0)[2].Checked = true;
-                    search.Close();
-                };
-                ((ToolStripMenuItem)Member(container, "miSearchWindows")).PerformClick();
+                AxXtremeReportControl.AxReportControl grid = (AxXtremeReportControl.AxReportControl)Member(search, "wndReportControl");
+                grid.Records.get_Record(0)[2].Checked = true;
+                search.Close();
+            });
 
-                XmlDocument stored = new XmlDocument();
-                stored.Load(options);
-                Assert.Equal("Y", stored.SelectSingleNode("/ReportingServicesOptions/SearchWindows/ArCustomer").InnerText);
-            }
-            finally
-            {
-                File.WriteAllText(options, saved);
-            }
+            XmlDocument stored = new XmlDocument();
+            stored.Load(options);
+            Assert.Equal("Y", stored.SelectSingleNode("/ReportingServicesOptions/SearchWindows/ArCustomer").InnerText);
         }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -12,46 +11,21 @@ using Xunit;
 namespace SRS_Reporting_Services_Server.Tests
 {
     // Keeping reports in the workspace (frmContainer with frmMain, as Program opens it for ADMIN in EDU1): the
-    // dialogs open modally from the workspace's own handlers and are driven while they show; any other modal
-    // window (a message box) is closed and its caption and text recorded. What the jobs store in the ERP host's data is undone.
+    // dialogs open modally from the workspace's own handlers and are driven while they show; a message box is
+    // closed and its caption and text recorded. What the jobs store in the ERP host's data is undone.
     public class ReportMaintenanceTests : IDisposable
     {
         static readonly string output = Path.GetDirectoryName(typeof(clsHelper).Assembly.Location);
-        readonly string hostData = Path.Combine(output, "ErpHostData"), folder = Path.Combine(Path.GetTempPath(), "srs_maint_" + Guid.NewGuid().ToString("N"));
-        readonly Dictionary<string, byte[]> kept;
-        readonly List<string> messageBoxes = new List<string>();
-        readonly Timer closer = new Timer { Interval = 100 }, driver = new Timer { Interval = 100 };
+        readonly string folder = Path.Combine(Path.GetTempPath(), "srs_maint_" + Guid.NewGuid().ToString("N"));
+        readonly IDisposable hostData = TestSession.KeepHostData();
+        readonly MessageBoxes messages = new MessageBoxes();
         readonly frmContainer container;
         readonly frmMain menu;
-        Type driveType;
-        Action<Form> drive;
-        Form driven;
-        Exception driveError;
         string baseDirName;
 
         public ReportMaintenanceTests()
         {
             Directory.CreateDirectory(folder);
-            kept = Directory.GetFiles(hostData, "*", SearchOption.AllDirectories).ToDictionary(f => f, File.ReadAllBytes);
-            // two timers: Mono fires no timer again while its own Tick runs, and a driven dialog may show a message box
-            closer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && (driveType == null || !driveType.IsInstanceOfType(f))).ToList())
-                {
-                    messageBoxes.Add(f.Text + "/" + f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f));
-                    f.Close();
-                }
-            };
-            driver.Tick += (s, e) =>
-            {
-                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(d => d.Modal && driveType != null && driveType.IsInstanceOfType(d));
-                if (f == null || f == driven) return;
-                driven = f;
-                try { drive(f); } catch (Exception x) { driveError = x; }
-                if (!f.IsDisposed && f.Visible) f.Close();
-            };
-            closer.Start();
-            driver.Start();
             TestSession.StartWorkspace();
             clsSRSPerformance.SRSServiceAddress = Path.Combine(folder, "service");
             container = new frmContainer();
@@ -61,26 +35,11 @@ namespace SRS_Reporting_Services_Server.Tests
 
         public void Dispose()
         {
-            closer.Dispose();
-            driver.Dispose();
             container.Dispose();
-            foreach (string f in Directory.GetFiles(hostData, "*", SearchOption.AllDirectories))
-            {
-                if (!kept.ContainsKey(f)) File.Delete(f);
-            }
-            foreach (KeyValuePair<string, byte[]> f in kept) File.WriteAllBytes(f.Key, f.Value);
+            messages.Dispose();
+            hostData.Dispose();
             if (baseDirName != null) Registry.LocalMachine.CreateSubKey(@"Software\BELMEVEL\e.net solutions").DeleteValue(baseDirName, false);
             if (Directory.Exists(folder)) Directory.Delete(folder, true);
-        }
-
-        // Runs a workspace handler that shows a T dialog modally; act drives the dialog while it shows (it is closed after).
-        void WithDialog<T>(Action handler, Action<T> act) where T : Form
-        {
-            driveType = typeof(T);
-            drive = f => act((T)f);
-            try { handler(); }
-            finally { driveType = null; driven = null; }
-            if (driveError != null) throw driveError;
         }
 
         static object Field(object o, string name)
@@ -101,12 +60,12 @@ namespace SRS_Reporting_Services_Server.Tests
         public void ImportedReportWithANewIdRunsFromTheMenu()
         {
             string id = "ar_cust_" + Guid.NewGuid().ToString("N").Substring(0, 8), copy = Path.Combine(folder, "copy");
-            WithDialog<Export.frmExportReport>(() => Call(menu, "ExportReport", "ar_customer_list", "Customer List"), d =>
+            TestSession.WithDialogs<Export.frmExportReport>(() => Call(menu, "ExportReport", "ar_customer_list", "Customer List"), d =>
             {
                 ((TextBox)Field(d, "txtExportConfiguration")).Text = folder;
                 Call(d, "btnSave_Click", null, EventArgs.Empty);
             });
-            messageBoxes.Clear();   // "The report configuration was exported."
+            messages.Shown.Clear();   // "The report configuration was exported."
             XmlDocument config = new XmlDocument();
             config.Load(Path.Combine(folder, "Customer List", "ar_customer_list_config.xml"));
             config.DocumentElement.SetAttribute("NodeName", id);
@@ -117,7 +76,7 @@ namespace SRS_Reporting_Services_Server.Tests
             File.Copy(Path.Combine(folder, "Customer List", "ar_customer_list.rpt"), Path.Combine(copy, id + ".rpt"));
 
             menu.trvMenu.SelectedNode = Module("AR");
-            WithDialog<Export.frmImportReport>(() => Call(menu, "ImportReport", "AR", menu.trvMenu.SelectedNode.Text), d =>
+            TestSession.WithDialogs<Export.frmImportReport>(() => Call(menu, "ImportReport", "AR", menu.trvMenu.SelectedNode.Text), d =>
             {
                 ((TextBox)Field(d, "txtImportConfiguration")).Text = copy;
                 Call(d, "btnImport_Click", null, EventArgs.Empty);
@@ -126,7 +85,7 @@ namespace SRS_Reporting_Services_Server.Tests
 
             Call(menu, "RunReport", id, "Customer Copy");
             frmRunReport run = Application.OpenForms.OfType<frmRunReport>().Single();
-            Assert.True(messageBoxes.Count == 0, string.Join(", ", messageBoxes));
+            Assert.True(messages.Shown.Count == 0, string.Join(", ", messages.Shown));
             object button = run.runButton;
             run.RunReport(ref button);
             run.Dispose();
@@ -145,7 +104,7 @@ namespace SRS_Reporting_Services_Server.Tests
             Directory.CreateDirectory(Path.Combine(output, "schemas"));   // as Program's CreateSchemaDirectory makes it in the program folder
             string name = "Phone List " + Guid.NewGuid().ToString("N").Substring(0, 6), id = name.Replace(" ", "_").ToLower();
 
-            WithDialog<NewReport.frmNewReport>(() => Call(container, "miNewReport_Click", null, EventArgs.Empty), d =>
+            TestSession.WithDialogs<NewReport.frmNewReport>(() => Call(container, "miNewReport_Click", null, EventArgs.Empty), d =>
             {
                 AxXtremePropertyGrid.AxPropertyGrid grid = (AxXtremePropertyGrid.AxPropertyGrid)Field(d, "wndPropertyGrid");
                 grid.FindItem(15).Value = name;
@@ -155,10 +114,10 @@ namespace SRS_Reporting_Services_Server.Tests
                 Call(d, "OnClickOK");
             });
 
-            Assert.True(messageBoxes.Count == 0, string.Join(", ", messageBoxes));
+            Assert.True(messages.Shown.Count == 0, string.Join(", ", messages.Shown));
             Assert.NotNull(Module("AR").Nodes[id]);
-            Assert.True(File.Exists(Path.Combine(hostData, "Controls", "ctl_" + id + "_system.xml")));
-            Assert.True(File.Exists(Path.Combine(hostData, "Templates", id + ".rpt")));
+            Assert.True(File.Exists(Path.Combine(TestSession.HostData, "Controls", "ctl_" + id + "_system.xml")));
+            Assert.True(File.Exists(Path.Combine(TestSession.HostData, "Templates", id + ".rpt")));
         }
 
         // Job 37: Setup > Maintain Customised Reports, an entry of the list opened.
@@ -166,13 +125,13 @@ namespace SRS_Reporting_Services_Server.Tests
         public void CustomisedReportEntryLoadsItsControlFile()
         {
             string bo = null;
-            WithDialog<ReportControl.frmMaintainReportControl>(() => Call(container, "miMaintainCustomisedReports_Click", null, EventArgs.Empty), d =>
+            TestSession.WithDialogs<ReportControl.frmMaintainReportControl>(() => Call(container, "miMaintainCustomisedReports_Click", null, EventArgs.Empty), d =>
             {
                 TreeView list = (TreeView)Field(d, "trvControlFiles");
                 list.SelectedNode = list.Nodes[0].Nodes["ar_customer_list"];
                 bo = ((AxXtremePropertyGrid.AxPropertyGrid)Field(d, "wndPropertyGrid")).FindItem(101).Value.ToString();
             });
-            Assert.Empty(messageBoxes);
+            Assert.Empty(messages.Shown);
             Assert.Equal("ARSCLS", bo);
         }
     }
