@@ -16,12 +16,12 @@ namespace SRS_Reporting_Services_Server.Tests
     {
         readonly frmContainer container;
         readonly frmMain menu;
-        // the report service's folder and the calendar file the ERP host stand-in keeps (COMSSC SC)
+        // the report service's folder and the calendar file the ERP host stand-in keeps (COMSSC SC); its data is put back after each test
         readonly string service = Path.Combine(Path.GetTempPath(), "srs_sched_" + Guid.NewGuid().ToString("N"));
-        readonly string calendar = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ErpHostData", "Schedule", "EDU1", "ADMIN", "SC.xml");
-        // a message box that would block is closed and its text recorded
-        readonly Timer closer = new Timer { Interval = 100 };
-        readonly List<string> messages = new List<string>();
+        readonly string calendar = Path.Combine(TestSession.HostData, "Schedule", "EDU1", "ADMIN", "SC.xml");
+        readonly IDisposable hostData = TestSession.KeepHostData();
+        // a message box that would block is closed and recorded
+        readonly MessageBoxes messages = new MessageBoxes();
 
         // The workspace as Program opens it, on its Report Scheduler pane (shortcut item 102).
         public SchedulerTests()
@@ -30,16 +30,7 @@ namespace SRS_Reporting_Services_Server.Tests
             clsSRSPerformance.SRSServiceAddress = service;
             Directory.CreateDirectory(Path.Combine(service, "Templates"));
             foreach (string template in new[] { "ar_customer_list.rpt", "ar_sales_summary.rpt" })
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ErpHostData", "Templates", template), Path.Combine(service, "Templates", template));
-            closer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                {
-                    messages.Add(f.Text);
-                    f.Close();
-                }
-            };
-            closer.Start();
+                File.Copy(Path.Combine(TestSession.HostData, "Templates", template), Path.Combine(service, "Templates", template));
             container = new frmContainer();
             container.Show();
             menu = container.frmMainMenu;
@@ -47,9 +38,9 @@ namespace SRS_Reporting_Services_Server.Tests
 
         public void Dispose()
         {
-            closer.Dispose();
             container.Dispose();
-            File.Delete(calendar);
+            messages.Dispose();
+            hostData.Dispose();
             File.Delete(Path.GetTempPath() + frmMain.ScheduleGuid);
             if (Directory.Exists(service)) Directory.Delete(service, true);
         }
@@ -91,7 +82,7 @@ namespace SRS_Reporting_Services_Server.Tests
                 Get<Button>(form, "btnSave").PerformClick();
             }
             Call("LoadSchedule");
-            Assert.Empty(messages);
+            Assert.Empty(messages.Shown);
         }
 
         // A report picked in the dialog's menu tree and added with the Add button.
@@ -154,30 +145,23 @@ namespace SRS_Reporting_Services_Server.Tests
         [Fact]
         public void StatusPaneListsTheRunLogAndDeletesARun()
         {
-            string log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ErpHostData", "Schedule", "EDU1", "ADMIN", "ST.xml");
+            string log = Path.Combine(TestSession.HostData, "Schedule", "EDU1", "ADMIN", "ST.xml");
             File.WriteAllText(log, "<StoredList><Reports Id=\"SRS1\" DateTime=\"" + DateTime.Now + "\" Subject=\"Month end\"><Errors/>"
                 + "<Report Id=\"ar_customer_list\" Description=\"Customer List\" Name=\"run1\"><Errors/></Report>"
                 + "<Report Id=\"no_report\" Description=\"Missing Report\"><Errors><Error>No access</Error></Errors></Report></Reports></StoredList>");
-            try
-            {
-                ShowScheduler();
-                AxXtremeReportControl.AxReportControl grid = Field<Controls.CalenderControl>("dayControl").mcReport;
-                Assert.Equal(2, grid.Records.Count);
-                XtremeReportControl.ReportRecord done = grid.Records.get_Record(0), failed = grid.Records.get_Record(1);
-                Assert.Equal(new object[] { "SRS1", "Month end", "Customer List", "run1", clsHelper.getTranslation("Successful", true) },
-                    new[] { 0, 1, 3, 4, 5 }.Select(i => done[i].Value));
-                Assert.Equal(clsHelper.getTranslation("Failed", true), failed[5].Value);
-                Assert.Equal("No access", failed.Childs.get_Record(0)[1].Value);
+            ShowScheduler();
+            AxXtremeReportControl.AxReportControl grid = Field<Controls.CalenderControl>("dayControl").mcReport;
+            Assert.Equal(2, grid.Records.Count);
+            XtremeReportControl.ReportRecord done = grid.Records.get_Record(0), failed = grid.Records.get_Record(1);
+            Assert.Equal(new object[] { "SRS1", "Month end", "Customer List", "run1", clsHelper.getTranslation("Successful", true) },
+                new[] { 0, 1, 3, 4, 5 }.Select(i => done[i].Value));
+            Assert.Equal(clsHelper.getTranslation("Failed", true), failed[5].Value);
+            Assert.Equal("No access", failed.Childs.get_Record(0)[1].Value);
 
-                grid.Rows[0].Selected = true;
-                Field<ToolStripMenuItem>("cmDeleteScheduled").PerformClick();
-                Assert.DoesNotContain("run1", File.ReadAllText(log));
-                Assert.Equal(1, grid.Records.Count);
-            }
-            finally
-            {
-                File.Delete(log);
-            }
+            grid.Rows[0].Selected = true;
+            Field<ToolStripMenuItem>("cmDeleteScheduled").PerformClick();
+            Assert.DoesNotContain("run1", File.ReadAllText(log));
+            Assert.Equal(1, grid.Records.Count);
         }
 
         // Job 28: the scheduler pane shows the events of the calendar file (COMQSC SC) on their days.
@@ -254,14 +238,9 @@ namespace SRS_Reporting_Services_Server.Tests
             });
             Assert.Single(ServiceSchedules());
             typeof(frmMain).GetField("ContextEvent").SetValue(menu, Field<Controls.CalenderControl>("dayControl").mcDay.DataProvider.GetEvent(CalendarEventIds()[0]));
-            // the confirmation is answered Yes
-            closer.Stop();
-            Timer yes = new Timer { Interval = 100 };
-            yes.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) { messages.Add(f.Text); f.DialogResult = DialogResult.Yes; } };
-            yes.Start();
+            messages.Answer = DialogResult.Yes;   // the confirmation
             Call("ScheduledReportDelete");
-            yes.Dispose();
-            Assert.Equal(new[] { clsHelper.getTranslation("Confirm Delete", false) }, messages);
+            Assert.StartsWith(clsHelper.getTranslation("Confirm Delete", false) + ": ", Assert.Single(messages.Shown));
             Assert.Empty(ServiceSchedules());
             Assert.Empty(CalendarEventIds());
         }
