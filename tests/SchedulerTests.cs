@@ -239,6 +239,7 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.Single(ServiceSchedules());
             typeof(frmMain).GetField("ContextEvent").SetValue(menu, Field<Controls.CalenderControl>("dayControl").mcDay.DataProvider.GetEvent(CalendarEventIds()[0]));
             messages.Answer = DialogResult.Yes;   // the confirmation
+            Application.DoEvents();   // what is left in the thread's queue would otherwise end the message box's modal loop at once
             Call("ScheduledReportDelete");
             Assert.StartsWith(clsHelper.getTranslation("Confirm Delete", false) + ": ", Assert.Single(messages.Shown));
             Assert.Empty(ServiceSchedules());
