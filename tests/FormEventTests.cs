@@ -23,8 +23,6 @@ namespace SRS_Reporting_Services_Server.Tests
         {
             TestSession.StartWorkspace();
             SRSPerformance.clsSRSPerformance.SRSServiceAddress = service;
-            Directory.CreateDirectory(Path.Combine(service, "Templates"));
-            File.WriteAllText(Path.Combine(service, "Templates", "ar_customer_list.rpt"), "placeholder");
         }
 
         public void Dispose()

@@ -28,9 +28,6 @@ namespace SRS_Reporting_Services_Server.Tests
         {
             TestSession.StartWorkspace();
             clsSRSPerformance.SRSServiceAddress = service;
-            Directory.CreateDirectory(Path.Combine(service, "Templates"));
-            foreach (string template in new[] { "ar_customer_list.rpt", "ar_sales_summary.rpt" })
-                File.Copy(Path.Combine(TestSession.HostData, "Templates", template), Path.Combine(service, "Templates", template));
             container = new frmContainer();
             container.Show();
             menu = container.frmMainMenu;
