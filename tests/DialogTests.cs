@@ -19,6 +19,7 @@ namespace SRS_Reporting_Services_Server.Tests
     public class DialogTests : IDisposable
     {
         private readonly MessageBoxes closer = new MessageBoxes();
+        private readonly IDisposable hostData = TestSession.KeepHostData();
         private readonly List<string> messageBoxes;
         private readonly string folder = Path.Combine(Path.GetTempPath(), "dlgtests_" + Guid.NewGuid().ToString("N"));
 
@@ -35,6 +36,7 @@ namespace SRS_Reporting_Services_Server.Tests
         public void Dispose()
         {
             closer.Dispose();
+            hostData.Dispose();
             Directory.Delete(folder, true);
         }
 

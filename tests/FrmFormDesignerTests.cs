@@ -22,6 +22,7 @@ namespace SRS_Reporting_Services_Server.Tests
     {
         private readonly string serviceFolder = Path.Combine(Path.GetTempPath(), "fdtests_" + Guid.NewGuid().ToString("N"));
         private readonly MessageBoxes closer = new MessageBoxes();
+        private readonly IDisposable hostData = TestSession.KeepHostData();
         private readonly List<string> messageBoxes;
         private frmContainer container;
         private frmFormDesigner designer;
@@ -39,7 +40,7 @@ namespace SRS_Reporting_Services_Server.Tests
         {
             closer.Dispose();
             try { if (designer != null) Call(designer, "CloseForm"); }
-            finally { designer?.Dispose(); container.Dispose(); }
+            finally { designer?.Dispose(); container.Dispose(); hostData.Dispose(); }
             if (Directory.Exists(serviceFolder)) Directory.Delete(serviceFolder, true);
         }
 
