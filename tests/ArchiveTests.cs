@@ -111,8 +111,6 @@ namespace SRS_Reporting_Services_Server.Tests
         public void SystemWideTickIsStoredInTheCompanyOptions()
         {
             string options = Path.Combine(data, "Options", "EDU1.xml");
-            // The browses come from the Browses folder beside the program, which the test runner's folder lacks.
-            clsHelper._ListOfBrowses.Add(new Search.clsListOfBrowses { BrowseName = "ArCustomer", Description = "Customers" });
             TestSession.WithDialogs<Search.frmSearchWindows>(() => ((ToolStripMenuItem)Member(container, "miSearchWindows")).PerformClick(), search =>
             {
                 AxXtremeReportControl.AxReportControl grid = (AxXtremeReportControl.AxReportControl)Member(search, "wndReportControl");

@@ -20,6 +20,8 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.Equal("Education Company One", clsHelper.companyName);
             Assert.Equal(new[] { "AR_SALES_SUMMARY" }, clsSRSPerformance.ReportExceptionList);
             Assert.Equal(new[] { "SALESPERSON" }, clsSRSPerformance.ColumnExceptionList);
+            // the browses beside the program (Browses/ArCustomer.xml)
+            Assert.Equal("Customers", Assert.Single(clsHelper._ListOfBrowses).Description);
             // the host answers "not licensed"
             Assert.False(clsHelper.IsSWSLicensed);
             Assert.Empty(clsHelper.WFReportTypeList);

@@ -218,7 +218,11 @@ namespace SRS_Reporting_Services_Server.Tests
 
             Process started = ((Dictionary<string, Process>)typeof(clsHelper).GetField("reportsInDesigner", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))["ar_sales_summary"];
             started.WaitForExit();   // it ends within this test
-            string template = started.StartInfo.Arguments.Split('"').Single(a => a.EndsWith("ar_sales_summary.rpt"));
+            // the designer stand-in's log beside the program: the template it was given, and found
+            string[] logged = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ReportDesigner.log")).Last().Split('\t');
+            Assert.Equal("found", logged.Last());
+            string template = logged[1];
+            Assert.EndsWith("ar_sales_summary.rpt", template);
             Assert.Equal(File.ReadAllBytes(Path.Combine(TestSession.HostData, "Templates", "ar_sales_summary.rpt")), File.ReadAllBytes(template));
             Directory.Delete(Path.GetDirectoryName(template), true);
         }
