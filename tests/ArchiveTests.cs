@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using Xunit;
+using static SRS_Reporting_Services_Server.Tests.TestSession;
 
 namespace SRS_Reporting_Services_Server.Tests
 {
@@ -35,17 +36,6 @@ namespace SRS_Reporting_Services_Server.Tests
             hostData.Dispose();
             clsModule.GroupIndex = clsModule.OperatorIndex = 0;
             clsModule.GroupText = clsModule.OperatorText = null;
-        }
-
-        private static object Member(object o, string name)
-        {
-            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
-        }
-
-        private static void Call(object o, string method, params object[] args)
-        {
-            try { o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args); }
-            catch (TargetInvocationException e) { throw e.InnerException; }
         }
 
         private TreeNode Year()

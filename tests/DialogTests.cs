@@ -8,6 +8,7 @@ using System.Xml;
 using SRS_Reporting_Services_Server.Browses;
 using SRS_Reporting_Services_Server.Export;
 using Xunit;
+using static SRS_Reporting_Services_Server.Tests.TestSession;
 
 namespace SRS_Reporting_Services_Server.Tests
 {
@@ -38,16 +39,6 @@ namespace SRS_Reporting_Services_Server.Tests
             closer.Dispose();
             hostData.Dispose();
             Directory.Delete(folder, true);
-        }
-
-        private static object Member(object o, string name)
-        {
-            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
-        }
-
-        private static void Call(object o, string method, params object[] args)
-        {
-            o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
         }
 
         // frmRunReport's browse button "brwSOperator[AdmOperator]" lists AdmOperator from COMFND and

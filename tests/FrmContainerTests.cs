@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using Xunit;
+using static SRS_Reporting_Services_Server.Tests.TestSession;
 
 namespace SRS_Reporting_Services_Server.Tests
 {
@@ -27,12 +28,6 @@ namespace SRS_Reporting_Services_Server.Tests
             container.Dispose();
             messages.Dispose();
             hostData.Dispose();
-        }
-
-        static object Call(object o, string method, params object[] args)
-        {
-            try { return o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args); }
-            catch (TargetInvocationException e) { throw e.InnerException; }
         }
 
         static T Get<T>(Control form, string name) where T : Control { return (T)form.Controls.Find(name, true)[0]; }

@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using System.Xml;
 using SRS_Reporting_Services_Server.Designers.FormDesigner;
 using Xunit;
+using static SRS_Reporting_Services_Server.Tests.TestSession;
 
 namespace SRS_Reporting_Services_Server.Tests
 {
@@ -42,17 +43,6 @@ namespace SRS_Reporting_Services_Server.Tests
             try { if (designer != null) Call(designer, "CloseForm"); }
             finally { designer?.Dispose(); container.Dispose(); hostData.Dispose(); }
             if (Directory.Exists(serviceFolder)) Directory.Delete(serviceFolder, true);
-        }
-
-        private static object Call(object o, string method, params object[] args)
-        {
-            try { return o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args); }
-            catch (TargetInvocationException e) { throw e.InnerException; }
-        }
-
-        private static object Member(object o, string name)
-        {
-            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
         private static void Put(string fileType, string fileName, string payload)

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using System.Xml;
 using SRS_Reporting_Services_Server.SRSPerformance;
 using Xunit;
+using static SRS_Reporting_Services_Server.Tests.TestSession;
 
 namespace SRS_Reporting_Services_Server.Tests
 {
@@ -40,12 +41,6 @@ namespace SRS_Reporting_Services_Server.Tests
         private T Field<T>(string name)
         {
             return (T)typeof(frmMain).GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(menu);
-        }
-
-        private static object Call(object o, string method, params object[] args)
-        {
-            try { return o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args); }
-            catch (TargetInvocationException e) { throw e.InnerException; }
         }
 
         // A button of the Available Reports toolbar, by its tool tip.

@@ -7,6 +7,7 @@ using System.Xml;
 using Microsoft.Win32;
 using SRS_Reporting_Services_Server.SRSPerformance;
 using Xunit;
+using static SRS_Reporting_Services_Server.Tests.TestSession;
 
 namespace SRS_Reporting_Services_Server.Tests
 {
@@ -42,17 +43,6 @@ namespace SRS_Reporting_Services_Server.Tests
             if (Directory.Exists(folder)) Directory.Delete(folder, true);
         }
 
-        static object Field(object o, string name)
-        {
-            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
-        }
-
-        static void Call(object o, string method, params object[] args)
-        {
-            try { o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args); }
-            catch (TargetInvocationException e) { throw e.InnerException; }
-        }
-
         TreeNode Module(string id) { return menu.trvMenu.Nodes[0].Nodes[id]; }
 
         // Job 22: Customer List exported, its id changed as a user would, imported into a folder, then run from the menu.
@@ -62,7 +52,7 @@ namespace SRS_Reporting_Services_Server.Tests
             string id = "ar_cust_" + Guid.NewGuid().ToString("N").Substring(0, 8), copy = Path.Combine(folder, "copy");
             TestSession.WithDialogs<Export.frmExportReport>(() => Call(menu, "ExportReport", "ar_customer_list", "Customer List"), d =>
             {
-                ((TextBox)Field(d, "txtExportConfiguration")).Text = folder;
+                ((TextBox)Member(d, "txtExportConfiguration")).Text = folder;
                 Call(d, "btnSave_Click", null, EventArgs.Empty);
             });
             messages.Shown.Clear();   // "The report configuration was exported."
@@ -78,7 +68,7 @@ namespace SRS_Reporting_Services_Server.Tests
             menu.trvMenu.SelectedNode = Module("AR");
             TestSession.WithDialogs<Export.frmImportReport>(() => Call(menu, "ImportReport", "AR", menu.trvMenu.SelectedNode.Text), d =>
             {
-                ((TextBox)Field(d, "txtImportConfiguration")).Text = copy;
+                ((TextBox)Member(d, "txtImportConfiguration")).Text = copy;
                 Call(d, "btnImport_Click", null, EventArgs.Empty);
             });
             Assert.NotNull(Module("AR").Nodes[id]);
@@ -106,11 +96,11 @@ namespace SRS_Reporting_Services_Server.Tests
 
             TestSession.WithDialogs<NewReport.frmNewReport>(() => Call(container, "miNewReport_Click", null, EventArgs.Empty), d =>
             {
-                AxXtremePropertyGrid.AxPropertyGrid grid = (AxXtremePropertyGrid.AxPropertyGrid)Field(d, "wndPropertyGrid");
+                AxXtremePropertyGrid.AxPropertyGrid grid = (AxXtremePropertyGrid.AxPropertyGrid)Member(d, "wndPropertyGrid");
                 grid.FindItem(15).Value = name;
                 grid.FindItem(16).Value = "ARSCLS";
                 grid.FindItem(17).Value = "ar_customer_list_out";
-                grid.FindItem(18).Value = ((System.Collections.ArrayList)Field(d, "ModuleList")).IndexOf("AR");
+                grid.FindItem(18).Value = ((System.Collections.ArrayList)Member(d, "ModuleList")).IndexOf("AR");
                 Call(d, "OnClickOK");
             });
 
@@ -127,9 +117,9 @@ namespace SRS_Reporting_Services_Server.Tests
             string bo = null;
             TestSession.WithDialogs<ReportControl.frmMaintainReportControl>(() => Call(container, "miMaintainCustomisedReports_Click", null, EventArgs.Empty), d =>
             {
-                TreeView list = (TreeView)Field(d, "trvControlFiles");
+                TreeView list = (TreeView)Member(d, "trvControlFiles");
                 list.SelectedNode = list.Nodes[0].Nodes["ar_customer_list"];
-                bo = ((AxXtremePropertyGrid.AxPropertyGrid)Field(d, "wndPropertyGrid")).FindItem(101).Value.ToString();
+                bo = ((AxXtremePropertyGrid.AxPropertyGrid)Member(d, "wndPropertyGrid")).FindItem(101).Value.ToString();
             });
             Assert.Empty(messages.Shown);
             Assert.Equal("ARSCLS", bo);

@@ -21,6 +21,19 @@ namespace SRS_Reporting_Services_Server.Tests
             catch (TargetInvocationException e) { throw e.InnerException; }
         }
 
+        // A private method of one of the program's objects, as its own handlers call it; what it throws reaches the test.
+        public static object Call(object o, string method, params object[] args)
+        {
+            try { return o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args); }
+            catch (TargetInvocationException e) { throw e.InnerException; }
+        }
+
+        // A field of one of the program's objects (a form's control, a dialog's state).
+        public static object Member(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+        }
+
         // The next host call logs on again as ADMIN in EDU1.
         public static void LogOnToSampleCompany()
         {
