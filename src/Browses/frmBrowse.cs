@@ -270,29 +270,7 @@ namespace SRS_Reporting_Services_Server.Browses
             try
             {
                 StringBuilder sbQuery = new StringBuilder();
-                sbQuery.Append("<Report>");
-                sbQuery.Append("<FunctionInformation>");
-                sbQuery.Append("<FunctionMethod>Query</FunctionMethod>");
-                sbQuery.Append("<FunctionObject>COMFND</FunctionObject>");
-                sbQuery.Append("</FunctionInformation>");
-                sbQuery.Append("<FunctionCredentials>");
-                sbQuery.Append("<UserName><![CDATA[" + clsHelper.operatorCode + "]]></UserName>");
-                sbQuery.Append("<Password/>");
-                sbQuery.Append("<CompanyID><![CDATA[" + clsHelper.companyId + "]]></CompanyID>");
-                sbQuery.Append("<CompanyPassword/>");
-                sbQuery.Append("<LanguageCode>" + clsHelper.languageCode + "</LanguageCode>");
-                sbQuery.Append("<LogLevel/>");
-                sbQuery.Append("<ServiceAccount/>");
-                sbQuery.Append("<ExtendedData>");
-                sbQuery.Append("<Logon><reporting>Y</reporting></Logon>");
-                sbQuery.Append("</ExtendedData>");
-                sbQuery.Append("</FunctionCredentials>");
-                sbQuery.Append("<FunctionRequest><Printer/><Schema/>");
-                sbQuery.Append("<RouteTo><Person>ADMIN</Person></RouteTo>");
-                sbQuery.Append("<ReportName>Customer Query</ReportName>");
-                sbQuery.Append("<ReportExtractType/>");
-                sbQuery.Append("</FunctionRequest>");
-                sbQuery.Append("<FunctionData>");
+                clsHelper.BuildQueryXml(ref sbQuery, "Query", "COMFND");
                 sbQuery.Append("<FunctionParameterXmlIn><D>try</D></FunctionParameterXmlIn>");
                 sbQuery.Append("<FunctionXMLIn>");
                 if (ReportCodeBrowse)

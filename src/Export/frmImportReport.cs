@@ -326,29 +326,7 @@ namespace SRS_Reporting_Services_Server.Export
             try
             {
                 StringBuilder wh = new StringBuilder();
-                wh.Append("<Report>");
-                wh.Append("<FunctionInformation>");
-                wh.Append("<FunctionMethod>Update</FunctionMethod>");
-                wh.Append("<FunctionObject>COMSET</FunctionObject>");
-                wh.Append("</FunctionInformation>");
-                wh.Append("<FunctionCredentials>");
-                wh.Append("<UserName><![CDATA[" + clsHelper.operatorCode + "]]></UserName>");
-                wh.Append("<Password/>");
-                wh.Append("<CompanyID><![CDATA[" + clsHelper.companyId + "]]></CompanyID>");
-                wh.Append("<CompanyPassword/>");
-                wh.Append("<LanguageCode>" + clsHelper.languageCode + "</LanguageCode>");
-                wh.Append("<LogLevel/>");
-                wh.Append("<ServiceAccount/>");
-                wh.Append("<ExtendedData>");
-                wh.Append("<Logon><reporting>Y</reporting></Logon>");
-                wh.Append("</ExtendedData>");
-                wh.Append("</FunctionCredentials>");
-                wh.Append("<FunctionRequest><Printer/><Schema/>");
-                wh.Append("<RouteTo><Person>ADMIN</Person></RouteTo>");
-                wh.Append("<ReportName>Customer Query</ReportName>");
-                wh.Append("<ReportExtractType/>");
-                wh.Append("</FunctionRequest>");
-                wh.Append("<FunctionData>");
+                clsHelper.BuildQueryXml(ref wh, "Update", "COMSET");
                 wh.Append("<FunctionParameterXmlIn><SetupComset><Parameters><filetype>" + fileType + "</filetype>");
                 wh.Append("<filename><![CDATA[" + fileName + "]]></filename>");
                 wh.Append("<ValidateOnly>N</ValidateOnly></Parameters></SetupComset></FunctionParameterXmlIn>");

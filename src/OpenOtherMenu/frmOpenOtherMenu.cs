@@ -240,29 +240,7 @@ namespace SRS_Reporting_Services_Server.OpenOtherMenu
             try
             {
                 StringBuilder xmlQuery = new StringBuilder();
-                xmlQuery.Append("<Report>");
-                xmlQuery.Append("<FunctionInformation>");
-                xmlQuery.Append("<FunctionMethod>" + method + "</FunctionMethod>");
-                xmlQuery.Append("<FunctionObject>" + functionObject + "</FunctionObject>");
-                xmlQuery.Append("</FunctionInformation>");
-                xmlQuery.Append("<FunctionCredentials>");
-                xmlQuery.Append("<UserName><![CDATA[" + clsHelper.operatorCode + "]]></UserName>");
-                xmlQuery.Append("<Password/>");
-                xmlQuery.Append("<CompanyID><![CDATA[" + clsHelper.companyId + "]]></CompanyID>");
-                xmlQuery.Append("<CompanyPassword/>");
-                xmlQuery.Append("<LanguageCode>" + clsHelper.languageCode + "</LanguageCode>");
-                xmlQuery.Append("<LogLevel/>");
-                xmlQuery.Append("<ServiceAccount/>");
-                xmlQuery.Append("<ExtendedData>");
-                xmlQuery.Append("<Logon><reporting>Y</reporting></Logon>");
-                xmlQuery.Append("</ExtendedData>");
-                xmlQuery.Append("</FunctionCredentials>");
-                xmlQuery.Append("<FunctionRequest><Printer/><Schema/>");
-                xmlQuery.Append("<RouteTo><Person>ADMIN</Person></RouteTo>");
-                xmlQuery.Append("<ReportName>Customer Query</ReportName>");
-                xmlQuery.Append("<ReportExtractType/>");
-                xmlQuery.Append("</FunctionRequest>");
-                xmlQuery.Append("<FunctionData>");
+                clsHelper.BuildQueryXml(ref xmlQuery, method, functionObject);
                 xmlQuery.Append("<FunctionParameterXmlIn>" + parameters + "</FunctionParameterXmlIn>");
                 xmlQuery.Append("<FunctionXMLIn>" + xmlIn + "</FunctionXMLIn>");
                 xmlQuery.Append("</FunctionData></Report>");

@@ -44,29 +44,7 @@ namespace SRS_Reporting_Services_Server.Designers.FormDesigner
                 }
 
                 StringBuilder writeXML = new StringBuilder();
-                writeXML.Append("<Report>");
-                writeXML.Append("<FunctionInformation>");
-                writeXML.Append("<FunctionMethod>Update</FunctionMethod>");
-                writeXML.Append("<FunctionObject>COMSET</FunctionObject>");
-                writeXML.Append("</FunctionInformation>");
-                writeXML.Append("<FunctionCredentials>");
-                writeXML.Append("<UserName><![CDATA[" + clsHelper.operatorCode + "]]></UserName>");
-                writeXML.Append("<Password/>");
-                writeXML.Append("<CompanyID><![CDATA[" + clsHelper.companyId + "]]></CompanyID>");
-                writeXML.Append("<CompanyPassword/>");
-                writeXML.Append("<LanguageCode>" + clsHelper.languageCode + "</LanguageCode>");
-                writeXML.Append("<LogLevel/>");
-                writeXML.Append("<ServiceAccount/>");
-                writeXML.Append("<ExtendedData>");
-                writeXML.Append("<Logon><reporting>Y</reporting></Logon>");
-                writeXML.Append("</ExtendedData>");
-                writeXML.Append("</FunctionCredentials>");
-                writeXML.Append("<FunctionRequest><Printer/><Schema/>");
-                writeXML.Append("<RouteTo><Person>ADMIN</Person></RouteTo>");
-                writeXML.Append("<ReportName>Customer Query</ReportName>");
-                writeXML.Append("<ReportExtractType/>");
-                writeXML.Append("</FunctionRequest>");
-                writeXML.Append("<FunctionData>");
+                clsHelper.BuildQueryXml(ref writeXML, "Update", "COMSET");
                 writeXML.Append("<FunctionParameterXmlIn><SetupComset><Parameters><filetype>RF</filetype>");
                 writeXML.Append("<filename><![CDATA[" + Name + "]]></filename>");
                 writeXML.Append("<ValidateOnly>N</ValidateOnly></Parameters></SetupComset></FunctionParameterXmlIn>");
