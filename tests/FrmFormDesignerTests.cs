@@ -53,8 +53,8 @@ namespace SRS_Reporting_Services_Server.Tests
                 + "<ValidateOnly>N</ValidateOnly></Parameters></SetupComset></FunctionParameterXmlIn><FunctionXMLIn>" + payload + "</FunctionXMLIn></FunctionData></Report>");
         }
 
-        // Control file, schema (item PrintTotals, Y/N) and a stored form with PrintTotals as a drop-down.
-        private void OpenDesigner(string report)
+        // Control file, schema (item PrintTotals, Y/N) and, unless withForm is false, a stored form with PrintTotals as a drop-down.
+        private void OpenDesigner(string report, bool withForm = true)
         {
             var control = new XmlDocument();
             control.LoadXml("<ReportControl SaveValue=\"ctl_" + report + "_system\"><Control BO=\"COMFND\" SchemaIn=\"" + report + "_in\" SchemaOut=\"" + report + "_out\" Template=\"" + report + "\" XmlFile=\"" + report + "\" Definition=\"\" Type=\"S\" Code=\"\" SubReports=\"\" /></ReportControl>");
@@ -62,7 +62,7 @@ namespace SRS_Reporting_Services_Server.Tests
             Put("SC", report + "_in", "<xs:schema xmlns:xs=\"http://www.w3.org/2001/XMLSchema\"><xs:element name=\"PrintTotals\">"
                 + "<xs:annotation><xs:appinfo source=\"screenItem=Y;Y=Yes;N=No\" /><xs:documentation>Print totals</xs:documentation></xs:annotation>"
                 + "<xs:simpleType><xs:restriction base=\"xs:string\"><xs:enumeration value=\"Y\" /><xs:enumeration value=\"N\" /></xs:restriction></xs:simpleType></xs:element></xs:schema>");
-            Put("RF", "frm_" + report + "_system", "<ReportForm Name=\"frm_" + report + "\" SaveValue=\"_system\" Type=\"1\"><Form TabSize=\"{Width=396, Height=417}\">"
+            if (withForm) Put("RF", "frm_" + report + "_system", "<ReportForm Name=\"frm_" + report + "\" SaveValue=\"_system\" Type=\"1\"><Form TabSize=\"{Width=396, Height=417}\">"
                 + "<TabPage Name=\"tabPage1\" Text=\"Options\"><GroupBox Name=\"grpPrintTotals\" Text=\"\" Tag=\"D\" Location=\"{X=8,Y=16}\" Size=\"{Width=225, Height=42}\" TabIndex=\"0\">"
                 + "<Label Name=\"lblcboPrintTotals\" Text=\"Print totals:\" Size=\"{Width=80, Height=18}\" Location=\"{X=8,Y=16}\" Tag=\"R\" />"
                 + "<ComboBox Name=\"cboPrintTotals\" Size=\"{Width=120, Height=21}\" Location=\"{X=95,Y=13}\" TabIndex=\"1\" Items=\"{Y - Yes;N - No;}\" SelectedIndex=\"0\" />"
@@ -88,6 +88,20 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.Equal("{X=8,Y=16}", check.Attributes["Location"].Value);
             Assert.Null(saved.SelectSingleNode("//*[@Name='cboPrintTotals' or @Name='grpPrintTotals' or @Name='lblcboPrintTotals']"));
             Assert.DoesNotContain("*", designer.Text);
+            Assert.Empty(messageBoxes);
+        }
+
+        // A report with no stored form (the host hands back an empty one): the designer adds the output options
+        // and Save Form stores the form for all companies.
+        [Fact]
+        public void NewFormGetsTheOutputOptionsAndIsSavedForAllCompanies()
+        {
+            OpenDesigner("fdnew", false);
+            Call(designer, "SaveForm", true);
+
+            var saved = new XmlDocument();
+            saved.Load(Path.Combine(TestSession.HostData, "Forms", "frm_fdnew_system.xml"));
+            Assert.NotNull(saved.SelectSingleNode("/ReportForm/Form/TabPage[@Text='Output Options']/GroupBox[@Name='grpStandardReportOptions']/CheckBox[@Name='stdchkArchive']"));
             Assert.Empty(messageBoxes);
         }
 

@@ -108,6 +108,15 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.NotNull(Module("AR").Nodes[id]);
             Assert.True(File.Exists(Path.Combine(TestSession.HostData, "Controls", "ctl_" + id + "_system.xml")));
             Assert.True(File.Exists(Path.Combine(TestSession.HostData, "Templates", id + ".rpt")));
+
+            Call(menu, "RunReport", id, name);   // no form designed yet: the host hands back an empty one
+            Assert.True(messages.Shown.Count == 0, string.Join(", ", messages.Shown));
+            // Design Form before the control file names an input schema: the designer says so and goes away
+            Call(Assert.Single(Application.OpenForms.OfType<frmRunReport>()), "DesignForm_Click", null, EventArgs.Empty);
+            Application.DoEvents();
+            Assert.Equal(new[] { "Error on Form Load: " + clsHelper.getError("420013", id) }, messages.Shown);
+            Assert.Empty(Application.OpenForms.OfType<Designers.FormDesigner.frmFormDesigner>());
+            Assert.True(container.Visible);
         }
 
         // Job 37: Setup > Maintain Customised Reports, an entry of the list opened.

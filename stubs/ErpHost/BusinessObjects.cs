@@ -160,6 +160,7 @@ namespace belmevelLIB
             string file = standardMenu ? Locate(Dir(kind[0]), name, kind[1]) : Resolve(Dir(kind[0]), name, kind[1]);
             if (file == null && fileType == "PR") { return Text("<OperatorPreferences/>"); }
             if (file == null && fileType == "RO") { return Text("<ReportingServicesOptions/>"); }
+            if (file == null && fileType == "RF") { return Text("<ReportForm Type=\"0\" Name=\"" + Esc(Base(name, ".xml")) + "\" SaveValue=\"_system\"><Form/></ReportForm>"); }
             return File.ReadAllBytes(Required(file, "The " + fileType + " file '" + name + "'"));
         }
 

@@ -162,8 +162,9 @@ namespace SRS_Reporting_Services_Server.Designers.FormDesigner {
 
 
         /// <summary>
-        /// If loading fails, the error is shown and the designer closes at once rather than staying
-        /// open half-built.
+        /// If loading fails, the error is shown and the designer closes as soon as Show has finished,
+        /// rather than staying open half-built (Mono's MDI window manager fails on a child closed
+        /// inside its own Load).
         /// </summary>
         private void frmFormDesigner_Load(object sender, EventArgs e) {
             try {
@@ -171,7 +172,7 @@ namespace SRS_Reporting_Services_Server.Designers.FormDesigner {
             }
             catch (Exception Exc) {
                 MessageBox.Show(Exc.Message, clsHelper.getTranslation("Error on Form Load", false), MessageBoxButtons.OK, MessageBoxIcon.Stop, MessageBoxDefaultButton.Button1);
-                Close();
+                BeginInvoke(new MethodInvoker(Close));
             }
         }
 

@@ -829,6 +829,28 @@ namespace SRS_Reporting_Services_Server.Designers.FormDesigner
 			{
 				try
 				{
+					AddStandardReportOptions(host, tabPage, ref NewLocation);
+
+					// This is the only Add method that checks for a null node before colouring it.
+					if (draggedNode != null)
+					{
+						draggedNode.ForeColor = Color.Blue;
+					}
+				}
+				catch (Exception ex)
+				{
+					throw ex;
+				}
+			}
+
+			/// <summary>
+			/// Static, so that the designer adds the group to a new form without a Behavior, whose
+			/// constructor Mono does not implement.
+			/// </summary>
+			public static void AddStandardReportOptions(IDesignerHost host, TabPage tabPage, ref Point NewLocation)
+			{
+				try
+				{
 					// The options group has one fixed name, so its child controls can only be
 					// created once per designer.
 					GroupBox newGroupBox = host.CreateComponent(typeof(GroupBox),
@@ -845,17 +867,11 @@ namespace SRS_Reporting_Services_Server.Designers.FormDesigner
 					// Each helper places its row at a fixed y inside the 260 by 250 group. The
 					// rows are theme at 25, email 50, export 80, print 110, preview 140, a divider
 					// at 175, save 190 and archive 220.
-					AddStandardThemeItem(ref newGroupBox);
-					AddStandardEmailItem(ref newGroupBox);
-					AddStandardExportItem(ref newGroupBox);
-					AddStandardPrintItem(ref newGroupBox);
-					AddStandardOtherCheckItems(ref newGroupBox);
-
-					// This is the only Add method that checks for a null node before colouring it.
-					if (draggedNode != null)
-					{
-						draggedNode.ForeColor = Color.Blue;
-					}
+					AddStandardThemeItem(host, ref newGroupBox);
+					AddStandardEmailItem(host, ref newGroupBox);
+					AddStandardExportItem(host, ref newGroupBox);
+					AddStandardPrintItem(host, ref newGroupBox);
+					AddStandardOtherCheckItems(host, ref newGroupBox);
 
 					newGroupBox = null;
 				}
@@ -865,7 +881,7 @@ namespace SRS_Reporting_Services_Server.Designers.FormDesigner
 				}
 			}
 
-			private void AddStandardThemeItem(ref GroupBox newGroupBox)
+			private static void AddStandardThemeItem(IDesignerHost host, ref GroupBox newGroupBox)
 			{
 				try
 				{
@@ -895,7 +911,7 @@ namespace SRS_Reporting_Services_Server.Designers.FormDesigner
 					throw ex;
 				}
 			}
-			private void AddStandardEmailItem(ref GroupBox newGroupBox)
+			private static void AddStandardEmailItem(IDesignerHost host, ref GroupBox newGroupBox)
 			{
 				try
 				{
@@ -922,7 +938,7 @@ namespace SRS_Reporting_Services_Server.Designers.FormDesigner
 				}
 			}
 
-			private void AddStandardExportItem(ref GroupBox newGroupBox)
+			private static void AddStandardExportItem(IDesignerHost host, ref GroupBox newGroupBox)
 			{
 				try
 				{
@@ -948,7 +964,7 @@ namespace SRS_Reporting_Services_Server.Designers.FormDesigner
 				}
 			}
 
-			private void AddStandardPrintItem(ref GroupBox newGroupBox)
+			private static void AddStandardPrintItem(IDesignerHost host, ref GroupBox newGroupBox)
 			{
 				try
 				{
@@ -974,7 +990,7 @@ namespace SRS_Reporting_Services_Server.Designers.FormDesigner
 				}
 			}
 
-			private void AddStandardOtherCheckItems(ref GroupBox newGroupBox)
+			private static void AddStandardOtherCheckItems(IDesignerHost host, ref GroupBox newGroupBox)
 			{
 				try
 				{

@@ -597,8 +597,8 @@ namespace SRS_Reporting_Services_Server.Designers.FormDesigner {
         /// <summary>
         /// The order matters here. The design surface must exist before BuildItems and the tab
         /// creation use host. RemoveAsterix runs after the tabs are built, so the changes made
-        /// while loading do not leave the form marked as modified. The panes are set up last, once
-        /// trvDesigner and view are filled.
+        /// while loading do not leave the form marked as modified. The panes are set up with the
+        /// surface, before BuildItems can fail, so that the themes and closing find them.
         /// </summary>
         private void LoadForm() {
             try {
@@ -616,6 +616,10 @@ namespace SRS_Reporting_Services_Server.Designers.FormDesigner {
                 // Create the Designer Property Grid and attach it to this class
                 //
                 CreateDesignSurface();
+                //
+                // Set up the docking regions
+                //
+                SetupFormControls();
                 //
                 // Build the Report Items  ( store the collecttion in memory )
                 //
@@ -649,10 +653,8 @@ namespace SRS_Reporting_Services_Server.Designers.FormDesigner {
                         CurrentTab.Text = clsHelper.getTranslation("Output Options", false);
                         CurrentTab.AllowDrop = true;
                         tabControl.TabPages.Add(CurrentTab);
-                        MyGlyph.MyBehavior clsBehave = new MyGlyph.MyBehavior(ref CurrentTab, ref host, ref formItemCollection, ref comboItemCollection);
                         Point AddStandardOptionsHere = new Point(8, 16);
-                        clsBehave.AddStandardReportOptions(ref AddStandardOptionsHere);
-                        clsBehave = null;
+                        MyGlyph.MyBehavior.AddStandardReportOptions(host, CurrentTab, ref AddStandardOptionsHere);
                     }
                 }
                 //
@@ -660,10 +662,6 @@ namespace SRS_Reporting_Services_Server.Designers.FormDesigner {
                 // the Standard paragraph )
                 //
                 AddDynamicParameterTabPage();
-                //
-                // Set up the docking regions
-                //
-                SetupFormControls();
             } catch (System.Exception ex) {
                 throw ex;
             } finally {
