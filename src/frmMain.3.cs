@@ -1016,9 +1016,9 @@ namespace SRS_Reporting_Services_Server {
 
         private void GetOperatorList() {
             try {
-                // The collection and OperGroups are rebuilt on each call, but
-                // SecurityArcFilterValue is never reset, so repeated builds keep appending the
-                // same codes.
+                // The collection and OperGroups are rebuilt on each call. SecurityArcFilterValue
+                // is reset only when a group is chosen in Open Other User's Archive (below), so
+                // other repeated builds keep appending the same codes.
                 operatorItemCollection = new OperatorItemCollection();
 
                 XmlDocument xmlOperator = new XmlDocument();

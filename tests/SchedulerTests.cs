@@ -179,11 +179,19 @@ namespace SRS_Reporting_Services_Server.Tests
         }
 
         // Job 29: a new schedule with one report on Saved options is kept by the report service with PR, and its
-        // calendar event is stored (COMSSC SC).
+        // calendar event is stored (COMSSC SC); one whose schedule text was cleared is refused.
         [Fact]
         public void NewScheduleKeepsSavedOptionsOnTheServiceAndItsEvent()
         {
             ShowScheduler();
+            Schedule(null, form =>
+            {
+                AddReport(form, "Sales Summary");
+                Get<DateTimePicker>(form, "dtpDateStart").Value = DateTime.Today.AddDays(1);
+                TextBox text = Get<TextBox>(form, "txtScheduleText");
+                text.Text = "";
+                TestSession.Call(form, "txtScheduleText_KeyUp", text, new KeyEventArgs(Keys.Back));
+            });
             Schedule(null, form =>
             {
                 AddReport(form, "Sales Summary");

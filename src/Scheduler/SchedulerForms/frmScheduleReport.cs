@@ -182,8 +182,9 @@ namespace SRS_Reporting_Services_Server.Scheduler.SchedulerForms
             try
             {
                 // The subject is refreshed first so the saved text matches the final report list
-                // and pattern.
+                // and pattern; a blank text is refused.
                 UpdateSubjectText();
+                if (!ValidateFormOptions()) return;
                 SaveSchedule();
             }
             catch (Exception ex)
@@ -528,6 +529,7 @@ namespace SRS_Reporting_Services_Server.Scheduler.SchedulerForms
                 if (e.KeyCode == Keys.Return)
                 {
                     UpdateSubjectText();
+                    if (!ValidateFormOptions()) return;
                     SaveSchedule();
                 }
             }
@@ -1641,7 +1643,7 @@ namespace SRS_Reporting_Services_Server.Scheduler.SchedulerForms
                 ToolTip tt = new ToolTip();
                 if (txtScheduleText.Text == "")
                 {
-                    tabControl1.SelectedTab = tabPageAuthentication;
+                    tabControl1.SelectedTab = tabPageReportDetails;
                     txtScheduleText.Focus();
                     txtScheduleText.SelectAll();
                     tt.IsBalloon = true;
