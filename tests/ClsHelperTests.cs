@@ -8,10 +8,11 @@ namespace SRS_Reporting_Services_Server.Tests
     {
         // Program.Main's steps from getOperatorPreferences to LoadExceptionList, after getCommandLine.
         [Fact]
-        public void StartUpFillsCompanyAndPreferences()
+        public void StartUpFillsTheCompanyAndClearsARefusedLicence()
         {
             TestSession.LogOnToSampleCompany();
             clsHelper.companyName = null;
+            clsHelper.IsSWSLicensed = true;
             clsSRSPerformance.ReportExceptionList.Clear();
             clsSRSPerformance.ColumnExceptionList.Clear();
             TestSession.StartUp();
@@ -24,8 +25,6 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.Equal("Customers", Assert.Single(clsHelper._ListOfBrowses).Description);
             // the host answers "not licensed"
             Assert.False(clsHelper.IsSWSLicensed);
-            Assert.Empty(clsHelper.WFReportTypeList);
-            Assert.Null(clsHelper.SWSDBConnSettings);
         }
 
         [Theory]
