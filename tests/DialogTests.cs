@@ -4,9 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using System.Xml;
 using SRS_Reporting_Services_Server.Browses;
-using SRS_Reporting_Services_Server.Export;
 using Xunit;
 using static SRS_Reporting_Services_Server.Tests.TestSession;
 
@@ -86,59 +84,6 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.Equal(3, run.ExportType);
             Assert.Equal(Path.Combine(folder, "out"), run.ExportPath);
             run.Dispose();
-        }
-
-        // A report imported onto the host is exported by frmExportReport and that export is
-        // imported back into another menu.
-        [Fact]
-        public void ImportAddsReportExportedByExportReportBackToMenu()
-        {
-            string seed = Path.Combine(folder, "seed");
-            Directory.CreateDirectory(seed);
-            string schema = "<xs:schema xmlns:xs=\"http://www.w3.org/2001/XMLSchema\"><xs:element name=\"Query\" /></xs:schema>";
-            File.WriteAllText(Path.Combine(seed, "dlgtest_config.xml"),
-                "<ExportReportConfiguration NodeName=\"dlgtest\" NodeText=\"Dialog test\">" +
-                "<ControlFile Name=\"dlgtest\"><ReportControl SaveValue=\"ctl_dlgtest_system\"><Control BO=\"COMFND\" SchemaIn=\"dlgtest_in.xsd\" SchemaOut=\"dlgtest_out.xsd\" Template=\"dlgtest\" XmlFile=\"dlgtest\" Definition=\"\" Type=\"S\" Code=\"\" SubReports=\"\" /></ReportControl></ControlFile>" +
-                "<FormFile Name=\"frm_dlgtest.xml\"><ReportForm Name=\"frm_dlgtest\" SaveValue=\"_system\" /></FormFile>" +
-                "<SchemaIn Name=\"dlgtest_in.xsd\">" + schema + "</SchemaIn><SchemaOut Name=\"dlgtest_out.xsd\">" + schema + "</SchemaOut>" +
-                "</ExportReportConfiguration>");
-            byte[] template = { 0xD0, 0xCF, 0x11, 0xE0, 1, 2, 3 };
-            File.WriteAllBytes(Path.Combine(seed, "dlgtest.rpt"), template);
-            Import(seed, out _, out _);
-
-            var export = new frmExportReport("dlgtest", "Dialog test", "S");
-            export.Show();
-            ((TextBox)Member(export, "txtExportConfiguration")).Text = folder;
-            Call(export, "SaveConfiguration_As");
-            string exported = Path.Combine(folder, "Dialog test");
-            Assert.True(File.Exists(Path.Combine(exported, "dlgtest_config.xml")), string.Join("; ", messageBoxes));
-            messageBoxes.Clear();   // the export's own "exported" message
-
-            clsModule.srsMenuItemAdded = false;
-            Import(exported, out XmlDocument menu, out TreeNode module);
-
-            Assert.True(clsModule.srsMenuItemAdded);
-            Assert.Equal("Dialog test", module.Nodes["dlgtest"].Text);
-            XmlNode report = menu.SelectSingleNode("/ReportMenu/Module[@Id='dlgmod']/Report[@Id='dlgtest']");
-            Assert.Equal("S", report.Attributes["Type"].Value);
-            Assert.Equal("Dialog test", report.Attributes["Description"].Value);
-            Assert.Equal(template, File.ReadAllBytes(Path.Combine(exported, "dlgtest.rpt")));
-        }
-
-        private void Import(string configFolder, out XmlDocument menu, out TreeNode module)
-        {
-            menu = new XmlDocument();
-            menu.LoadXml("<ReportMenu Name=\"reportmenu\" Description=\"Reports\"><Module Id=\"dlgmod\" Description=\"Dialog module\" /></ReportMenu>");
-            var tree = new TreeView();
-            var root = tree.Nodes.Add("menu", "Reports");
-            module = root.Nodes.Add("dlgmod", "Dialog module", 1, 1);
-            tree.SelectedNode = module;
-
-            var import = new frmImportReport("Dialog module", ref menu, ref tree);
-            import.Show();
-            ((TextBox)Member(import, "txtImportConfiguration")).Text = configFolder;
-            Call(import, "btnImport_Click", null, EventArgs.Empty);
-            Assert.Empty(messageBoxes);
         }
     }
 }

@@ -49,7 +49,7 @@ namespace SRS_Reporting_Services_Server.Tests
         static string Menu(string name) { return Path.Combine(TestSession.HostData, "Menus", name + ".xml"); }
 
         [Fact]
-        public void WorkspaceLoadsTheMainMenuAsItsChildAndKeepsTheArchiveFormatInStep()
+        public void WorkspaceLoadsTheMainMenuAsItsChild()
         {
             container.Show();
             frmMain menu = container.frmMainMenu;
@@ -61,16 +61,6 @@ namespace SRS_Reporting_Services_Server.Tests
             TreeNode root = menu.trvMenu.Nodes[0];
             Assert.Equal(new[] { "AR", "GL" }, root.Nodes.Cast<TreeNode>().Select(n => n.Name));
             Assert.Equal(new[] { "ar_customer_list", "ar_sales_summary" }, root.Nodes["AR"].Nodes.Cast<TreeNode>().Select(n => n.Name));
-
-            // the container's View > Archive Format items and the archive toolbar's format filter follow each other
-            ToolStripComboBox filter = (ToolStripComboBox)typeof(frmMain).GetField("tiFilterCombo", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(menu);
-            container.miArchiveRPT.PerformClick();
-            Assert.Equal(2, filter.SelectedIndex);
-            Assert.Equal(new[] { false, false, true }, new[] { container.miArchiveAllFormats.Checked, container.miArchivePDF.Checked, container.miArchiveRPT.Checked });
-            filter.SelectedIndex = 1;
-            Assert.Equal(new[] { false, true, false }, new[] { container.miArchiveAllFormats.Checked, container.miArchivePDF.Checked, container.miArchiveRPT.Checked });
-            container.miArchiveAllFormats.PerformClick();
-            Assert.Equal(0, filter.SelectedIndex);
         }
 
         // Job 33: Maintain Report Menus, New for an operator stores reportmenu_oper_<op>; Delete removes it.

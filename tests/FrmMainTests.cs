@@ -102,7 +102,7 @@ namespace SRS_Reporting_Services_Server.Tests
         }
 
         [Fact]
-        public void ArchiveMonthListsItsReportsAndThePdfFilterHidesTheRptOnes()
+        public void ArchiveMonthListsItsReportsFilteredByTheToolbarOrTheViewMenu()
         {
             // the operator picks "Report Archive" in the shortcut bar: the tree comes from the COMQAR listing
             typeof(frmMain).GetMethod("sbMain_SelectedChanged", BindingFlags.NonPublic | BindingFlags.Instance)
@@ -114,16 +114,22 @@ namespace SRS_Reporting_Services_Server.Tests
 
             menu.trvArchive.SelectedNode = month;
             AxXtremeReportControl.AxReportControl grid = ((BELMEVELReportControl.BELMEVELReportControl)menu.Controls.Find("srsRcArchive", true)[0]).wndReportControl;
-            List<string> formats = new List<string>();
-            foreach (XtremeReportControl.ReportRecord record in grid.Records) { formats.Add((string)record.Tag); }
+            Func<string[]> shown = () => grid.Records.Cast<XtremeReportControl.ReportRecord>().Select(r => (string)r.Tag).ToArray();
+            string[] formats = shown();
             Assert.Contains("PDF", formats);
             Assert.Contains("RPT", formats);
 
-            Field<ToolStripComboBox>("tiFilterCombo").SelectedIndex = 1;   // the archive toolbar's format filter: PDF
-            List<string> shown = new List<string>();
-            foreach (XtremeReportControl.ReportRecord record in grid.Records) { shown.Add((string)record.Tag); }
-            Assert.Equal(formats.Count(f => f == "PDF"), shown.Count);
-            Assert.All(shown, f => Assert.Equal("PDF", f));
+            // the archive toolbar's format filter and the container's View > Archive Format items follow each other
+            ToolStripComboBox filter = Field<ToolStripComboBox>("tiFilterCombo");
+            filter.SelectedIndex = 1;   // PDF
+            Assert.Equal(formats.Where(f => f == "PDF"), shown());
+            Assert.Equal(new[] { false, true, false }, new[] { container.miArchiveAllFormats.Checked, container.miArchivePDF.Checked, container.miArchiveRPT.Checked });
+            container.miArchiveRPT.PerformClick();
+            Assert.Equal(2, filter.SelectedIndex);
+            Assert.Equal(formats.Where(f => f == "RPT"), shown());
+            container.miArchiveAllFormats.PerformClick();
+            Assert.Equal(0, filter.SelectedIndex);
+            Assert.Equal(formats, shown());
         }
 
         // Job 6: selecting a module node fills the list with its reports; a double-click on a report opens its run form.

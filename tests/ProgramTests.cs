@@ -109,23 +109,6 @@ namespace SRS_Reporting_Services_Server.Tests
         }
 
         [Fact]
-        public void ScheduleArgumentReadsTheStoredInput()
-        {
-            Invoke("getCommandLine", Sample("menu", "PROGRAMTESTS"));
-            Invoke("StoreAndEncrypt");
-            string stored = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\BELMEVEL\SRS\PROGRAMTESTS.xml";
-            files.Add(stored);
-            clsHelper.operatorNetCode = clsHelper.companyId = null;
-
-            Invoke("getCommandLine", new BELMEVELEncryption().EncryptXMLString("XSCHXWZY; SRS1; PROGRAMTESTS"));
-            Assert.Equal(clsHelper.EnumReportAction.actionSchedule, clsHelper.action);
-            Assert.Equal("SRS1", clsHelper.scheduleId);
-            Assert.Equal("PROGRAMTESTS", clsHelper.operatorNetCode);
-            Assert.Equal("EDU1", clsHelper.companyId);
-            Assert.Equal(service, clsSRSPerformance.SRSServiceAddress);
-        }
-
-        [Fact]
         public void MissingInputFileStopsTheStart()
         {
             string missing = Path.Combine(service, "missing.xml");
@@ -189,7 +172,11 @@ namespace SRS_Reporting_Services_Server.Tests
             Invoke("getCommandLine", Sample("menu"));
             Invoke("StoreAndEncrypt");
             files.Add(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\BELMEVEL\SRS\ADMIN.xml");
+            clsHelper.operatorNetCode = clsHelper.companyId = clsSRSPerformance.SRSServiceAddress = null;
             Invoke("getCommandLine", new BELMEVELEncryption().EncryptXMLString("XSCHXWZY; SRS1; ADMIN"));
+            // the encrypted argument names the schedule and the operator whose stored input it reads
+            Assert.Equal(clsHelper.EnumReportAction.actionSchedule, clsHelper.action);
+            Assert.Equal(new[] { "SRS1", "ADMIN", "EDU1", service }, new[] { clsHelper.scheduleId, clsHelper.operatorNetCode, clsHelper.companyId, clsSRSPerformance.SRSServiceAddress });
             TestSession.StartUp();
             BELMEVELScheduler.ScheduledTasks tasks = new BELMEVELScheduler.ScheduledTasks();
             if (tasks.OpenTask("SRS1") == null)

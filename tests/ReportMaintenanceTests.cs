@@ -72,6 +72,9 @@ namespace SRS_Reporting_Services_Server.Tests
                 Call(d, "btnImport_Click", null, EventArgs.Empty);
             });
             Assert.NotNull(Module("AR").Nodes[id]);
+            Assert.NotNull(menu.xmlMenu.SelectSingleNode("/ReportMenu/Module[@Id='AR']/Report[@Id='" + id + "'][@Description='Customer Copy']"));
+            string templates = Path.Combine(TestSession.HostData, "Templates");
+            Assert.Equal(File.ReadAllBytes(Path.Combine(templates, "ar_customer_list.rpt")), File.ReadAllBytes(Path.Combine(templates, id + ".rpt")));
 
             Call(menu, "RunReport", id, "Customer Copy");
             frmRunReport run = Application.OpenForms.OfType<frmRunReport>().Single();

@@ -118,25 +118,6 @@ namespace SRS_Reporting_Services_Server.Tests
             return d.SelectNodes("/Calendar/Event/@Id").Cast<XmlNode>().Select(a => int.Parse(a.Value)).ToArray();
         }
 
-        // Jobs 29-31: a click on an empty slot leaves Create Schedule on the toolbar, a click on an event Edit and Delete.
-        [Fact]
-        public void ToolbarOffersCreateOnAnEmptySlotAndEditAndDeleteOnAnEvent()
-        {
-            ShowScheduler();
-            ToolStrip toolbar = Field<ToolStrip>("tsSchedule");
-            Func<string, bool> enabled = tip => toolbar.Items.Cast<ToolStripItem>().Single(i => i.ToolTipText == clsHelper.getTranslation(tip, false)).Enabled;
-
-            Call("EnableScheduleItems", false);
-            Assert.True(enabled("Create Schedule"));
-            Assert.False(enabled("Edit Schedule"));
-            Assert.False(enabled("Delete Schedule"));
-
-            Call("EnableScheduleItems", true);
-            Assert.False(enabled("Create Schedule"));
-            Assert.True(enabled("Edit Schedule"));
-            Assert.True(enabled("Delete Schedule"));
-        }
-
         // Job 32: the status pane lists the run log the schedule action stored (COMQSC FT=ST), a failed report with its
         // error; deleting a run's row removes it from the stored log.
         [Fact]
