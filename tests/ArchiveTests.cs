@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using Xunit;
@@ -17,15 +16,13 @@ namespace SRS_Reporting_Services_Server.Tests
     {
         readonly frmContainer container;
         readonly frmMain menu;
-        readonly string data = TestSession.HostData;
+        readonly string data = HostData;
         readonly MessageBoxes messages = new MessageBoxes();
-        readonly IDisposable hostData = TestSession.KeepHostData();
+        readonly IDisposable hostData = KeepHostData();
 
         public ArchiveTests()
         {
-            TestSession.StartWorkspace();
-            container = new frmContainer();
-            container.Show();
+            container = OpenWorkspace();
             menu = container.frmMainMenu;
         }
 
@@ -66,7 +63,7 @@ namespace SRS_Reporting_Services_Server.Tests
         {
             string november = Path.Combine(data, "Archive", "EDU1", "2026", "11");
             menu.sbMain.Selected = menu.sbMain.FindItem(103);
-            TestSession.WithDialogs<Purge.frmPurgeRepository>(() => ((ToolStripButton)Member(menu, "tiPurgeArchive")).PerformClick(), purge =>
+            WithDialogs<Purge.frmPurgeRepository>(() => ((ToolStripButton)Member(menu, "tiPurgeArchive")).PerformClick(), purge =>
             {
                 AxXtremePropertyGrid.AxPropertyGrid grid = (AxXtremePropertyGrid.AxPropertyGrid)Member(purge, "wndPropertyGrid");
                 grid.FindItem(15).MaskedText = "2026";
@@ -84,7 +81,7 @@ namespace SRS_Reporting_Services_Server.Tests
         [Fact]
         public void ChoosingOperatorJohnLeavesOnlyHisArchiveInThePane()
         {
-            TestSession.WithDialogs<OpenOtherMenu.frmOpenOtherArchive>(() => ((ToolStripMenuItem)Member(container, "miOpenOtherArchive")).PerformClick(), dialog =>
+            WithDialogs<OpenOtherMenu.frmOpenOtherArchive>(() => ((ToolStripMenuItem)Member(container, "miOpenOtherArchive")).PerformClick(), dialog =>
             {
                 ComboBox groups = (ComboBox)Member(dialog, "cboGroups"), operators = (ComboBox)Member(dialog, "cboOperator");
                 groups.SelectedItem = groups.Items.Cast<object>().Single(i => i.ToString().StartsWith("SALES - "));
@@ -101,7 +98,7 @@ namespace SRS_Reporting_Services_Server.Tests
         public void SystemWideTickIsStoredInTheCompanyOptions()
         {
             string options = Path.Combine(data, "Options", "EDU1.xml");
-            TestSession.WithDialogs<Search.frmSearchWindows>(() => ((ToolStripMenuItem)Member(container, "miSearchWindows")).PerformClick(), search =>
+            WithDialogs<Search.frmSearchWindows>(() => ((ToolStripMenuItem)Member(container, "miSearchWindows")).PerformClick(), search =>
             {
                 AxXtremeReportControl.AxReportControl grid = (AxXtremeReportControl.AxReportControl)Member(search, "wndReportControl");
                 grid.Records.get_Record(0)[2].Checked = true;

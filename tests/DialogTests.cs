@@ -1,8 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using SRS_Reporting_Services_Server.Browses;
 using Xunit;
@@ -17,24 +15,19 @@ namespace SRS_Reporting_Services_Server.Tests
     /// </summary>
     public class DialogTests : IDisposable
     {
-        private readonly MessageBoxes closer = new MessageBoxes();
-        private readonly IDisposable hostData = TestSession.KeepHostData();
-        private readonly List<string> messageBoxes;
+        private readonly MessageBoxes messages = new MessageBoxes();
+        private readonly IDisposable hostData = KeepHostData();
         private readonly string folder = Path.Combine(Path.GetTempPath(), "dlgtests_" + Guid.NewGuid().ToString("N"));
 
         public DialogTests()
         {
-            clsHelper.operatorCode = "ADMIN";
-            clsHelper.companyId = "EDU1";
-            clsHelper.languageCode = "EN";
-            clsHelper.CCIObject = null;   // the next host call logs on again as ADMIN in EDU1
+            LogOnToSampleCompany();
             Directory.CreateDirectory(folder);
-            messageBoxes = closer.Shown;
         }
 
         public void Dispose()
         {
-            closer.Dispose();
+            messages.Dispose();
             hostData.Dispose();
             Directory.Delete(folder, true);
         }
@@ -59,7 +52,7 @@ namespace SRS_Reporting_Services_Server.Tests
                 grid.Rows[r].Selected = r == admin;
             Call(browse, "btnSelect_Click", null, EventArgs.Empty);
 
-            Assert.Empty(messageBoxes);
+            Assert.Empty(messages.Shown);
             Assert.Equal("ADMIN", text.Text);
             run.Dispose();
         }
@@ -80,7 +73,7 @@ namespace SRS_Reporting_Services_Server.Tests
             path.Text = Path.Combine(folder, "out");
             Call(dialog, "btnSave_Click", null, EventArgs.Empty);
 
-            Assert.Empty(messageBoxes);
+            Assert.Empty(messages.Shown);
             Assert.Equal(3, run.ExportType);
             Assert.Equal(Path.Combine(folder, "out"), run.ExportPath);
             run.Dispose();

@@ -1,10 +1,10 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using SRS_Reporting_Services_Server.Designers.FormCodeDom;
 using Xunit;
+using static SRS_Reporting_Services_Server.Tests.TestSession;
 
 namespace SRS_Reporting_Services_Server.Tests
 {
@@ -16,18 +16,18 @@ namespace SRS_Reporting_Services_Server.Tests
     public class FormEventTests : IDisposable
     {
         private readonly string service = Path.Combine(Path.GetTempPath(), "srs_events_" + Guid.NewGuid().ToString("N"));
-        private readonly MessageBoxes messageBoxes = new MessageBoxes();
-        private readonly IDisposable hostData = TestSession.KeepHostData();
+        private readonly MessageBoxes messages = new MessageBoxes();
+        private readonly IDisposable hostData = KeepHostData();
 
         public FormEventTests()
         {
-            TestSession.StartWorkspace();
+            StartWorkspace();
             SRSPerformance.clsSRSPerformance.SRSServiceAddress = service;
         }
 
         public void Dispose()
         {
-            messageBoxes.Dispose();
+            messages.Dispose();
             hostData.Dispose();
             if (Directory.Exists(service)) Directory.Delete(service, true);
         }
@@ -40,14 +40,13 @@ namespace SRS_Reporting_Services_Server.Tests
             using (frmFormCodeDom editor = new frmFormCodeDom(ref xmlForm, "Form Load Event {Customer List}", "Form", "Load"))
             {
                 editor.Show();
-                RichTextBox code = (RichTextBox)editor.GetType().GetField("rtxtCode", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor);
+                RichTextBox code = Member<RichTextBox>(editor, "rtxtCode");
                 code.Text = code.Text.Replace("{", "{ tabControl.TabPages[0].Text = \"Scripted\";");
                 // the Compile and save code button's work
-                try { editor.GetType().GetMethod("SaveXmlCode", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, null); }
-                catch (TargetInvocationException e) { throw e.InnerException; }
+                Call(editor, "SaveXmlCode");
                 editor.Close();
             }
-            Assert.Empty(messageBoxes.Shown);
+            Assert.Empty(messages.Shown);
             Assert.Contains("TabPages[0].Text = \"Scripted\"", clsHelper.GetForm("ar_customer_list"));
 
             using (frmRunReport run = new frmRunReport("ar_customer_list", "Customer List"))
@@ -55,7 +54,7 @@ namespace SRS_Reporting_Services_Server.Tests
                 run.frmRunReportLoadFunction();
                 Assert.Equal("Scripted", ((TabControl)run.Controls["tabControl"]).TabPages[0].Text);
             }
-            Assert.Empty(messageBoxes.Shown);
+            Assert.Empty(messages.Shown);
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using Xunit;
@@ -13,15 +12,9 @@ namespace SRS_Reporting_Services_Server.Tests
     // as dialogs. What they store lands in the ERP host stand-in's data folder, put back after each test.
     public class FrmContainerTests : IDisposable
     {
-        readonly frmContainer container;
         readonly MessageBoxes messages = new MessageBoxes();
-        readonly IDisposable hostData = TestSession.KeepHostData();
-
-        public FrmContainerTests()
-        {
-            TestSession.StartWorkspace();
-            container = new frmContainer();
-        }
+        readonly IDisposable hostData = KeepHostData();
+        readonly frmContainer container = OpenWorkspace();
 
         public void Dispose()
         {
@@ -30,28 +23,22 @@ namespace SRS_Reporting_Services_Server.Tests
             hostData.Dispose();
         }
 
-        static T Get<T>(Control form, string name) where T : Control { return (T)form.Controls.Find(name, true)[0]; }
-
         // A property grid item changed as the user changes it: the value, then the grid's ValueChanged handler.
         static void SetGridItem(Form form, int id, object value)
         {
-            AxXtremePropertyGrid.AxPropertyGrid grid = Get<AxXtremePropertyGrid.AxPropertyGrid>(form, "wndPropertyGrid");
+            AxXtremePropertyGrid.AxPropertyGrid grid = Member<AxXtremePropertyGrid.AxPropertyGrid>(form, "wndPropertyGrid");
             grid.FindItem(id).Value = value;
             Call(form, "wndPropertyGrid_ValueChanged", grid, new AxXtremePropertyGrid._DPropertyGridEvents_ValueChangedEvent { item = grid.FindItem(id) });
         }
 
         // A menu item of the container, as the user clicks it.
-        ToolStripMenuItem Item(string name)
-        {
-            return (ToolStripMenuItem)typeof(frmContainer).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(container);
-        }
+        ToolStripMenuItem Item(string name) { return Member<ToolStripMenuItem>(container, name); }
 
-        static string Menu(string name) { return Path.Combine(TestSession.HostData, "Menus", name + ".xml"); }
+        static string Menu(string name) { return Path.Combine(HostData, "Menus", name + ".xml"); }
 
         [Fact]
         public void WorkspaceLoadsTheMainMenuAsItsChild()
         {
-            container.Show();
             frmMain menu = container.frmMainMenu;
             Assert.Same(container, clsHelper.frmMainContainer);
             Assert.Same(container, menu.MdiParent);
@@ -67,21 +54,20 @@ namespace SRS_Reporting_Services_Server.Tests
         [Fact]
         public void MaintainReportMenusCreatesAndDeletesAnOperatorMenu()
         {
-            container.Show();
-            TestSession.WithDialogs<OpenOtherMenu.frmMaintainMenu>(() => Item("miMaintainMenus").PerformClick(), maintain =>
-                TestSession.WithDialogs<OpenOtherMenu.frmOpenOtherMenu>(() => Call(maintain, "tsAdd_Click", null, EventArgs.Empty), create =>
+            WithDialogs<OpenOtherMenu.frmMaintainMenu>(() => Item("miMaintainMenus").PerformClick(), maintain =>
+                WithDialogs<OpenOtherMenu.frmOpenOtherMenu>(() => Call(maintain, "tsAdd_Click", null, EventArgs.Empty), create =>
                 {
-                    Get<RadioButton>(create, "rdoOperator").Checked = true;
-                    ComboBox codes = Get<ComboBox>(create, "cboCode");
+                    Member<RadioButton>(create, "rdoOperator").Checked = true;
+                    ComboBox codes = Member<ComboBox>(create, "cboCode");
                     codes.SelectedItem = codes.Items.Cast<string>().Single(c => c.StartsWith("JOHN - "));
                     Call(create, "btnOk_Click", null, EventArgs.Empty);
                 }));
             Assert.True(File.Exists(Menu("reportmenu_oper_JOHN")));
 
             messages.Answer = DialogResult.Yes;   // "Delete the menu?"
-            TestSession.WithDialogs<OpenOtherMenu.frmMaintainMenu>(() => Item("miMaintainMenus").PerformClick(), maintain =>
+            WithDialogs<OpenOtherMenu.frmMaintainMenu>(() => Item("miMaintainMenus").PerformClick(), maintain =>
             {
-                TreeView menus = Get<TreeView>(maintain, "trvMaintainMenus");
+                TreeView menus = Member<TreeView>(maintain, "trvMaintainMenus");
                 menus.SelectedNode = menus.Nodes[0].Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Single(n => (string)n.Tag == "O" && n.Text.StartsWith("JOHN - "));
                 Call(maintain, "tsDelete_Click", null, EventArgs.Empty);
             });
@@ -92,8 +78,7 @@ namespace SRS_Reporting_Services_Server.Tests
         [Fact]
         public void SaveMenuForAnOperatorStoresTheMenu()
         {
-            container.Show();
-            TestSession.WithDialogs<SaveFor.frmSaveFor>(() => Item("miSaveMenuFor").PerformClick(), saveFor =>
+            WithDialogs<SaveFor.frmSaveFor>(() => Item("miSaveMenuFor").PerformClick(), saveFor =>
             {
                 SetGridItem(saveFor, 13, 3);   // Operator
                 SetGridItem(saveFor, 70, "JOHN - John Miller");
@@ -109,15 +94,14 @@ namespace SRS_Reporting_Services_Server.Tests
         [Fact]
         public void ReportOptionsSavesTheCompanyOptions()
         {
-            container.Show();
-            TestSession.WithDialogs<ReportOptions.frmOptions>(() => Item("miReportOptions").PerformClick(), options =>
+            WithDialogs<ReportOptions.frmOptions>(() => Item("miReportOptions").PerformClick(), options =>
             {
-                Get<RadioButton>(options, "rbPDF").Checked = true;
-                Get<ComboBox>(options, "cboDefaultPaperSize").SelectedIndex = 2;   // A4
+                Member<RadioButton>(options, "rbPDF").Checked = true;
+                Member<ComboBox>(options, "cboDefaultPaperSize").SelectedIndex = 2;   // A4
                 Call(options, "btnSave_Click", null, EventArgs.Empty);
             });
             XmlDocument saved = new XmlDocument();
-            saved.Load(Path.Combine(TestSession.HostData, "Options", "EDU1.xml"));
+            saved.Load(Path.Combine(HostData, "Options", "EDU1.xml"));
             Assert.Equal("PDF", saved.SelectSingleNode("/ReportingServicesOptions/Archive/@Type").Value);
             Assert.Equal("2", saved.SelectSingleNode("/ReportingServicesOptions/Printing/@PaperSize").Value);
         }
@@ -126,21 +110,20 @@ namespace SRS_Reporting_Services_Server.Tests
         [Fact]
         public void BusinessObjectSetupSavesANewConfigurationAndRefusesARepeatedInputSchema()
         {
-            container.Show();
-            TestSession.WithDialogs<ReportControl.frmBusinessObjectsSetup>(() => Item("miBusinessObjectSetup").PerformClick(), setup =>
-                TestSession.WithDialogs<ReportControl.frmNewBOSetup>(() => Call(setup, "tsbtnNew_Click", null, EventArgs.Empty), bo =>
+            WithDialogs<ReportControl.frmBusinessObjectsSetup>(() => Item("miBusinessObjectSetup").PerformClick(), setup =>
+                WithDialogs<ReportControl.frmNewBOSetup>(() => Call(setup, "tsbtnNew_Click", null, EventArgs.Empty), bo =>
                 {
-                    Get<TextBox>(bo, "txtBOName").Text = "ARSCST";
-                    Get<TextBox>(bo, "txtBoDescrp").Text = "Customer statement";
-                    Get<TextBox>(bo, "txtSchmaIn").Text = "ar_customer_list_in";
-                    Get<TextBox>(bo, "txtSchemaOut").Text = "ar_customer_list_out";
+                    Member<TextBox>(bo, "txtBOName").Text = "ARSCST";
+                    Member<TextBox>(bo, "txtBoDescrp").Text = "Customer statement";
+                    Member<TextBox>(bo, "txtSchmaIn").Text = "ar_customer_list_in";
+                    Member<TextBox>(bo, "txtSchemaOut").Text = "ar_customer_list_out";
                     Call(bo, "btnAdd_Click", null, EventArgs.Empty);
                     Call(bo, "btnAdd_Click", null, EventArgs.Empty);
-                    Assert.Single(Get<ListView>(bo, "lstvSchemaInOut").Items.Cast<ListViewItem>());
+                    Assert.Single(Member<ListView>(bo, "lstvSchemaInOut").Items.Cast<ListViewItem>());
                     Call(bo, "btnSave_Click", null, EventArgs.Empty);
                 }));
             XmlDocument saved = new XmlDocument();
-            saved.Load(Path.Combine(TestSession.HostData, "System", "BOCONFIG.xml"));
+            saved.Load(Path.Combine(HostData, "System", "BOCONFIG.xml"));
             XmlNode added = saved.SelectSingleNode("/BOConfigurations/BOConfiguration[@BO='ARSCST'][@Description='Customer statement']");
             Assert.True(added != null, saved.OuterXml + " | " + string.Join("; ", messages.Shown));
             XmlElement item = (XmlElement)Assert.Single(added.SelectNodes("BOConfigItems/BOConfigItem").Cast<XmlNode>());
@@ -160,11 +143,10 @@ namespace SRS_Reporting_Services_Server.Tests
                     + "</ReportID><ReportDescription/><OperatorCode>" + r[1] + "</OperatorCode><Company>EDU1</Company></ReportRequest>");
             }
             SRSPerformance.clsSRSPerformance.SRSServiceAddress = service;
-            container.Show();
             try
             {
                 string[] listed = null;
-                TestSession.WithDialogs<frmReportQueue>(() => Item("miReportQueue").PerformClick(), queue =>
+                WithDialogs<frmReportQueue>(() => Item("miReportQueue").PerformClick(), queue =>
                     listed = queue.Controls.Cast<Control>().SelectMany(c => c.Controls.OfType<ListView>()).Single().Items.Cast<ListViewItem>()
                         .Select(i => string.Join(" ", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))).ToArray());
                 Assert.Contains("ar_sales_summary", Assert.Single(listed));
@@ -176,22 +158,21 @@ namespace SRS_Reporting_Services_Server.Tests
         [Fact]
         public void ReportDesignerCopyStoresTheCompanyCopyOfTheTemplate()
         {
-            container.Show();
             Item("miReportDesigner").PerformClick();
             using (Designers.Report_Designer.frmReportDesigner designer = container.MdiChildren.OfType<Designers.Report_Designer.frmReportDesigner>().Single())
             {
-                TreeView templates = Get<TreeView>(designer, "trvReports");
+                TreeView templates = Member<TreeView>(designer, "trvReports");
                 templates.Nodes["Root"].Nodes["Standard"].Expand();   // the user opens Standard and clicks the template in it
                 templates.Focus();
                 templates.SelectedNode = templates.Nodes["Root"].Nodes["Standard"].Nodes["ar_sales_summary"];
-                TestSession.WithDialogs<Designers.ReportDesigner.frmCopyReport>(() => Call(designer, "tsCopy_Click", null, EventArgs.Empty), copy =>
+                WithDialogs<Designers.ReportDesigner.frmCopyReport>(() => Call(designer, "tsCopy_Click", null, EventArgs.Empty), copy =>
                 {
                     SetGridItem(copy, 13, 1);   // Company
                     SetGridItem(copy, 50, "EDU1 - Education Company One");
                     Call(copy, "PerformCopy");
                 });
             }
-            string templateFolder = Path.Combine(TestSession.HostData, "Templates");
+            string templateFolder = Path.Combine(HostData, "Templates");
             Assert.Equal(File.ReadAllBytes(Path.Combine(templateFolder, "ar_sales_summary.rpt")), File.ReadAllBytes(Path.Combine(templateFolder, "ar_sales_summary_comp_EDU1.rpt")));
         }
     }

@@ -1,11 +1,9 @@
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using SRS_Reporting_Services_Server.Designers.FormDesigner;
@@ -22,9 +20,8 @@ namespace SRS_Reporting_Services_Server.Tests
     public class FrmFormDesignerTests : IDisposable
     {
         private readonly string serviceFolder = Path.Combine(Path.GetTempPath(), "fdtests_" + Guid.NewGuid().ToString("N"));
-        private readonly MessageBoxes closer = new MessageBoxes();
+        private readonly MessageBoxes messages = new MessageBoxes();
         private readonly IDisposable hostData = TestSession.KeepHostData();
-        private readonly List<string> messageBoxes;
         private frmContainer container;
         private frmFormDesigner designer;
 
@@ -33,13 +30,12 @@ namespace SRS_Reporting_Services_Server.Tests
             TestSession.StartWorkspace();
             SRSPerformance.clsSRSPerformance.SRSServiceAddress = serviceFolder;
             container = new frmContainer();
-            messageBoxes = closer.Shown;
         }
 
         // As FormClosed does: CloseForm disposes the design surface.
         public void Dispose()
         {
-            closer.Dispose();
+            messages.Dispose();
             try { if (designer != null) Call(designer, "CloseForm"); }
             finally { designer?.Dispose(); container.Dispose(); hostData.Dispose(); }
             if (Directory.Exists(serviceFolder)) Directory.Delete(serviceFolder, true);
@@ -88,7 +84,7 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.Equal("{X=8,Y=16}", check.Attributes["Location"].Value);
             Assert.Null(saved.SelectSingleNode("//*[@Name='cboPrintTotals' or @Name='grpPrintTotals' or @Name='lblcboPrintTotals']"));
             Assert.DoesNotContain("*", designer.Text);
-            Assert.Empty(messageBoxes);
+            Assert.Empty(messages.Shown);
         }
 
         // A report with no stored form (the host hands back an empty one): the designer adds the output options
@@ -102,7 +98,7 @@ namespace SRS_Reporting_Services_Server.Tests
             var saved = new XmlDocument();
             saved.Load(Path.Combine(TestSession.HostData, "Forms", "frm_fdnew_system.xml"));
             Assert.NotNull(saved.SelectSingleNode("/ReportForm/Form/TabPage[@Text='Output Options']/GroupBox[@Name='grpStandardReportOptions']/CheckBox[@Name='stdchkArchive']"));
-            Assert.Empty(messageBoxes);
+            Assert.Empty(messages.Shown);
         }
 
         // Save Form For as SaveFormFor opens it: the copy for operator ADMIN is what ADMIN then gets.
@@ -124,7 +120,7 @@ namespace SRS_Reporting_Services_Server.Tests
             stored.LoadXml(clsHelper.GetForm("fdsavefor"));
             Assert.Equal(fileName, stored.DocumentElement.Attributes["SaveValue"].Value);
             Assert.NotNull(stored.SelectSingleNode("//ComboBox[@Name='cboPrintTotals']"));
-            Assert.Empty(messageBoxes);
+            Assert.Empty(messages.Shown);
             saveFor.Dispose();
         }
 
@@ -140,7 +136,7 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.Equal(new Point(8, 16), label.Location);
             Call(designer, "RedoAction");
             Assert.Equal(new Point(30, 40), label.Location);
-            Assert.Empty(messageBoxes);
+            Assert.Empty(messages.Shown);
         }
     }
 }

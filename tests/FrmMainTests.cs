@@ -22,10 +22,8 @@ namespace SRS_Reporting_Services_Server.Tests
         // The workspace as Program opens it for the sample company: frmContainer loads frmMain as its MDI child.
         public FrmMainTests()
         {
-            TestSession.StartWorkspace();
             clsSRSPerformance.SRSServiceAddress = service;
-            container = new frmContainer();
-            container.Show();
+            container = OpenWorkspace();
             menu = container.frmMainMenu;
         }
 
@@ -38,15 +36,10 @@ namespace SRS_Reporting_Services_Server.Tests
             if (Directory.Exists(service)) { Directory.Delete(service, true); }
         }
 
-        private T Field<T>(string name)
-        {
-            return (T)typeof(frmMain).GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(menu);
-        }
-
         // A button of the Available Reports toolbar, by its tool tip.
         private ToolStripItem AvailButton(string tip)
         {
-            return Field<ToolStrip>("tsAvail").Items.Cast<ToolStripItem>().Single(i => i.ToolTipText == clsHelper.getTranslation(tip));
+            return Member<ToolStrip>(menu, "tsAvail").Items.Cast<ToolStripItem>().Single(i => i.ToolTipText == clsHelper.getTranslation(tip));
         }
 
         // The folders of every tree level are the Module elements of the same xmlMenu level, in order.
@@ -81,8 +74,7 @@ namespace SRS_Reporting_Services_Server.Tests
             AssertFoldersAgree(root, menuRoot);
 
             // rename the second one (the tree's label edit ends)
-            typeof(TreeView).GetMethod("OnAfterLabelEdit", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(menu.trvMenu, new object[] { new NodeLabelEditEventArgs(second, "Sales Folder") });
+            Call(menu.trvMenu, "OnAfterLabelEdit", new NodeLabelEditEventArgs(second, "Sales Folder"));
             XmlElement renamed = menuRoot.ChildNodes.OfType<XmlElement>().Single(m => m.GetAttribute("Id") == second.Name);
             Assert.Equal("Sales Folder", renamed.GetAttribute("Description"));
             Assert.Equal("Sales Folder", second.Text);
@@ -105,8 +97,7 @@ namespace SRS_Reporting_Services_Server.Tests
         public void ArchiveMonthListsItsReportsFilteredByTheToolbarOrTheViewMenu()
         {
             // the operator picks "Report Archive" in the shortcut bar: the tree comes from the COMQAR listing
-            typeof(frmMain).GetMethod("sbMain_SelectedChanged", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(menu, new object[] { menu.sbMain, new AxXtremeShortcutBar._DShortcutBarEvents_SelectedChangedEvent { item = menu.sbMain.FindItem(103) } });
+            menu.sbMain.Selected = menu.sbMain.FindItem(103);
             TreeNode month = menu.trvArchive.Nodes[0].Nodes.Cast<TreeNode>()
                 .SelectMany(company => company.Nodes.Cast<TreeNode>())
                 .SelectMany(year => year.Nodes.Cast<TreeNode>())
@@ -120,7 +111,7 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.Contains("RPT", formats);
 
             // the archive toolbar's format filter and the container's View > Archive Format items follow each other
-            ToolStripComboBox filter = Field<ToolStripComboBox>("tiFilterCombo");
+            ToolStripComboBox filter = Member<ToolStripComboBox>(menu, "tiFilterCombo");
             filter.SelectedIndex = 1;   // PDF
             Assert.Equal(formats.Where(f => f == "PDF"), shown());
             Assert.Equal(new[] { false, true, false }, new[] { container.miArchiveAllFormats.Checked, container.miArchivePDF.Checked, container.miArchiveRPT.Checked });
@@ -136,7 +127,7 @@ namespace SRS_Reporting_Services_Server.Tests
         [Fact]
         public void ModuleNodeListsItsReportsAndADoubleClickOpensTheRunForm()
         {
-            ListView list = Field<ListView>("lvMenu");
+            ListView list = Member<ListView>(menu, "lvMenu");
             menu.trvMenu.SelectedNode = menu.trvMenu.Nodes[0].Nodes["AR"];
             Assert.Equal(new[] { "ar_customer_list", "ar_sales_summary" }, list.Items.Cast<ListViewItem>().Select(i => i.Name));
 
@@ -153,7 +144,7 @@ namespace SRS_Reporting_Services_Server.Tests
         public void AddSrsMenuItemAddsTheChosenReportUnderTheSelectedFolder()
         {
             menu.trvMenu.SelectedNode = menu.trvMenu.Nodes[0].Nodes["GL"];
-            TestSession.WithDialogs<AddMenuItem.frmAddBELMEVELItem>(() => AvailButton("Add SRS Menu Item...").PerformClick(), dialog =>
+            WithDialogs<AddMenuItem.frmAddBELMEVELItem>(() => AvailButton("Add SRS Menu Item...").PerformClick(), dialog =>
             {
                 TreeView reports = (TreeView)dialog.Controls.Find("trvReports", true)[0];
                 reports.SelectedNode = reports.Nodes[0].Nodes["BELMEVEL"].Nodes["AR"].Nodes["ar_customer_list"];
@@ -171,7 +162,7 @@ namespace SRS_Reporting_Services_Server.Tests
             foreach (string name in new[] { "", "Debtor Ageing" })
             {
                 menu.trvMenu.SelectedNode = ar;
-                TestSession.WithDialogs<AddMenuItem.frmAddOtherItem>(() => AvailButton("Add Other Menu Item...").PerformClick(), dialog =>
+                WithDialogs<AddMenuItem.frmAddOtherItem>(() => AvailButton("Add Other Menu Item...").PerformClick(), dialog =>
                 {
                     AxXtremePropertyGrid.AxPropertyGrid grid = (AxXtremePropertyGrid.AxPropertyGrid)dialog.Controls.Find("wndPropertyGrid", true)[0];
                     grid.FindItem(101).Value = name;
@@ -188,7 +179,7 @@ namespace SRS_Reporting_Services_Server.Tests
         public void DefaultPaperSizeA4GoesIntoTheNextRequestOfTheReport()
         {
             menu.trvMenu.SelectedNode = menu.trvMenu.Nodes[0].Nodes["AR"].Nodes["ar_sales_summary"];
-            Field<ToolStripMenuItem>("cmDefPaperSizeA4").PerformClick();
+            Member<ToolStripMenuItem>(menu, "cmDefPaperSizeA4").PerformClick();
             Call(menu, "trvMenu_DoubleClick", menu.trvMenu, EventArgs.Empty);
             using (frmRunReport run = Application.OpenForms.OfType<frmRunReport>().Single())
             {
@@ -207,10 +198,10 @@ namespace SRS_Reporting_Services_Server.Tests
         public void DesignReportStartsTheDesignerOnTheReportsTemplate()
         {
             menu.trvMenu.SelectedNode = menu.trvMenu.Nodes[0].Nodes["AR"].Nodes["ar_sales_summary"];
-            ContextMenuStrip context = Field<ContextMenuStrip>("cmMenu");
+            ContextMenuStrip context = Member<ContextMenuStrip>(menu, "cmMenu");
             Call(context, "SetSourceControl", menu.trvMenu);   // the right-click on the report, as the tree opens its context menu
             context.Show(menu.trvMenu, 10, 10);
-            Field<ToolStripMenuItem>("cmDesignReport").PerformClick();
+            Member<ToolStripMenuItem>(menu, "cmDesignReport").PerformClick();
             context.Close();
             using (Designers.Report_Designer.frmReportDesigner designer = container.MdiChildren.OfType<Designers.Report_Designer.frmReportDesigner>().Single())
             {
@@ -224,7 +215,7 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.Equal("found", logged.Last());
             string template = logged[1];
             Assert.EndsWith("ar_sales_summary.rpt", template);
-            Assert.Equal(File.ReadAllBytes(Path.Combine(TestSession.HostData, "Templates", "ar_sales_summary.rpt")), File.ReadAllBytes(template));
+            Assert.Equal(File.ReadAllBytes(Path.Combine(HostData, "Templates", "ar_sales_summary.rpt")), File.ReadAllBytes(template));
             Directory.Delete(Path.GetDirectoryName(template), true);
         }
     }

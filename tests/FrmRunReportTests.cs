@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
@@ -124,8 +123,7 @@ namespace SRS_Reporting_Services_Server.Tests
             using (frmRunReport run = Open("ar_sales_summary", "Sales Summary", "placeholder"))
             {
                 string[] shown = null;
-                TestSession.WithDialogs<ShiftF7.frmRunReportSHF7>(() => run.GetType().GetMethod("frmRunReport_KeyUp", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(run, new object[] { run, new KeyEventArgs(Keys.F7 | Keys.Shift) }), info =>
+                TestSession.WithDialogs<ShiftF7.frmRunReportSHF7>(() => TestSession.Call(run, "frmRunReport_KeyUp", run, new KeyEventArgs(Keys.F7 | Keys.Shift)), info =>
                 {
                     AxXtremePropertyGrid.AxPropertyGrid grid = Get<AxXtremePropertyGrid.AxPropertyGrid>(info, "PropertyGridA");
                     shown = new[] { 1, 4, 5, 6, 7 }.Select(id => grid.FindItem(id).Value.ToString()).ToArray();

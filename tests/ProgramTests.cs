@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
@@ -59,16 +58,10 @@ namespace SRS_Reporting_Services_Server.Tests
             return file;
         }
 
-        static void Invoke(string method, params object[] args)
-        {
-            try { typeof(clsHelper).Assembly.GetType("SRS_Reporting_Services_Server.Program").GetMethod(method, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, args); }
-            catch (TargetInvocationException e) { throw e.InnerException; }
-        }
-
         [Fact]
         public void RunInputStartsTheRunAction()
         {
-            Invoke("getCommandLine", Sample("run"));
+            TestSession.RunProgramStep("getCommandLine", Sample("run"));
             Assert.Equal(clsHelper.EnumReportAction.actionRun, clsHelper.action);
             Assert.Equal("ar_sales_summary", clsHelper.reportId);
             Assert.Equal("Sales Summary", clsHelper.reportDescription);
@@ -82,7 +75,7 @@ namespace SRS_Reporting_Services_Server.Tests
         [Fact]
         public void MenuInputStartsTheWorkspace()
         {
-            Invoke("getCommandLine", Sample("menu"));
+            TestSession.RunProgramStep("getCommandLine", Sample("menu"));
             Assert.Equal(clsHelper.EnumReportAction.actionRunMenu, clsHelper.action);
         }
 
@@ -112,7 +105,7 @@ namespace SRS_Reporting_Services_Server.Tests
         public void MissingInputFileStopsTheStart()
         {
             string missing = Path.Combine(service, "missing.xml");
-            InvalidProgramException error = Assert.Throws<InvalidProgramException>(() => Invoke("getCommandLine", missing));
+            InvalidProgramException error = Assert.Throws<InvalidProgramException>(() => TestSession.RunProgramStep("getCommandLine", missing));
             Assert.Contains(missing, error.Message);
         }
 
@@ -145,7 +138,7 @@ namespace SRS_Reporting_Services_Server.Tests
         [Fact]
         public void RunStartSavesThePreferencesOnCloseAndShowsTheReportQueue()
         {
-            Invoke("getCommandLine", Sample("run"));
+            TestSession.RunProgramStep("getCommandLine", Sample("run"));
             TestSession.StartUp();
             string preferences = Path.Combine(TestSession.HostData, "Preferences", "ADMIN.xml");
             using (frmRunReport run = new frmRunReport(clsHelper.reportId, clsHelper.reportDescription))
@@ -160,7 +153,7 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.NotNull(XDocument(preferences).SelectSingleNode("/OperatorPreferences/Forms/Report[@Id='ar_sales_summary']"));
 
             string[] listed = null;
-            TestSession.WithDialogs<frmReportQueue>(() => Invoke("ShowprintQueue"), queue =>
+            TestSession.WithDialogs<frmReportQueue>(() => TestSession.RunProgramStep("ShowprintQueue"), queue =>
                 listed = queue.Controls.Cast<Control>().SelectMany(c => c.Controls.OfType<ListView>()).Single().Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray());
             Assert.Equal(new[] { "ar_sales_summary" }, listed);
         }
@@ -169,11 +162,11 @@ namespace SRS_Reporting_Services_Server.Tests
         [Fact]
         public void ScheduleStoresARunLogWithBothReports()
         {
-            Invoke("getCommandLine", Sample("menu"));
-            Invoke("StoreAndEncrypt");
+            TestSession.RunProgramStep("getCommandLine", Sample("menu"));
+            TestSession.RunProgramStep("StoreAndEncrypt");
             files.Add(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\BELMEVEL\SRS\ADMIN.xml");
             clsHelper.operatorNetCode = clsHelper.companyId = clsSRSPerformance.SRSServiceAddress = null;
-            Invoke("getCommandLine", new BELMEVELEncryption().EncryptXMLString("XSCHXWZY; SRS1; ADMIN"));
+            TestSession.RunProgramStep("getCommandLine", new BELMEVELEncryption().EncryptXMLString("XSCHXWZY; SRS1; ADMIN"));
             // the encrypted argument names the schedule and the operator whose stored input it reads
             Assert.Equal(clsHelper.EnumReportAction.actionSchedule, clsHelper.action);
             Assert.Equal(new[] { "SRS1", "ADMIN", "EDU1", service }, new[] { clsHelper.scheduleId, clsHelper.operatorNetCode, clsHelper.companyId, clsSRSPerformance.SRSServiceAddress });

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using Microsoft.Win32;
@@ -18,7 +17,7 @@ namespace SRS_Reporting_Services_Server.Tests
     {
         static readonly string output = Path.GetDirectoryName(typeof(clsHelper).Assembly.Location);
         readonly string folder = Path.Combine(Path.GetTempPath(), "srs_maint_" + Guid.NewGuid().ToString("N"));
-        readonly IDisposable hostData = TestSession.KeepHostData();
+        readonly IDisposable hostData = KeepHostData();
         readonly MessageBoxes messages = new MessageBoxes();
         readonly frmContainer container;
         readonly frmMain menu;
@@ -27,10 +26,8 @@ namespace SRS_Reporting_Services_Server.Tests
         public ReportMaintenanceTests()
         {
             Directory.CreateDirectory(folder);
-            TestSession.StartWorkspace();
             clsSRSPerformance.SRSServiceAddress = Path.Combine(folder, "service");
-            container = new frmContainer();
-            container.Show();
+            container = OpenWorkspace();
             menu = container.frmMainMenu;
         }
 
@@ -50,7 +47,7 @@ namespace SRS_Reporting_Services_Server.Tests
         public void ImportedReportWithANewIdRunsFromTheMenu()
         {
             string id = "ar_cust_" + Guid.NewGuid().ToString("N").Substring(0, 8), copy = Path.Combine(folder, "copy");
-            TestSession.WithDialogs<Export.frmExportReport>(() => Call(menu, "ExportReport", "ar_customer_list", "Customer List"), d =>
+            WithDialogs<Export.frmExportReport>(() => Call(menu, "ExportReport", "ar_customer_list", "Customer List"), d =>
             {
                 ((TextBox)Member(d, "txtExportConfiguration")).Text = folder;
                 Call(d, "btnSave_Click", null, EventArgs.Empty);
@@ -66,14 +63,14 @@ namespace SRS_Reporting_Services_Server.Tests
             File.Copy(Path.Combine(folder, "Customer List", "ar_customer_list.rpt"), Path.Combine(copy, id + ".rpt"));
 
             menu.trvMenu.SelectedNode = Module("AR");
-            TestSession.WithDialogs<Export.frmImportReport>(() => Call(menu, "ImportReport", "AR", menu.trvMenu.SelectedNode.Text), d =>
+            WithDialogs<Export.frmImportReport>(() => Call(menu, "ImportReport", "AR", menu.trvMenu.SelectedNode.Text), d =>
             {
                 ((TextBox)Member(d, "txtImportConfiguration")).Text = copy;
                 Call(d, "btnImport_Click", null, EventArgs.Empty);
             });
             Assert.NotNull(Module("AR").Nodes[id]);
             Assert.NotNull(menu.xmlMenu.SelectSingleNode("/ReportMenu/Module[@Id='AR']/Report[@Id='" + id + "'][@Description='Customer Copy']"));
-            string templates = Path.Combine(TestSession.HostData, "Templates");
+            string templates = Path.Combine(HostData, "Templates");
             Assert.Equal(File.ReadAllBytes(Path.Combine(templates, "ar_customer_list.rpt")), File.ReadAllBytes(Path.Combine(templates, id + ".rpt")));
 
             Call(menu, "RunReport", id, "Customer Copy");
@@ -97,7 +94,7 @@ namespace SRS_Reporting_Services_Server.Tests
             Directory.CreateDirectory(Path.Combine(output, "schemas"));   // as Program's CreateSchemaDirectory makes it in the program folder
             string name = "Phone List " + Guid.NewGuid().ToString("N").Substring(0, 6), id = name.Replace(" ", "_").ToLower();
 
-            TestSession.WithDialogs<NewReport.frmNewReport>(() => Call(container, "miNewReport_Click", null, EventArgs.Empty), d =>
+            WithDialogs<NewReport.frmNewReport>(() => Call(container, "miNewReport_Click", null, EventArgs.Empty), d =>
             {
                 AxXtremePropertyGrid.AxPropertyGrid grid = (AxXtremePropertyGrid.AxPropertyGrid)Member(d, "wndPropertyGrid");
                 grid.FindItem(15).Value = name;
@@ -109,8 +106,8 @@ namespace SRS_Reporting_Services_Server.Tests
 
             Assert.True(messages.Shown.Count == 0, string.Join(", ", messages.Shown));
             Assert.NotNull(Module("AR").Nodes[id]);
-            Assert.True(File.Exists(Path.Combine(TestSession.HostData, "Controls", "ctl_" + id + "_system.xml")));
-            Assert.True(File.Exists(Path.Combine(TestSession.HostData, "Templates", id + ".rpt")));
+            Assert.True(File.Exists(Path.Combine(HostData, "Controls", "ctl_" + id + "_system.xml")));
+            Assert.True(File.Exists(Path.Combine(HostData, "Templates", id + ".rpt")));
 
             Call(menu, "RunReport", id, name);   // no form designed yet: the host hands back an empty one
             Assert.True(messages.Shown.Count == 0, string.Join(", ", messages.Shown));
@@ -127,7 +124,7 @@ namespace SRS_Reporting_Services_Server.Tests
         public void CustomisedReportEntryLoadsItsControlFile()
         {
             string bo = null;
-            TestSession.WithDialogs<ReportControl.frmMaintainReportControl>(() => Call(container, "miMaintainCustomisedReports_Click", null, EventArgs.Empty), d =>
+            WithDialogs<ReportControl.frmMaintainReportControl>(() => Call(container, "miMaintainCustomisedReports_Click", null, EventArgs.Empty), d =>
             {
                 TreeView list = (TreeView)Member(d, "trvControlFiles");
                 list.SelectedNode = list.Nodes[0].Nodes["ar_customer_list"];

@@ -9,6 +9,7 @@ using SRS_Reporting_Services_Server.Scheduler.SchedulerForms;
 using SRS_Reporting_Services_Server.SRSPerformance;
 using XtremeCalendarControl;
 using Xunit;
+using static SRS_Reporting_Services_Server.Tests.TestSession;
 
 namespace SRS_Reporting_Services_Server.Tests
 {
@@ -18,18 +19,16 @@ namespace SRS_Reporting_Services_Server.Tests
         readonly frmMain menu;
         // the report service's folder and the calendar file the ERP host stand-in keeps (COMSSC SC); its data is put back after each test
         readonly string service = Path.Combine(Path.GetTempPath(), "srs_sched_" + Guid.NewGuid().ToString("N"));
-        readonly string calendar = Path.Combine(TestSession.HostData, "Schedule", "EDU1", "ADMIN", "SC.xml");
-        readonly IDisposable hostData = TestSession.KeepHostData();
+        readonly string calendar = Path.Combine(HostData, "Schedule", "EDU1", "ADMIN", "SC.xml");
+        readonly IDisposable hostData = KeepHostData();
         // a message box that would block is closed and recorded
         readonly MessageBoxes messages = new MessageBoxes();
 
         // The workspace as Program opens it, on its Report Scheduler pane (shortcut item 102).
         public SchedulerTests()
         {
-            TestSession.StartWorkspace();
             clsSRSPerformance.SRSServiceAddress = service;
-            container = new frmContainer();
-            container.Show();
+            container = OpenWorkspace();
             menu = container.frmMainMenu;
         }
 
@@ -42,52 +41,38 @@ namespace SRS_Reporting_Services_Server.Tests
             if (Directory.Exists(service)) Directory.Delete(service, true);
         }
 
-        private object Call(string method, params object[] args)
-        {
-            try { return typeof(frmMain).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, args); }
-            catch (TargetInvocationException e) { throw e.InnerException; }
-        }
-
-        private T Field<T>(string name)
-        {
-            return (T)typeof(frmMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(menu);
-        }
-
         private void ShowScheduler()
         {
-            Call("sbMain_SelectedChanged", menu.sbMain, new AxXtremeShortcutBar._DShortcutBarEvents_SelectedChangedEvent { item = menu.sbMain.FindItem(102) });
+            menu.sbMain.Selected = menu.sbMain.FindItem(102);
         }
 
-        private static T Get<T>(frmScheduleReport form, string name)
-        {
-            return (T)typeof(frmScheduleReport).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
+        private Controls.CalenderControl Day => Member<Controls.CalenderControl>(menu, "dayControl");
 
         // The schedule dialog as frmMain opens it (ScheduleNewReport, or ScheduledReportEdit on the event in ContextEvent),
         // shown modeless; after a save frmMain loads the calendar again.
         private void Schedule(CalendarEvent edit, Action<frmScheduleReport> fill)
         {
-            Controls.CalenderControl day = Field<Controls.CalenderControl>("dayControl");
-            CalendarDataProvider data = Field<CalendarDataProvider>("pCalendarData");
-            typeof(frmMain).GetField("ContextEvent").SetValue(menu, edit);
+            Controls.CalenderControl day = Day;
+            CalendarDataProvider data = Member<CalendarDataProvider>(menu, "pCalendarData");
+            menu.ContextEvent = edit;
             using (frmScheduleReport form = new frmScheduleReport(ref day, Path.GetTempPath() + frmMain.ScheduleGuid, ref data))
             {
                 if (edit == null) form.CreateNewEvent(); else form.ModifyEvent(edit);
                 form.Show();
                 typeof(frmScheduleReport).GetField("bWarningDisplayed", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, true);
                 fill(form);
-                Get<Button>(form, "btnSave").PerformClick();
+                Member<Button>(form, "btnSave").PerformClick();
             }
-            Call("LoadSchedule");
+            Call(menu, "LoadSchedule");
             Assert.Empty(messages.Shown);
         }
 
         // A report picked in the dialog's menu tree and added with the Add button.
         private static void AddReport(frmScheduleReport form, string report)
         {
-            TreeView tree = Get<TreeView>(form, "trvReports");
+            TreeView tree = Member<TreeView>(form, "trvReports");
             tree.SelectedNode = All(tree.Nodes).First(n => n.Text == report);
-            Get<Button>(form, "btnAdd").PerformClick();
+            Member<Button>(form, "btnAdd").PerformClick();
         }
 
         private static IEnumerable<TreeNode> All(TreeNodeCollection nodes)
@@ -123,12 +108,12 @@ namespace SRS_Reporting_Services_Server.Tests
         [Fact]
         public void StatusPaneListsTheRunLogAndDeletesARun()
         {
-            string log = Path.Combine(TestSession.HostData, "Schedule", "EDU1", "ADMIN", "ST.xml");
+            string log = Path.Combine(HostData, "Schedule", "EDU1", "ADMIN", "ST.xml");
             File.WriteAllText(log, "<StoredList><Reports Id=\"SRS1\" DateTime=\"" + DateTime.Now + "\" Subject=\"Month end\"><Errors/>"
                 + "<Report Id=\"ar_customer_list\" Description=\"Customer List\" Name=\"run1\"><Errors/></Report>"
                 + "<Report Id=\"no_report\" Description=\"Missing Report\"><Errors><Error>No access</Error></Errors></Report></Reports></StoredList>");
             ShowScheduler();
-            AxXtremeReportControl.AxReportControl grid = Field<Controls.CalenderControl>("dayControl").mcReport;
+            AxXtremeReportControl.AxReportControl grid = Day.mcReport;
             Assert.Equal(2, grid.Records.Count);
             XtremeReportControl.ReportRecord done = grid.Records.get_Record(0), failed = grid.Records.get_Record(1);
             Assert.Equal(new object[] { "SRS1", "Month end", "Customer List", "run1", clsHelper.getTranslation("Successful", true) },
@@ -137,7 +122,7 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.Equal("No access", failed.Childs.get_Record(0)[1].Value);
 
             grid.Rows[0].Selected = true;
-            Field<ToolStripMenuItem>("cmDeleteScheduled").PerformClick();
+            Member<ToolStripMenuItem>(menu, "cmDeleteScheduled").PerformClick();
             Assert.DoesNotContain("run1", File.ReadAllText(log));
             Assert.Equal(1, grid.Records.Count);
         }
@@ -152,7 +137,7 @@ namespace SRS_Reporting_Services_Server.Tests
                 + "\" EndTime=\"" + monday.AddHours(8.2).ToString("s") + "\"><Recurrence StartDate=\"" + monday.ToString("s") + "\" StartTime=\"" + monday.AddHours(8).ToString("s")
                 + "\" EndMethod=\"2\"><Options RecurrenceType=\"2\" WeeklyDayOfWeekMask=\"10\"/></Recurrence></Event></Calendar>");
             ShowScheduler();
-            CalendarDataProvider shown = Field<Controls.CalenderControl>("dayControl").mcDay.DataProvider;
+            CalendarDataProvider shown = Day.mcDay.DataProvider;
             Func<DateTime, string[]> subjects = d => Enumerable.Range(0, shown.RetrieveDayEvents(d).Count).Select(i => shown.RetrieveDayEvents(d).get_Event(i).Subject).ToArray();
             Assert.Equal(new[] { "Weekly sales", "Month end" }, subjects(monday));
             Assert.Empty(subjects(monday.AddDays(1)));
@@ -168,8 +153,8 @@ namespace SRS_Reporting_Services_Server.Tests
             Schedule(null, form =>
             {
                 AddReport(form, "Sales Summary");
-                Get<RadioButton>(form, "rbPreference").Checked = true;
-                Get<DateTimePicker>(form, "dtpDateStart").Value = DateTime.Today.AddDays(1);
+                Member<RadioButton>(form, "rbPreference").Checked = true;
+                Member<DateTimePicker>(form, "dtpDateStart").Value = DateTime.Today.AddDays(1);
             });
             var kept = Assert.Single(ServiceSchedules());
             Assert.Equal(new[] { new[] { "Sales Summary", kept.Key, "PR" } }, kept.Value);
@@ -185,17 +170,17 @@ namespace SRS_Reporting_Services_Server.Tests
             Schedule(null, form =>
             {
                 AddReport(form, "Customer List");
-                Get<RadioButton>(form, "rbWeekly").Checked = true;
-                Get<CheckBox>(form, "chkMonday").Checked = true;
+                Member<RadioButton>(form, "rbWeekly").Checked = true;
+                Member<CheckBox>(form, "chkMonday").Checked = true;
             });
             string first = Assert.Single(ServiceSchedules()).Key;
             DateTime monday = DateTime.Today.AddDays(8 - (int)DateTime.Today.DayOfWeek);
-            CalendarEvent occurrence = Field<Controls.CalenderControl>("dayControl").mcDay.DataProvider.RetrieveDayEvents(monday).get_Event(0);
+            CalendarEvent occurrence = Day.mcDay.DataProvider.RetrieveDayEvents(monday).get_Event(0);
 
             Schedule(occurrence, form =>
             {
                 AddReport(form, "Sales Summary");
-                Get<CheckBox>(form, "chkTuesday").Checked = true;
+                Member<CheckBox>(form, "chkTuesday").Checked = true;
             });
             var kept = Assert.Single(ServiceSchedules());
             Assert.NotEqual(first, kept.Key);
@@ -212,13 +197,13 @@ namespace SRS_Reporting_Services_Server.Tests
             Schedule(null, form =>
             {
                 AddReport(form, "Customer List");
-                Get<DateTimePicker>(form, "dtpDateStart").Value = DateTime.Today.AddDays(1);
+                Member<DateTimePicker>(form, "dtpDateStart").Value = DateTime.Today.AddDays(1);
             });
             Assert.Single(ServiceSchedules());
-            typeof(frmMain).GetField("ContextEvent").SetValue(menu, Field<Controls.CalenderControl>("dayControl").mcDay.DataProvider.GetEvent(CalendarEventIds()[0]));
+            menu.ContextEvent = Day.mcDay.DataProvider.GetEvent(CalendarEventIds()[0]);
             messages.Answer = DialogResult.Yes;   // the confirmation
             Application.DoEvents();   // what is left in the thread's queue would otherwise end the message box's modal loop at once
-            Call("ScheduledReportDelete");
+            Call(menu, "ScheduledReportDelete");
             Assert.StartsWith(clsHelper.getTranslation("Confirm Delete", false) + ": ", Assert.Single(messages.Shown));
             Assert.Empty(ServiceSchedules());
             Assert.Empty(CalendarEventIds());

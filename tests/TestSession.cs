@@ -10,13 +10,13 @@ namespace SRS_Reporting_Services_Server.Tests
     // The session Program sets up for operator ADMIN of the sample company EDU1.
     static class TestSession
     {
-        // One of Program's private start-up steps (CallCOMPRF, LoadExceptionList).
-        public static void RunProgramStep(string name)
+        // One of Program's private steps (getCommandLine on an input, CallCOMPRF, LoadExceptionList).
+        public static void RunProgramStep(string name, params object[] args)
         {
             try
             {
                 typeof(clsHelper).Assembly.GetType("SRS_Reporting_Services_Server.Program")
-                    .GetMethod(name, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+                    .GetMethod(name, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, args);
             }
             catch (TargetInvocationException e) { throw e.InnerException; }
         }
@@ -33,6 +33,8 @@ namespace SRS_Reporting_Services_Server.Tests
         {
             return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
         }
+
+        public static T Member<T>(object o, string name) { return (T)Member(o, name); }
 
         // The next host call logs on again as ADMIN in EDU1.
         public static void LogOnToSampleCompany()
@@ -70,6 +72,15 @@ namespace SRS_Reporting_Services_Server.Tests
             clsHelper.allowedToMaintainMenu = clsHelper.allowedToMaintainForm = clsHelper.allowedToMaintainThemes = clsHelper.allowedToPurgeArc = true;
             clsHelper.allowedToViewGroupArc = clsHelper.allowedToViewAllArc = clsHelper.allowedToSchedule = clsHelper.AllowedToCreateSystemWideSearch = true;
             StartUp();
+        }
+
+        // The workspace as Program opens it after StartWorkspace: frmContainer shown, with frmMain as its MDI child.
+        public static frmContainer OpenWorkspace()
+        {
+            StartWorkspace();
+            frmContainer container = new frmContainer();
+            container.Show();
+            return container;
         }
 
         // The ERP host stand-in's data folder next to the program; what a test stores there goes when the result is disposed.
