@@ -42,8 +42,10 @@ namespace SRS_Reporting_Services_Server.Tests
         [Fact]
         public void ProcessSendsOneRequestWithTheFiltersDateRangeOptionsAndOutputs()
         {
-            string template = "<ReportTemplate><Parameter Name='Title' Prompt='Report title' Type='String' Default='March sales'/></ReportTemplate>";
-            using (frmRunReport run = Open("ar_sales_summary", "Sales Summary", template))
+            // a template with a parameter, in the ERP host's store
+            File.WriteAllText(Path.Combine(TestSession.HostData, "Templates", "ar_sales_summary.rpt"),
+                "<ReportTemplate><Parameter Name='Title' Prompt='Report title' Type='String' Default='March sales'/></ReportTemplate>");
+            using (frmRunReport run = Open("ar_sales_summary", "Sales Summary"))
             {
                 Get<ComboBox>(run, "cboCustomer").SelectedIndex = 1;     // Single
                 Get<TextBox>(run, "txtSCustomer1").Text = "0000002";
@@ -73,7 +75,7 @@ namespace SRS_Reporting_Services_Server.Tests
         public void GlReportSendsThePromptsOfItsGlReportCode()
         {
             // CURPER and CURYEAR are the prompts GENQRR gives for the report code INCSTMT; the currency comes from it too
-            using (frmRunReport run = Open("gl_income_statement", "Income Statement", "placeholder"))
+            using (frmRunReport run = Open("gl_income_statement", "Income Statement"))
             {
                 Get<ComboBox>(run, "cboCURPER").SelectedIndex = 1;
                 Process(run);
@@ -89,7 +91,7 @@ namespace SRS_Reporting_Services_Server.Tests
         [Fact]
         public void EmptyRequiredPromptIsRefusedAndNothingIsSent()
         {
-            using (frmRunReport run = Open("ar_sales_summary", "Sales Summary", "placeholder"))
+            using (frmRunReport run = Open("ar_sales_summary", "Sales Summary"))
             {
                 TabControl tabs = (TabControl)run.Controls["tabControl"];
                 tabs.SelectedTab = tabs.TabPages["tabOutputOptions"];
@@ -104,13 +106,13 @@ namespace SRS_Reporting_Services_Server.Tests
         [Fact]
         public void SavedReportOptionsComeBackWhenTheFormOpensAgain()
         {
-            using (frmRunReport run = Open("ar_sales_summary", "Sales Summary", "placeholder"))
+            using (frmRunReport run = Open("ar_sales_summary", "Sales Summary"))
             {
                 Get<ComboBox>(run, "cboDetailLines").SelectedIndex = 1;
                 Get<CheckBox>(run, "stdchkSavePreferences").Checked = true;
                 Process(run);
             }
-            using (frmRunReport again = Open("ar_sales_summary", "Sales Summary", "placeholder"))
+            using (frmRunReport again = Open("ar_sales_summary", "Sales Summary"))
             {
                 Assert.Equal(1, Get<ComboBox>(again, "cboDetailLines").SelectedIndex);
             }
@@ -120,7 +122,7 @@ namespace SRS_Reporting_Services_Server.Tests
         [Fact]
         public void ShiftF7ShowsTheReportsControlInformation()
         {
-            using (frmRunReport run = Open("ar_sales_summary", "Sales Summary", "placeholder"))
+            using (frmRunReport run = Open("ar_sales_summary", "Sales Summary"))
             {
                 string[] shown = null;
                 TestSession.WithDialogs<ShiftF7.frmRunReportSHF7>(() => TestSession.Call(run, "frmRunReport_KeyUp", run, new KeyEventArgs(Keys.F7 | Keys.Shift)), info =>
@@ -132,10 +134,9 @@ namespace SRS_Reporting_Services_Server.Tests
             }
         }
 
-        // The report's shipped prompt form (frm_<report>_system of the sample company); its template in the ERP host's store.
-        frmRunReport Open(string report, string description, string template)
+        // The report's shipped prompt form (frm_<report>_system of the sample company).
+        static frmRunReport Open(string report, string description)
         {
-            File.WriteAllText(Path.Combine(TestSession.HostData, "Templates", report + ".rpt"), template);
             frmRunReport run = new frmRunReport(report, description);
             run.frmRunReportLoadFunction();
             return run;
