@@ -104,7 +104,7 @@ namespace SRS_Reporting_Services_Server.Tests
                 .First(m => m.Nodes.Count > 0);
 
             menu.trvArchive.SelectedNode = month;
-            AxXtremeReportControl.AxReportControl grid = ((BELMEVELReportControl.BELMEVELReportControl)menu.Controls.Find("srsRcArchive", true)[0]).wndReportControl;
+            AxXtremeReportControl.AxReportControl grid = Member<BELMEVELReportControl.BELMEVELReportControl>(menu, "srsRcArchive").wndReportControl;
             Func<string[]> shown = () => grid.Records.Cast<XtremeReportControl.ReportRecord>().Select(r => (string)r.Tag).ToArray();
             string[] formats = shown();
             Assert.Contains("PDF", formats);
@@ -146,7 +146,7 @@ namespace SRS_Reporting_Services_Server.Tests
             menu.trvMenu.SelectedNode = menu.trvMenu.Nodes[0].Nodes["GL"];
             WithDialogs<AddMenuItem.frmAddBELMEVELItem>(() => AvailButton("Add SRS Menu Item...").PerformClick(), dialog =>
             {
-                TreeView reports = (TreeView)dialog.Controls.Find("trvReports", true)[0];
+                TreeView reports = Member<TreeView>(dialog, "trvReports");
                 reports.SelectedNode = reports.Nodes[0].Nodes["BELMEVEL"].Nodes["AR"].Nodes["ar_customer_list"];
                 Call(dialog, "btnAdd_Click", null, EventArgs.Empty);
             });
@@ -164,7 +164,7 @@ namespace SRS_Reporting_Services_Server.Tests
                 menu.trvMenu.SelectedNode = ar;
                 WithDialogs<AddMenuItem.frmAddOtherItem>(() => AvailButton("Add Other Menu Item...").PerformClick(), dialog =>
                 {
-                    AxXtremePropertyGrid.AxPropertyGrid grid = (AxXtremePropertyGrid.AxPropertyGrid)dialog.Controls.Find("wndPropertyGrid", true)[0];
+                    AxXtremePropertyGrid.AxPropertyGrid grid = Member<AxXtremePropertyGrid.AxPropertyGrid>(dialog, "wndPropertyGrid");
                     grid.FindItem(101).Value = name;
                     Call(dialog, "tsAdd_Click");
                 });
