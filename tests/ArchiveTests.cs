@@ -77,6 +77,27 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.Equal(new[] { "12" }, Year().Nodes.Cast<TreeNode>().Select(n => n.Name));
         }
 
+        // Job 39: Setup > Purge Repository from 1 to 20 November 2026 deletes ADMIN's report of the 14th and its file only.
+        [Fact]
+        public void PurgeRepositoryDeletesTheReportsRunInTheDateRange()
+        {
+            string november = Path.Combine(data, "Archive", "EDU1", "2026", "11");
+            WithDialogs<Purge.frmPurgeRepository>(() => ((ToolStripMenuItem)Member(container, "miPurgeRepository")).PerformClick(), purge =>
+            {
+                AxXtremePropertyGrid.AxPropertyGrid grid = (AxXtremePropertyGrid.AxPropertyGrid)Member(purge, "wndPropertyGrid");
+                grid.FindItem(15).Value = new DateTime(2026, 11, 1);
+                grid.FindItem(16).Value = new DateTime(2026, 11, 20);
+                XtremeCommandBars.CommandBar toolbar = (XtremeCommandBars.CommandBar)Member(purge, "SimultorToolBar");
+                Call(purge, "CommandBars_Execute", null, new AxXtremeCommandBars._DCommandBarsEvents_ExecuteEvent { control = toolbar.Controls[1] });
+            });
+
+            XmlDocument admin = new XmlDocument();
+            admin.Load(Path.Combine(november, "ADMIN.xml"));
+            Assert.Equal(new[] { "ARC0002" }, admin.SelectNodes("/ArchiveList/Report/ArchiveId").Cast<XmlNode>().Select(n => n.InnerText));
+            Assert.False(File.Exists(Path.Combine(november, "ARC0001.pdf")));
+            Assert.True(File.Exists(Path.Combine(data, "Archive", "EDU1", "2026", "12", "ARC0004.pdf")));
+        }
+
         // Job 27: File > Open Other User's Archive with group SALES and operator JOHN leaves only JOHN's archive in the pane.
         [Fact]
         public void ChoosingOperatorJohnLeavesOnlyHisArchiveInThePane()

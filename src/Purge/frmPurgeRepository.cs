@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
@@ -385,6 +386,36 @@ namespace SRS_Reporting_Services_Server.Purge {
         }
         #endregion
 
+        #region [PurgeRepository]
+        private void PurgeRepository() {
+            try {
+                this.Refresh();
+                this.Cursor = Cursors.WaitCursor;
+                SimultorToolBar.Controls[1].Enabled = false;
+                StringBuilder xmlString = new StringBuilder();
+                clsHelper.BuildQueryXml(ref xmlString, "Delete", "COMSAR");
+                xmlString.Append("<FunctionParameterXmlIn><SetupComsar>");
+                xmlString.Append("<Parameters><function>PR</function>");
+                // The dates of items 15 and 16 are sent as yyyy-MM-dd, as the run form sends dates.
+                xmlString.Append("<FromDate>" + Convert.ToDateTime(this.wndPropertyGrid.FindItem(15).Value)
+                    .ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + "</FromDate>");
+                xmlString.Append("<ToDate>" + Convert.ToDateTime(this.wndPropertyGrid.FindItem(16).Value)
+                    .ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + "</ToDate>");
+                xmlString.Append("</Parameters>");
+                xmlString.Append("</SetupComsar></FunctionParameterXmlIn>");
+                xmlString.Append("<FunctionXMLIn></FunctionXMLIn></FunctionData></Report>");
+
+                clsHelper.callBOQuery(xmlString.ToString());
+                this.Close();
+            } catch (Exception ex) {
+                throw ex;
+            } finally {
+                this.Cursor = Cursors.Default;
+                SimultorToolBar.Controls[1].Enabled = true;
+            }
+        }
+        #endregion
+
         #region [Grid Events]
         private void wndPropertyGrid_InplaceButtonDown(object sender,
             AxXtremePropertyGrid._DPropertyGridEvents_InplaceButtonDownEvent e) {
@@ -434,6 +465,9 @@ namespace SRS_Reporting_Services_Server.Purge {
                                         // idle layout.
                                         StringItem.Hidden = true;
                                     }
+                                    break;
+                                case SRSPurge.Repository:
+                                    PurgeRepository();
                                     break;
                             }
                         } catch (Exception ex) {

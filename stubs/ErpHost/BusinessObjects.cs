@@ -464,16 +464,22 @@ namespace belmevelLIB
             return tree + "</ReportArchive>";
         }
 
-        // PG: purges the company's archived reports of the months before Year/Month
+        // PG: purges the company's archived reports of the months before Year/Month; PR: those run from FromDate to ToDate
         byte[] ComSar(XmlNode parameters)
         {
-            if (Value(parameters, "function").ToUpperInvariant() != "PG") { throw new Exception("COMSAR does not know the function '" + Value(parameters, "function") + "'."); }
-            int before = int.Parse(Value(parameters, "Year")) * 100 + int.Parse(Value(parameters, "Month")), purged = 0, y, m;
+            string function = Value(parameters, "function").ToUpperInvariant();
+            if (function != "PG" && function != "PR") { throw new Exception("COMSAR does not know the function '" + Value(parameters, "function") + "'."); }
+            int before = function == "PG" ? int.Parse(Value(parameters, "Year")) * 100 + int.Parse(Value(parameters, "Month")) : 0, purged = 0, y, m;
             foreach (string year in SubFolders(Path.Combine(root, "Archive", comp)))
             {
                 foreach (string month in SubFolders(year))
                 {
-                    if (int.TryParse(Path.GetFileName(year), out y) && int.TryParse(Path.GetFileName(month), out m) && y * 100 + m < before)
+                    if (function == "PR")
+                    {
+                        purged += PurgeDays(month, Date(Value(parameters, "FromDate")), Date(Value(parameters, "ToDate")));
+                        if (Directory.GetFileSystemEntries(month).Length == 0) { Directory.Delete(month); }
+                    }
+                    else if (int.TryParse(Path.GetFileName(year), out y) && int.TryParse(Path.GetFileName(month), out m) && y * 100 + m < before)
                     {
                         purged += Directory.GetFiles(month).Length;
                         Directory.Delete(month, true);
@@ -482,6 +488,32 @@ namespace belmevelLIB
                 if (Directory.GetFileSystemEntries(year).Length == 0) { Directory.Delete(year); }
             }
             return Text("<SetupComsar><StatusOfItems><ItemsPurged>" + purged + "</ItemsPurged></StatusOfItems></SetupComsar>");
+        }
+
+        // each Report of the month's operator lists whose DateRun day is from one day to another, with its <ArchiveId>.<ext>; a list left empty goes
+        static int PurgeDays(string month, DateTime from, DateTime to)
+        {
+            int purged = 0;
+            foreach (string list in Directory.GetFiles(month, "*.xml"))
+            {
+                XmlDocument archive = Load(list);
+                List<XmlElement> reports = Elements(archive.DocumentElement, "Report").Where(r => Date(Value(r, "DateRun")) >= from && Date(Value(r, "DateRun")) <= to).ToList();
+                foreach (XmlElement report in reports)
+                {
+                    foreach (string f in Directory.GetFiles(month, Value(report, "ArchiveId") + ".*")) { File.Delete(f); }
+                    archive.DocumentElement.RemoveChild(report);
+                }
+                purged += reports.Count;
+                if (!Elements(archive.DocumentElement, "Report").Any()) { File.Delete(list); }
+                else if (reports.Count > 0) { archive.Save(list); }
+            }
+            return purged;
+        }
+
+        // the day of a yyyy-MM-dd date, with or without a time
+        static DateTime Date(string text)
+        {
+            return DateTime.ParseExact(text.Substring(0, 10), "yyyy-MM-dd", CultureInfo.InvariantCulture);
         }
 
         // A report's own business object (its control file's BO) answers with the rows of the report's sample data
