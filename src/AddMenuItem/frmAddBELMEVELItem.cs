@@ -817,7 +817,7 @@ namespace SRS_Reporting_Services_Server.AddMenuItem
                             if (this.trvMenu.Nodes[0].Nodes[this.trvMenuNodeToAdd.Name].Nodes[this.trvReports.SelectedNode.Name].Nodes[rep.Name] == null)
                             {
                                 this.trvMenu.Nodes[0].Nodes[this.trvMenuNodeToAdd.Name].Nodes[this.trvReports.SelectedNode.Name].Nodes.Add((TreeNode)rep.Clone());
-                                this.AddItemXmlLevel1(rep);
+                                this.AddItemXmlLevel1(this.trvReports.SelectedNode);
                                 clsModule.srsMenuItemAdded = true;
                             }
                         }
