@@ -1723,6 +1723,10 @@ namespace SRS_Reporting_Services_Server.BELMEVELReportControl
         {
             // Needs TrackingColumn, which only a column-header click sets. Populate redraws the
             // rows with the new alignment.
+            if (this.TrackingColumn == null)
+            {
+                return;
+            }
             this.TrackingColumn.Alignment = XTPColumnAlignment.xtpAlignmentLeft;
 
             this.leftToolStripMenuItem.Checked = true;
@@ -1737,6 +1741,10 @@ namespace SRS_Reporting_Services_Server.BELMEVELReportControl
         //--------------------------------------------------------------------------------------
         private void rightToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (this.TrackingColumn == null)
+            {
+                return;
+            }
             this.TrackingColumn.Alignment = XTPColumnAlignment.xtpAlignmentRight;
 
             this.leftToolStripMenuItem.Checked = false;
@@ -1752,6 +1760,10 @@ namespace SRS_Reporting_Services_Server.BELMEVELReportControl
         private void centreToolStripMenuItem_Click(object sender, EventArgs e)
         {
 
+            if (this.TrackingColumn == null)
+            {
+                return;
+            }
             this.TrackingColumn.Alignment = XTPColumnAlignment.xtpAlignmentCenter;
 
             this.leftToolStripMenuItem.Checked = false;
@@ -1798,6 +1810,10 @@ namespace SRS_Reporting_Services_Server.BELMEVELReportControl
         {
             // Hides the column rather than deleting it, so it stays in Columns. Needs
             // TrackingColumn.
+            if (this.TrackingColumn == null)
+            {
+                return;
+            }
             this.TrackingColumn.Visible = false;
         }
 
