@@ -216,7 +216,7 @@ namespace SRS_Reporting_Services_Server.Browses
         {
             try
             {
-                if (wndReportControl.SelectedRows != null)
+                if (wndReportControl.SelectedRows != null && wndReportControl.SelectedRows.Count > 0)
                 {
                     if (SetTextBox != null)
                     {
