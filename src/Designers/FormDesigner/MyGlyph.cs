@@ -1347,7 +1347,7 @@ namespace SRS_Reporting_Services_Server.Designers.FormDesigner
 					newGroupBox.Location = NewLocation;
 					ComboBox showComboBox = null;
 					#region Add Show Option
-					if (showAll)
+					if (!(clsHelper.ReportType == "G" && showCompany) && (showAll || showSingle || showRange || showList))
 					{
 						Label showLabel = CreateLabel("Show", true, "lblcbo" + draggedNode.Name);
 						showLabel.Location = new Point(8, 20);
@@ -1360,13 +1360,16 @@ namespace SRS_Reporting_Services_Server.Designers.FormDesigner
 						showComboBox.Location = new Point(95, 17);
 						showComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
 
-						showComboBox.Items.Add("A - " + clsHelper.getTranslation("All", false));
-						showComboBox.SelectedIndex = 0;
+						if (showAll)
+						{
+							showComboBox.Items.Add("A - " + clsHelper.getTranslation("All", false));
+							showComboBox.SelectedIndex = 0;
+						}
 
 						newGroupBox.Controls.Add(showComboBox);
 					}
 
-					// If both this and the "All" branch run, the later drop-down is the one the
+					// The "All" branch is skipped in this case, so this drop-down is the one the
 					// range sections fill.
 					if (clsHelper.ReportType == "G" && showCompany)
 					{
