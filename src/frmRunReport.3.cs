@@ -569,7 +569,7 @@ namespace SRS_Reporting_Services_Server
                 // For "G" reports the period list always replaces the layout items with 1 to
                 // GlPrdPerYear + 1. For example, 12 periods per year gives items "1" to "13". The
                 // first item is selected and the box is enabled.
-                if (ReportType == "G" && comboBoxControl.Name.ToUpper().Contains("CBOGLPER") && MaskDoc != null)
+                if (ReportType == "G" && (comboBoxControl.Name.ToUpper().Contains("CBOGLPER") || (comboBoxControl.Name.ToUpper().StartsWith("CBOGL") && comboBoxControl.Name.ToUpper().Contains("PER"))) && MaskDoc != null)
                 {
                     // Needs the GLReportReader/SystemInformation/GlPrdPerYear node in MaskDoc. If
                     // it is absent the lookup returns null and reading InnerText throws.

@@ -962,13 +962,13 @@ namespace SRS_Reporting_Services_Server.Designers.FormDesigner
 		{
 			try
 			{
-				// Null stays null when no branch below matches; callers then pass it to
-				// setAppInfo, whose AppInfo.Length check needs a non-null array.
+				// When no branch below matches, a single "screenItem=Y" entry is returned, because
+				// callers pass it to setAppInfo, whose AppInfo.Length check needs a non-null array.
 				string[] returnAppInfo = null;
 				string appInfoPair = null;
 
 				//{ Dates
-				if(XmlElementName.ToUpper().Contains("GLPER"))
+				if(XmlElementName.ToUpper().Contains("GLPER") || (XmlElementName.ToUpper().StartsWith("GL") && XmlElementName.ToUpper().Contains("PER")))
 				{
 					// Builds "1=1;2=2;...;19=19;" which gives 19 period choices plus one empty
 					// entry from the trailing semicolon. GLPER is checked before PER because
@@ -1065,6 +1065,10 @@ namespace SRS_Reporting_Services_Server.Designers.FormDesigner
 				    clsHelper.ReportType = ReportType;
 				}
 				//}
+				if(returnAppInfo == null)
+				{
+					returnAppInfo = @"screenItem=Y".Split(';');
+				}
 				return returnAppInfo;
 			}   
 			catch(Exception eX)

@@ -38,7 +38,7 @@ namespace SRS_Reporting_Services_Server.Designers.FormDesigner
 				formItemNew.EnumCount = 0;
 				if(formItemNew.Name.ToLower().Contains("per"))
 				{
-					if(formItemNew.Name.ToUpper().Contains("GLPER"))
+					if(formItemNew.Name.ToUpper().Contains("GLPER") || (formItemNew.Name.ToUpper().StartsWith("GL") && formItemNew.Name.ToUpper().Contains("PER")))
 					{
 						// GLPER period lists skip the final settings entry.
 						for (int i = 0; i < (AppInfo.Length-1) ; i++)
