@@ -210,7 +210,8 @@ namespace SRS_Reporting_Services_Server.Designers.FormDesigner
     								}
     								foreach (XmlSchemaObject obj in simpleTypeRestriction.Facets) 
     								{
-    									XmlSchemaEnumerationFacet enumFasset  = (XmlSchemaEnumerationFacet)obj;
+    									XmlSchemaEnumerationFacet enumFasset  = obj as XmlSchemaEnumerationFacet;
+    									if (enumFasset == null) continue;
     									if (fEname) 
     									{
     										formItemNew.Enum[formItemNew.EnumCount, 0] = enumFasset.Value;
@@ -511,9 +512,10 @@ namespace SRS_Reporting_Services_Server.Designers.FormDesigner
 
 				// Adding the Menu Command Service
 				menuCommandService = new MenuCommandServiceImpl(serviceContainer);
-				// The service is registered under the MenuCommandService class type rather than
-				// the IMenuCommandService interface, so lookups must use the same type.
+				// The service is registered under both the MenuCommandService class type and
+				// the IMenuCommandService interface, so lookups may use either type.
 				host.AddService( typeof( System.ComponentModel.Design.MenuCommandService), menuCommandService);
+				host.AddService( typeof( System.ComponentModel.Design.IMenuCommandService), menuCommandService);
 				
 				codeDomComponentSerializationService = new System.ComponentModel.Design.Serialization.CodeDomComponentSerializationService((IServiceProvider)serviceContainer);
 				host.AddService( typeof( System.ComponentModel.Design.Serialization.ComponentSerializationService), codeDomComponentSerializationService);
