@@ -136,9 +136,8 @@ namespace SRS_Reporting_Services_Server.Designers.FormDesigner
                             break;
 
                         case "Size":
-                            // The Form branch casts the value directly, while the control branch
-                            // parses text; the two paths expect different value types for Size.
-                            form.Size = (Size)e.item.Value;
+                            // The Form branch parses text the same way as the control branch.
+                            form.Size = MySize(e.item.Value.ToString());
                             break;
                     }
                     
