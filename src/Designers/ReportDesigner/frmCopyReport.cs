@@ -915,7 +915,9 @@ namespace SRS_Reporting_Services_Server.Designers.ReportDesigner
                         // FillRoles), so the selected value is looked up in myDictionary to get
                         // the Role code for the suffix. The visible Description text is never used
                         // in the name.
-                        buffer += this.myDictionary[Convert.ToInt32(wndPropertyGrid.FindItem(80).Value)];
+                        string roleValue = Convert.ToString(wndPropertyGrid.FindItem(80).Value);
+                        if (roleValue != string.Empty)
+                            buffer += this.myDictionary[Convert.ToInt32(roleValue)];
 
                         break;
                 }
@@ -1308,10 +1310,9 @@ namespace SRS_Reporting_Services_Server.Designers.ReportDesigner
         {
             try
             {
-                // While the user is typing, the target shows the typed name without any option
-                // suffix. wndPropertyGrid_ValueChanged adds the suffix again through
-                // getSelectedOption.
-                wndPropertyGrid.FindItem(30).MaskedText = wndPropertyGrid.FindItem(20).MaskedText;
+                // While the user is typing, the target shows the typed name with the current option
+                // suffix from getSelectedOption.
+                wndPropertyGrid.FindItem(30).MaskedText = wndPropertyGrid.FindItem(20).MaskedText + getSelectedOption();
             }
             catch (Exception exc)
             {
