@@ -180,11 +180,11 @@ namespace SRS_Reporting_Services_Server.Designers
                         sb.Append("<DateFormat>01</DateFormat>");
                         sb.Append("<Role>01</Role>");
                         sb.Append("<CompanyId>" + clsHelper.companyId + "</CompanyId>");
-                        sb.Append("<CompanyName>" + clsHelper.companyName + "</CompanyName>");
+                        sb.Append("<CompanyName>" + System.Security.SecurityElement.Escape(clsHelper.companyName) + "</CompanyName>");
                         sb.Append("<OperatorCode>" + clsHelper.operatorCode + "</OperatorCode>");
-                        sb.Append("<OperatorName>" + clsHelper.operatorName + "</OperatorName>");
-                        // Only the group is wrapped in CDATA; the other values go in unescaped, so
-                        // a name containing & or < makes the request invalid XML.
+                        sb.Append("<OperatorName>" + System.Security.SecurityElement.Escape(clsHelper.operatorName) + "</OperatorName>");
+                        // Only the group is wrapped in CDATA; the company and operator names are
+                        // escaped, and the other values go in as they are.
                         sb.Append("<OperatorGroup><![CDATA[" + clsHelper.operatorGroup + "]]></OperatorGroup>");
                         sb.Append("<OperatorEmailAddress>" + clsHelper.operatorEmail + "</OperatorEmailAddress>");
                         sb.Append("<OperatorLocation>" + clsHelper.operatorLocation + "</OperatorLocation>");
