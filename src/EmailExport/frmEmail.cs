@@ -640,7 +640,7 @@ namespace SRS_Reporting_Services_Server.EmailExport
             }
             catch (Exception ex)
             {
-                throw ex;
+                MessageBox.Show(ex.Message, clsHelper.getTranslation("Unable to Check Names"), MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
             }
         }
     }
