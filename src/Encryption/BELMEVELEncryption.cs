@@ -76,7 +76,7 @@ namespace SRS_Reporting_Services_Server.Encryption
            _sec.Key = BELMEVELKeys.SYSDESKey;
            _sec.IV = BELMEVELKeys.SYSDESIV;
            TrippleDESDocumentEncryption xmlEnc = new TrippleDESDocumentEncryption(xmldoc, _sec);
-           xmlEnc.Encrypt(xmldoc.FirstChild.Name);         
+           xmlEnc.Encrypt(xmldoc.DocumentElement.Name);         
            
            return xmlEnc.Doc;
        }
