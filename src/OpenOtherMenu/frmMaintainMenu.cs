@@ -314,13 +314,13 @@ namespace SRS_Reporting_Services_Server.OpenOtherMenu
 
                     reportNodes = xmlExistingMenuList.SelectNodes("//Query/Report");
 
-                    // This loop checks only that a Report has child elements, not that Index
-                    // exists. Every such Report must therefore carry Index, Name and Description,
+                    // This loop skips Reports without child elements or without Index. Every other
+                    // Report must carry Name and Description,
                     // or SelectSingleNode returns null and the call on its result throws
                     // NullReferenceException.
                     foreach (XmlNode reportNode in reportNodes)
                     {
-                        if (reportNode.ChildNodes.Count > 0)
+                        if (reportNode.ChildNodes.Count > 0 && reportNode.SelectSingleNode("Index") != null)
                         {
                             if (reportNode.SelectSingleNode("Index").InnerText.Trim() == "4")
                             {
@@ -1107,10 +1107,12 @@ namespace SRS_Reporting_Services_Server.OpenOtherMenu
                     this.tsChange.Enabled = true;
                 }
 
-                // Without maintenance rights only Change is withdrawn. Delete keeps the state set
-                // above.
+                // Without maintenance rights both Change and Delete are withdrawn.
                 if (clsHelper.allowedToMaintainMenu == false)
                 {
+                    this.tsDelete.Enabled = false;
+                    this.miDelete.Enabled = false;
+                    this.cmDelete.Enabled = false;
                     this.miChange.Enabled = false;
                     this.cmChange.Enabled = false;
                     this.tsChange.Enabled = false;
