@@ -308,10 +308,10 @@ namespace SRS_Reporting_Services_Server.OpenOtherMenu {
                 // locked. If no item matches, the list stays on "All" and enabled.
                 if (!clsHelper.allowedToViewAllArc && clsHelper.allowedToViewGroupArc) {
                     for (int i = 0; i < cboGroups.Items.Count; i++) {
-                        // This is a prefix match, and the loop does not stop at the first hit, so
-                        // the last matching item stays selected. Each selection also rebuilds the
+                        // The code must be followed by the " - " separator, so only the item for
+                        // that exact group code matches. Each selection also rebuilds the
                         // operator list for that group.
-                        if (cboGroups.Items[i].ToString().StartsWith(clsHelper.operatorGroup)) {
+                        if (cboGroups.Items[i].ToString().StartsWith(clsHelper.operatorGroup + " - ")) {
                             cboGroups.SelectedIndex = i;
                             cboGroups.Enabled = false;
                         }
