@@ -168,6 +168,7 @@ namespace SRS_Reporting_Services_Server
                         vClsScheduler.SaveStoredInfo();
                     }
                     Application.Exit();
+                    return;
                 }
                 MessageBox.Show(e.Message,
                     "Unable to Launch BELMEVEL Reporting Services", MessageBoxButtons.OK,
