@@ -587,6 +587,13 @@ namespace SRS_Reporting_Services_Server.ReportControl
                     miChange.Enabled = false;
                     miDelete.Enabled = false;
                 }
+                else
+                {
+                    tsbtnDelete.Enabled = true;
+                    tsbtnChange.Enabled = true;
+                    miChange.Enabled = true;
+                    miDelete.Enabled = true;
+                }
             }
             catch (Exception ex)
             {
@@ -784,8 +791,8 @@ namespace SRS_Reporting_Services_Server.ReportControl
                 // position is selected. Otherwise the last row is selected.
                 if (tempp == clsHelper.sTempVariable)
                 {
-                    wndReportControl.Rows.Row[position - 1].Selected = true;
-                    wndReportControl.Rows.Row[position - 1].EnsureVisible();
+                    wndReportControl.Rows.Row[Math.Max(position - 1, 0)].Selected = true;
+                    wndReportControl.Rows.Row[Math.Max(position - 1, 0)].EnsureVisible();
                 }
                 else
                 {
