@@ -685,7 +685,7 @@ namespace SRS_Reporting_Services_Server.ReportControl
                     wh.Append("<FunctionParameterXmlIn><SetupComset><Parameters><filetype>RC</filetype>");
                     // Deletes the "_system" copy of the control file, file type RC, named from the
                     // tree node.
-                    wh.Append("<filename>ctl_" + trvControlFiles.SelectedNode.Name + "_system</filename>");
+                    wh.Append("<filename><![CDATA[ctl_" + trvControlFiles.SelectedNode.Name + "_system]]></filename>");
                     wh.Append("<ValidateOnly>N</ValidateOnly></Parameters></SetupComset></FunctionParameterXmlIn>");
                     wh.Append("<FunctionXMLIn>");
                     wh.Append("</FunctionXMLIn></FunctionData></Report>");
@@ -936,6 +936,8 @@ namespace SRS_Reporting_Services_Server.ReportControl
 
                 ((XtremePropertyGrid.IPropertyGridItem)wndPropertyGrid.FindItem(111)).Value = string.Empty;
                 ((XtremePropertyGrid.IPropertyGridItem)wndPropertyGrid.FindItem(111)).ReadOnly = false;
+
+                ((XtremePropertyGrid.IPropertyGridItem)wndPropertyGrid.FindItem(120)).Value = string.Empty;
 
                 ((XtremePropertyGrid.IPropertyGridItem)WFReportTables).Childs.Clear();
                 ((XtremePropertyGrid.IPropertyGridItem)WFReportTables).Hidden = true;
@@ -1342,6 +1344,10 @@ namespace SRS_Reporting_Services_Server.ReportControl
                         SaveControlFile();
                         RemoveAsterix();
                     }
+                    else
+                    {
+                        e.Cancel = true;
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -1613,7 +1619,7 @@ namespace SRS_Reporting_Services_Server.ReportControl
                         {
                             XMLAttribute4 = ControlDoc.CreateAttribute("WFTables");
                             string s = "";
-                            for (int i = 1; i < ((XtremePropertyGrid.IPropertyGridItem)WFReportTables).Childs.Count; i++)
+                            for (int i = 0; i < ((XtremePropertyGrid.IPropertyGridItem)WFReportTables).Childs.Count; i++)
                             {
                                 s = s + StripOffExtension(((XtremePropertyGrid.IPropertyGridItem)WFReportTables).Childs[i + 1].MaskedText) + ";";
                             }
