@@ -377,6 +377,7 @@ namespace SRS_Reporting_Services_Server.ReportControl {
                         clsHelper.sTempVariable = txtBOName.Text;
                         SaveFlag = false;
                         Close();
+                        return;
                     }
                 }
                 clsHelper.sTempVariable = "";
