@@ -19,6 +19,7 @@ namespace SRS_Reporting_Services_Server.SRSPerformance
         public static string SMessage = String.Empty;
 
         public static string SQLConnString = @"Data Source='{0}';Initial Catalog='{1}';User Id={2};Password={3};Integrated Security={4};Asynchronous Processing=True";
+        private const string SQLConnStringTemplate = @"Data Source='{0}';Initial Catalog='{1}';User Id={2};Password={3};Integrated Security={4};Asynchronous Processing=True";
         public static string SRSSQLConnString = @"Data Source='{0}';Initial Catalog='{1}';User Id={2};Password={3};Integrated Security={4};Asynchronous Processing=True";
         public static bool UseLegacyReporting = true;
 
@@ -183,11 +184,11 @@ namespace SRS_Reporting_Services_Server.SRSPerformance
                     {
                         SRSServiceAddress = xnSRSOptimization.SelectSingleNode("SRSServiceAddress").InnerText;
                     }
-                    // The template is formatted in place, so only the first call fills it; a
-                    // second call finds no {0}..{4} placeholders left and keeps the first values.
+                    // The connection string is rebuilt from the template on every call, so a
+                    // later call picks up the current values.
                     // A bool formats as "True" or "False", which the connection string parser
                     // accepts for Integrated Security.
-                    SQLConnString = String.Format(SQLConnString, SQLServerName, DBName, UserID, Password, IntegratedSecurity);
+                    SQLConnString = String.Format(SQLConnStringTemplate, SQLServerName, DBName, UserID, Password, IntegratedSecurity);
                     #endregion
 
                 }
