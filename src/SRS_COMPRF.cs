@@ -404,7 +404,7 @@ namespace SRS_Reporting_Services_Server
 
                 //Tax Options
                 if (xmlCOMPRF.SelectSingleNode("//Query/TaxSetup/General/Previous2PeriodEndDate") != null)
-                    SRS_Reporting_Services_Server.SRS_COMPRF.AR.ARSetup.PrevPeriod2MonthEndDate = xmlCOMPRF.SelectSingleNode("//Query/AccountReceivableSetup/General/Previous2PeriodEndDate").InnerText;
+                    SRS_Reporting_Services_Server.SRS_COMPRF.TaxOptions.General.PrevPeriod2MonthEndDate = xmlCOMPRF.SelectSingleNode("//Query/TaxSetup/General/Previous2PeriodEndDate").InnerText;
 
                 // The tax options are read from TaxSetup/General and stored name for name.
                 if (xmlCOMPRF.SelectSingleNode("//Query/TaxSetup/General/TaxSystem") != null)
@@ -789,6 +789,7 @@ namespace SRS_Reporting_Services_Server
                 public static string TaxSystem = string.Empty;
                 public static string ECVatSystem = string.Empty;
                 public static string CanadianGst = string.Empty;
+                public static string PrevPeriod2MonthEndDate = string.Empty;
             }
         }
     }
