@@ -355,7 +355,7 @@ namespace SRS_Reporting_Services_Server.SaveFor
         /// <summary>
         /// Splits at the first " - ", so "01 - Main - North" gives "01" and "Main - North"; a code
         /// containing " - " would be cut short. The bound i &lt;= Length - 3 keeps Substring(i, 3)
-        /// in range. Input shorter than 3 characters skips the loop and returns two nulls.
+        /// in range. Input without the separator, including text shorter than 3 characters, throws.
         /// </summary>
         private String[] StripSelectedItem (String ItemToBeStriped) {
             try {
@@ -368,6 +368,8 @@ namespace SRS_Reporting_Services_Server.SaveFor
                         break;
                     }
                 }
+
+                if (stripedValue[0] == null) throw new Exception(clsHelper.getTranslation("Please select an entry from the list"));
 
                 ItemToBeStriped = null;
 
