@@ -184,12 +184,14 @@ namespace SRS_Reporting_Services_Server.Scheduler.SchedulerClass
                 // Each instance starts a fresh log, so only runs made by this instance are sent by
                 // SaveStoredInfo.
                 xmlStoredInfo = new XmlDocument();  //create/reset our XML class to hold the information
-                scheduledTasks = new BELMEVELScheduler.ScheduledTasks();
                 // The placeholder root "Temp" lets SaveStoredInfo send DocumentElement.InnerXml,
                 // which is just the Reports element and its contents, without the wrapper.
                 xmlStoredInfo.LoadXml("<Temp></Temp>");
                 globalNode = xmlStoredInfo.CreateNode(XmlNodeType.Element, "Reports", null);
                 xmlStoredInfo.DocumentElement.AppendChild(globalNode);
+
+                globalErrors = xmlStoredInfo.CreateNode(XmlNodeType.Element, "Errors", null);
+                globalNode.AppendChild(globalErrors);
 
                 XmlAttribute xaScheduleId = xmlStoredInfo.CreateAttribute("Id");
                 xaScheduleId.Value = clsHelper.scheduleId;
@@ -206,13 +208,11 @@ namespace SRS_Reporting_Services_Server.Scheduler.SchedulerClass
                 XmlAttribute xaScheduleSubject = xmlStoredInfo.CreateAttribute("Subject");
                 // The task is opened by scheduleId, and its Comment becomes the schedule's Subject
                 // in the log.
+                scheduledTasks = new BELMEVELScheduler.ScheduledTasks();
                 BELMEVELScheduler.Task task = scheduledTasks.OpenTask(clsHelper.scheduleId);
                 xaScheduleSubject.Value = task.Comment;
                 globalNode.Attributes.Append(xaScheduleSubject);
                 xaScheduleSubject = null;
-
-                globalErrors = xmlStoredInfo.CreateNode(XmlNodeType.Element, "Errors", null);
-                globalNode.AppendChild(globalErrors);
             }
             catch (Exception ex)
             {
@@ -255,6 +255,7 @@ namespace SRS_Reporting_Services_Server.Scheduler.SchedulerClass
         private void RunReport(XmlNode reportNode)
         {
             frmRunReport FrmReport = null;
+            runErrorsReportNode = null;
             try
             {
                 // Id, Description, Type and Options must all be present on the report node; if one
@@ -320,7 +321,8 @@ namespace SRS_Reporting_Services_Server.Scheduler.SchedulerClass
             {
                 // Non-global errors go under runErrorsReportNode, which is the node CreateNode
                 // made for the current report, so failures stay with the report that raised them.
-                WriteError(exError.Message, false);
+                // Errors raised before that node exists go under the global Errors node.
+                WriteError(exError.Message, runErrorsReportNode == null);
                 if (FrmReport != null)
                 {
                     FrmReport.Close();
@@ -351,10 +353,12 @@ namespace SRS_Reporting_Services_Server.Scheduler.SchedulerClass
                 //lets see if the our form node exists
                 XmlNode xmlForms = null;
                 // The operator's shared preference document is edited in place; every change made
-                // here for this report is undone once the form has read it.
+                // here for this report, apart from a Forms node added when missing, is undone once
+                // the form has read it.
                 if (clsHelper.xmlPreference.SelectSingleNode("//OperatorPreferences/Forms") == null)
                 {
                     xmlForms = clsHelper.xmlPreference.CreateNode(XmlNodeType.Element, "Forms", null);
+                    clsHelper.xmlPreference.SelectSingleNode("//OperatorPreferences").AppendChild(xmlForms);
                 }
                 else
                 {
