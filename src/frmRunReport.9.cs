@@ -139,7 +139,7 @@ namespace SRS_Reporting_Services_Server
                     sb.Append("<ScheduleType>0</ScheduleType>");
                     sb.Append("<TaskName>" + GuidName + "</TaskName>");
                     sb.Append("<Comment>" + System.Security.SecurityElement.Escape(NodeText) + "</Comment>");
-                    sb.Append("<Creator>" + clsHelper.operatorNetCode + " - " + clsHelper.operatorName + " - " + clsHelper.companyName + "</Creator>");
+                    sb.Append("<Creator>" + System.Security.SecurityElement.Escape(clsHelper.operatorNetCode + " - " + clsHelper.operatorName + " - " + clsHelper.companyName) + "</Creator>");
                     sb.Append("<Triggers><StartTime>" + DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToShortTimeString() + "</StartTime></Triggers>");
                     sb.Append("</Task>");
 

@@ -2984,7 +2984,7 @@ namespace SRS_Reporting_Services_Server.Scheduler.SchedulerForms
                 StringBuilder sb = new StringBuilder();
                 sb.Append("<TaskName>" + ScheduleGUID + "</TaskName>");
                 sb.Append("<Comment>" + System.Security.SecurityElement.Escape(txtScheduleText.Text) + "</Comment>");
-                sb.Append("<Creator>" + clsHelper.operatorNetCode + " - " + clsHelper.operatorName + " - " + clsHelper.companyName + "</Creator>");
+                sb.Append("<Creator>" + System.Security.SecurityElement.Escape(clsHelper.operatorNetCode + " - " + clsHelper.operatorName + " - " + clsHelper.companyName) + "</Creator>");
                 return sb.ToString();
             }
             catch (Exception ex)
