@@ -419,7 +419,7 @@ namespace SRS_Reporting_Services_Server.Search
                         holder = Node.InnerText.Replace("<![CDATA[", "");
                         holder = holder.Replace("]]>", "");
                         PgiPreviousSearches.Constraints.Add(holder, Index);
-                        ListOfStatements.Add(Node.InnerText);
+                        ListOfStatements.Add(holder);
                         Index++;
                     }
                 }
@@ -899,7 +899,7 @@ namespace SRS_Reporting_Services_Server.Search
                         TempSearchStatement = TempSearchStatement.TrimStart();
                         if (SearchStatement != null)
                         {
-                            if (SearchStatement.EndsWith("</AndOr>"))
+                            if (!SearchStatement.EndsWith("</AndOr>"))
                             {
                                 SearchStatement +=
                                     string.Format(
@@ -1006,7 +1006,7 @@ namespace SRS_Reporting_Services_Server.Search
                 // condition has none.
                 if (!string.IsNullOrEmpty(PgiStatement.Value as string))
                 {
-                    if ((int)PgiModifier.Value == 0)
+                    if (!(PgiModifier.Value is int) || (int)PgiModifier.Value == 0)
                     {
                         BooleanOperators = " AND ";
                     }
@@ -1014,7 +1014,8 @@ namespace SRS_Reporting_Services_Server.Search
                 }
                 int Num = 0;
                 int comp = 0;
-                comp = (int)PgiComparisonOperator.Value;
+                if (PgiComparisonOperator.Value is int)
+                    comp = (int)PgiComparisonOperator.Value;
                 int.TryParse(PgiVariableValue.Value as string, out Num);
                 string format = "=";
                 // Cases 0 to 6 match the constraint values added to PgiComparisonOperator.
@@ -1070,7 +1071,7 @@ namespace SRS_Reporting_Services_Server.Search
                     if(this.PgiVariableValueDate.Hidden == true)
                         SearchStatement = string.Format(format, BooleanOperators, this.PgiVariableNames.MaskedText, this.PgiVariableValue.Value);
                     else
-                        SearchStatement = string.Format(format, BooleanOperators, this.PgiVariableNames.MaskedText, this.PgiVariableValueDate.Value.ToString().Substring(0,10));
+                        SearchStatement = string.Format(format, BooleanOperators, this.PgiVariableNames.MaskedText, Convert.ToDateTime(this.PgiVariableValueDate.Value).ToShortDateString());
                     this.PgiStatement.Value = this.PgiStatement.Value + SearchStatement;
                 }
 
