@@ -285,10 +285,10 @@ namespace SRS_Reporting_Services_Server.ServerPrintDialog
                         PS.FromPage = Convert.ToInt32(((XtremePropertyGrid.PropertyGridItem)this.wndPropertyGrid.FindItem(18)).Value.ToString());
                         //Save printer to page
                         PS.ToPage = Convert.ToInt32(((XtremePropertyGrid.PropertyGridItem)this.wndPropertyGrid.FindItem(19)).Value.ToString());
-                        // A page range is stored as PrintRange.Selection. LoadSavedPrinterSettings
+                        // A page range is stored as PrintRange.SomePages. LoadSavedPrinterSettings
                         // only checks for AllPages, so any other range reopens with the box
                         // unticked and the stored From/To values.
-                        PS.PrintRange = System.Drawing.Printing.PrintRange.Selection;
+                        PS.PrintRange = System.Drawing.Printing.PrintRange.SomePages;
 
                     }
                     //Save the orientation of the document count 0 = portrait | 1 = landscape
