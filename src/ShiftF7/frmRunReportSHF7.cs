@@ -536,7 +536,7 @@ namespace SRS_Reporting_Services_Server.ShiftF7
                     
                     if ((ReportType == "S") || (ReportType == "G"))
                     {
-                        if ((PropertyGridA.FindItem(4).Value).ToString() == "COMGRW")
+                        if (myXmlDocument.SelectSingleNode("//Query/BO").InnerText.ToUpper() == "COMGRW")
                         {
                             PropertyGridA.FindItem(8).Value = myXmlDocument.SelectSingleNode("//Query/Definition").InnerText;
                         }
