@@ -88,8 +88,8 @@ namespace SRS_Reporting_Services_Server
                 XmlNode xmlparent = clsHelper.xmlPreference.DocumentElement.SelectSingleNode("DeleteDirectories");
                 XmlNode xmlNode;
                 xmlNode = clsHelper.xmlPreference.CreateElement("Directory");
-                // Assigned as InnerXml, so the path text is parsed as markup.
-                xmlNode.InnerXml = TempDir;
+                // Assigned as InnerText, so the path text is stored as plain text.
+                xmlNode.InnerText = TempDir;
                 xmlparent.AppendChild(xmlNode);
             }
             catch (Exception e)

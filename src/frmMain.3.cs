@@ -350,9 +350,8 @@ namespace SRS_Reporting_Services_Server {
                 XmlNode DeleteDirectories = clsHelper.xmlPreference.DocumentElement.SelectSingleNode("DeleteDirectories");
 
                 XmlNode element = (XmlNode) clsHelper.xmlPreference.CreateElement("Directory");
-                // This sets InnerXml rather than InnerText, so the path is parsed as markup. A
-                // path containing "&" or "<" would make this throw.
-                element.InnerXml = TempDir;
+                // Assigned as InnerText, so the path text is stored as plain text.
+                element.InnerText = TempDir;
                 DeleteDirectories.AppendChild(element);
 
                 #endregion

@@ -872,8 +872,8 @@ namespace SRS_Reporting_Services_Server.Designers.Report_Designer {
                 }
                 XmlNode ParentNode = clsHelper.xmlPreference.DocumentElement.SelectSingleNode("DeleteDirectories");
                 XmlNode ChildNode = clsHelper.xmlPreference.CreateElement("Directory");
-                // InnerXml parses the path as markup, so a path containing '&' or '<' throws.
-                ChildNode.InnerXml = TempDir;
+                // Assigned as InnerText, so the path text is stored as plain text.
+                ChildNode.InnerText = TempDir;
                 ParentNode.AppendChild(ChildNode);
             }
             catch (Exception theException) {
