@@ -567,6 +567,7 @@ namespace SRS_Reporting_Services_Server {
                     }
                     else {
                         if (ReportType == "G") {
+                            Result = true;
                             if (ReportCode == null || ReportCode == "") {
                                 Result = false;
                             }
@@ -586,16 +587,13 @@ namespace SRS_Reporting_Services_Server {
                                 Result = false;
                             }
 
-                            // If BO is missing, BusinessObject is still null here, and ToUpper
-                            // throws instead of returning false.
-                            if (BusinessObject.ToUpper() == "GENQRR") {
+                            // If BO is missing, the Definition check is skipped and the result
+                            // stays false.
+                            if (BusinessObject != null && BusinessObject.ToUpper() == "GENQRR") {
                                 if (Definition == null || Definition == "") {
                                     Result = false;
                                 }
                             }
-                            // This unconditional true overrides every missing-field result above.
-                            // A G report passes as soon as BO is present, with any empty field.
-                            Result = true;
                         }
 
                         // Types 3 and W need only a Template. The other attributes are not looked
@@ -610,6 +608,7 @@ namespace SRS_Reporting_Services_Server {
                         }
 
                         if (ReportType == "S") {
+                            Result = true;
                             if (Template == null || Template == "") {
                                 Result = false;
                             }
@@ -626,15 +625,12 @@ namespace SRS_Reporting_Services_Server {
                                 Result = false;
                             }
 
-                            // As with type G, a missing BO throws on ToUpper.
-                            if (BusinessObject.ToUpper() == "COMGRW") {
+                            // As with type G, a missing BO skips the Definition check.
+                            if (BusinessObject != null && BusinessObject.ToUpper() == "COMGRW") {
                                 if (Definition == null || Definition == "") {
                                     Result = false;
                                 }
                             }
-                            // This also overrides the checks above, so an S report passes whenever
-                            // BO is present.
-                            Result = true;
                         }
                     }
                 }
@@ -974,11 +970,10 @@ namespace SRS_Reporting_Services_Server {
                                 tnOperator.ImageIndex = (int) ENAIcons.ArchivedFile;
                                 tnOperator.SelectedImageIndex = (int) ENAIcons.ArchivedFile;
 
-                                // Under filter L, operators are matched with a plain substring
-                                // test against a comma-separated list. A code that is part of
-                                // another code, such as "AB" inside "ABC,", also matches.
+                                // Under filter L, operators are matched exactly against the
+                                // entries of a comma-separated list.
                                 if (SecurityArcFilterType == "L") {
-                                    if (SecurityArcFilterValue.Contains(tnOperator.Name.Substring(0, tnOperator.Name.Length - 4)))
+                                    if (SecurityArcFilterValue.Split(',').Contains(tnOperator.Name.Substring(0, tnOperator.Name.Length - 4)))
                                         tnMonth.Nodes.Add(tnOperator);
                                 }
                                 else
