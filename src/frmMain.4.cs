@@ -157,7 +157,7 @@ namespace SRS_Reporting_Services_Server
                 }
 
                 //Module Settings
-                if (!clsHelper.allowedToPurgeArc)
+                if (!clsHelper.allowedToPurgeArc && tiPurgeArchive != null)
                 {
                     tiPurgeArchive.Visible = false;
                 }
