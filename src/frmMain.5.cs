@@ -810,7 +810,7 @@ namespace SRS_Reporting_Services_Server
                         }
                         // Sub-items are restored only under a parent that is marked expanded. The
                         // children of a collapsed parent are left as they are.
-                        if (xmlTreeViewItem.SelectSingleNode("SubExpandedItem") != null)
+                        if (xmlTreeViewItem.SelectSingleNode("SubExpandedItem") != null && trvMenu.Nodes[0].Nodes[xmlTreeViewItem.Attributes.GetNamedItem("Name").Value] != null)
                         {
                             XmlNodeList xmlTreeSubItems = xmlTreeViewItem.SelectNodes("SubExpandedItem");
                             for (int j = 0; j < xmlTreeSubItems.Count; j++)
