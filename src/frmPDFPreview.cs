@@ -104,11 +104,11 @@ namespace SRS_Reporting_Services_Server
                 Attribute = clsHelper.xmlPreference.CreateAttribute("Location");
                 // Point.ToString gives text like "{X=10,Y=20}", which clsHelper.getLocation reads
                 // back on load.
-                Attribute.Value = this.Location.ToString();
+                Attribute.Value = (this.WindowState == FormWindowState.Normal ? this.Location : this.RestoreBounds.Location).ToString();
                 Node.Attributes.Append(Attribute);
                 Attribute = null;
                 Attribute = clsHelper.xmlPreference.CreateAttribute("Size");
-                Attribute.Value = this.Size.ToString();
+                Attribute.Value = (this.WindowState == FormWindowState.Normal ? this.Size : this.RestoreBounds.Size).ToString();
                 Node.Attributes.Append(Attribute);
                 Attribute = null;
                 Node = null;
