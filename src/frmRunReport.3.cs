@@ -554,7 +554,7 @@ namespace SRS_Reporting_Services_Server
                 }
 
 
-                if (!comboBoxControl.Name.EndsWith("*") || comboBoxControl.Name != "cboTheme")
+                if (!comboBoxControl.Name.EndsWith("*") && comboBoxControl.Name != "cboTheme")
                     comboBoxControl.SelectedIndexChanged += new EventHandler(comboBox_SelectedIndexChanged);
                 if (ChildNode.Attributes.GetNamedItem("Enabled") != null)
                 {

@@ -2915,7 +2915,7 @@ namespace SRS_Reporting_Services_Server.Designers.FormCodeDom
                 {
                     newCombo.SelectedItem = clsHelper.defaultTheme;
                 }
-                if (!newCombo.Name.EndsWith("*") || newCombo.Name != "cboTheme")
+                if (!newCombo.Name.EndsWith("*") && newCombo.Name != "cboTheme")
                 {
                     if (ChildNode.Attributes.GetNamedItem("Enabled") != null)
                     {
