@@ -637,8 +637,7 @@ namespace SRS_Reporting_Services_Server {
                     if(ValidateRunPrompts()) {
                         Control ctlButton = (Control)sender;
                         // The pressed button and the design form are disabled before the
-                        // control-file check. The No and still-missing paths below re-enable only
-                        // runButton, so designForm stays disabled on those returns.
+                        // control-file check. The returns below enable both again or close the form.
                         ctlButton.Enabled = false;
                         designForm.Enabled = false;
                         #region "Check if Report Control exists on Server"
@@ -654,11 +653,13 @@ namespace SRS_Reporting_Services_Server {
                                     // saving stops the run here.
                                     if(!CheckifControlExistsonServer("Y")) {
                                         runButton.Enabled = true;							
+                                        designForm.Enabled = true;
                                         return;
                                     }
                                 }
                                 if(dlgResult == DialogResult.No) {
                                     runButton.Enabled = true;							
+                                    designForm.Enabled = true;
                                     return;
                                 }
                             }
@@ -681,6 +682,8 @@ namespace SRS_Reporting_Services_Server {
                             catch(System.Exception) {}
 
                             MessageBox.Show(clsHelper.getError("420064", this.NodeText), clsHelper.getTranslation("Validate Report Parameters", false), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            ctlButton.Enabled = true;
+                            designForm.Enabled = true;
                             return;
                         }
                         #endregion
