@@ -26,7 +26,7 @@ namespace SRS_Reporting_Services_Server
                 ComboCollection.combo cComboCollection = GetComboItem(comboBox.Name);
                 if (cComboCollection != null)
                 {
-                    for (int ColumnNo = 0; ColumnNo < cComboCollection.Enum.Length; ColumnNo++)
+                    for (int ColumnNo = 0; ColumnNo < cComboCollection.Enum.GetLength(0); ColumnNo++)
                     {
                         if (cComboCollection.Enum[ColumnNo, 2] == comboBox.SelectedIndex.ToString())
                         {
@@ -730,13 +730,13 @@ namespace SRS_Reporting_Services_Server
                 sb.Append("<Language>" + clsHelper.languageCode + "</Language>");
                 sb.Append("<DateFormat>01</DateFormat>");
                 sb.Append("<Role>01</Role>");
-                sb.Append("<CompanyId>" + clsHelper.companyId + "</CompanyId>");
-                sb.Append("<CompanyName>" + clsHelper.companyName + "</CompanyName>");
-                sb.Append("<OperatorCode>" + clsHelper.operatorCode + "</OperatorCode>");
-                sb.Append("<OperatorName>" + clsHelper.operatorName + "</OperatorName>");
+                sb.Append("<CompanyId>" + System.Security.SecurityElement.Escape(clsHelper.companyId) + "</CompanyId>");
+                sb.Append("<CompanyName>" + System.Security.SecurityElement.Escape(clsHelper.companyName) + "</CompanyName>");
+                sb.Append("<OperatorCode>" + System.Security.SecurityElement.Escape(clsHelper.operatorCode) + "</OperatorCode>");
+                sb.Append("<OperatorName>" + System.Security.SecurityElement.Escape(clsHelper.operatorName) + "</OperatorName>");
                 sb.Append("<OperatorGroup><![CDATA[" + clsHelper.operatorGroup + "]]></OperatorGroup>");
-                sb.Append("<OperatorEmailAddress>" + clsHelper.operatorEmail + "</OperatorEmailAddress>");
-                sb.Append("<OperatorLocation>" + clsHelper.operatorLocation + "</OperatorLocation>");
+                sb.Append("<OperatorEmailAddress>" + System.Security.SecurityElement.Escape(clsHelper.operatorEmail) + "</OperatorEmailAddress>");
+                sb.Append("<OperatorLocation>" + System.Security.SecurityElement.Escape(clsHelper.operatorLocation) + "</OperatorLocation>");
                 // Uses the local time in the current culture's default format, so the text differs
                 // between machines.
                 sb.Append("<ReportDate>" + DateTime.Now.ToString() + "</ReportDate>");

@@ -3304,7 +3304,7 @@ namespace SRS_Reporting_Services_Server.Designers.FormCodeDom
                     // "A" is the fallback when no row matches the selected index, for example when
                     // SelectedIndex is -1.
                     String enumValue = "A";
-                    for (int i = 0; i < enumType.Enum.Length; i++)
+                    for (int i = 0; i < enumType.Enum.GetLength(0); i++)
                     {
                         // Rows hold the index as a string, so the comparison is on text. With
                         // items A, S and R and SelectedIndex 1, the mode is "S".
