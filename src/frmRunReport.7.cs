@@ -338,6 +338,7 @@ namespace SRS_Reporting_Services_Server
                 if (MaskDoc.SelectSingleNode("GLReportReader/QueryOptions") != null)
                     MyNode = MaskDoc.SelectSingleNode("GLReportReader/QueryOptions");
 
+                if (MyNode != null)
                 foreach (XmlNode node in MyNode)
                 {
                     // Fixed option elements are filtered out, so only the remaining child element
