@@ -57,6 +57,33 @@ namespace SRS_Reporting_Services_Server.Tests
             run.Dispose();
         }
 
+        // The search screen of a browse with "Use for browsing": three conditions joined by Or list the rows any of them matches.
+        [Fact]
+        public void SearchWithThreeConditionsListsTheRowsThatMatchAnyOfThem()
+        {
+            StartUp();   // lists the browses of the program's Browses folder
+            var group = new GroupBox { Name = "grpCustomer" };
+            var button = new Button { Name = "brwSCustomer[ArCustomer]" };
+            group.Controls.Add(new TextBox { Name = "txtSCustomer1" });
+            group.Controls.Add(button);
+            var search = new Search.frmSearch(group, button.Name, clsHelper._ListOfBrowses.Find(b => b.BrowseName == "ArCustomer"));
+            search.Show();
+            foreach (string customer in new[] { "0000001", "0000003", "0000009" })
+            {
+                Member<XtremePropertyGrid.PropertyGridItem>(search, "PgiVariableNames").Value = 0;       // Customer
+                Member<XtremePropertyGrid.PropertyGridItem>(search, "PgiComparisonOperator").Value = 0;  // equal to
+                Member<XtremePropertyGrid.PropertyGridItem>(search, "PgiVariableValue").Value = customer;
+                Member<XtremePropertyGrid.PropertyGridItem>(search, "PgiModifier").Value = 1;            // Or
+                Call(search, "InsertAddCondition");
+            }
+            Call(search, "PerformSearch");
+
+            Assert.Empty(messages.Shown);
+            var grid = Member<BELMEVELReportControl.BELMEVELReportControl>(search, "belmevelReportControl1").wndReportControl;
+            Assert.Equal(new[] { "0000001", "0000003" }, Enumerable.Range(0, grid.Rows.Count).Select(r => grid.Rows[r].Record[0].Value.ToString()));
+            search.Dispose();
+        }
+
         // ShowExport's dialog starts from the run form's options and OK writes them back.
         [Fact]
         public void ExportOptionsSetRunFormExportTypeAndPath()

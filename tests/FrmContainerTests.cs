@@ -50,10 +50,12 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.Equal(new[] { "ar_customer_list", "ar_sales_summary" }, root.Nodes["AR"].Nodes.Cast<TreeNode>().Select(n => n.Name));
         }
 
-        // Job 33: Maintain Report Menus, New for an operator stores reportmenu_oper_<op>; Delete removes it.
+        // Job 33: Maintain Report Menus, New for an operator stores reportmenu_oper_<op> and opens it in the menu designer,
+        // also for an operator who may not purge the archive; Delete removes it.
         [Fact]
         public void MaintainReportMenusCreatesAndDeletesAnOperatorMenu()
         {
+            clsHelper.allowedToPurgeArc = false;
             WithDialogs<OpenOtherMenu.frmMaintainMenu>(() => Item("miMaintainMenus").PerformClick(), maintain =>
                 WithDialogs<OpenOtherMenu.frmOpenOtherMenu>(() => Call(maintain, "tsAdd_Click", null, EventArgs.Empty), create =>
                 {
@@ -63,6 +65,7 @@ namespace SRS_Reporting_Services_Server.Tests
                     Call(create, "btnOk_Click", null, EventArgs.Empty);
                 }));
             Assert.True(File.Exists(Menu("reportmenu_oper_JOHN")));
+            Assert.True(messages.Shown.Count == 0, string.Join("; ", messages.Shown));   // the menu designer loaded
 
             messages.Answer = DialogResult.Yes;   // "Delete the menu?"
             WithDialogs<OpenOtherMenu.frmMaintainMenu>(() => Item("miMaintainMenus").PerformClick(), maintain =>
@@ -169,6 +172,7 @@ namespace SRS_Reporting_Services_Server.Tests
                 {
                     SetGridItem(copy, 13, 1);   // Company
                     SetGridItem(copy, 50, "EDU1 - Education Company One");
+                    Call(copy, "wndPropertyGrid_KeyUpEvent", null, new AxXtremePropertyGrid._DPropertyGridEvents_KeyUpEvent { keyCode = (short)Keys.Enter });   // the Enter that ends the choice
                     Call(copy, "PerformCopy");
                 });
             }
