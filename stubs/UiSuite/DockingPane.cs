@@ -136,7 +136,7 @@ namespace AxXtremeDockingPane
         const string StatePrefix = "XTPDockingPaneLayout";
 
         public AxDockingPane() { Options = new DockingPaneOptions { owner = this }; }
-        public void BeginInit() { }                                   // also called directly (frmMain.4.cs)
+        public void BeginInit() { }                                   // also called directly (frmMain.Setup.cs)
         public void EndInit() { }
         public AxHost.State OcxState { get; set; }
         public Pane CreatePane(int id, int width, int height, DockingDirection direction, Pane neighbour = null)
