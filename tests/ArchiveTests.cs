@@ -40,7 +40,7 @@ namespace SRS_Reporting_Services_Server.Tests
             return menu.trvArchive.Nodes[0].Nodes["EDU1"].Nodes["2026"];
         }
 
-        // Job 25: Show on a right-clicked PDF row writes that row's archived file into a new temporary folder.
+        // Show on a right-clicked PDF row writes that row's archived file into a new temporary folder.
         [Fact]
         public void ShowOnAnArchivedPdfRowWritesItsFileToTheTemporaryFolder()
         {
@@ -57,7 +57,7 @@ namespace SRS_Reporting_Services_Server.Tests
             Directory.Delete(folder, true);
         }
 
-        // Job 26: Purge Archive before December 2026 deletes November from the host's archive and from the tree.
+        // Purge Archive before December 2026 deletes November from the host's archive and from the tree.
         [Fact]
         public void PurgeBeforeAMonthRemovesTheOlderMonthsFromTheHostAndTheTree()
         {
@@ -77,7 +77,7 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.Equal(new[] { "12" }, Year().Nodes.Cast<TreeNode>().Select(n => n.Name));
         }
 
-        // Job 39: Setup > Purge Repository from 1 to 20 November 2026 deletes ADMIN's report of the 14th and its file only.
+        // Setup > Purge Repository from 1 to 20 November 2026 deletes ADMIN's report of the 14th and its file only.
         [Fact]
         public void PurgeRepositoryDeletesTheReportsRunInTheDateRange()
         {
@@ -98,7 +98,7 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.True(File.Exists(Path.Combine(data, "Archive", "EDU1", "2026", "12", "ARC0004.pdf")));
         }
 
-        // Job 27: File > Open Other User's Archive with group SALES and operator JOHN leaves only JOHN's archive in the pane.
+        // File > Open Other User's Archive with group SALES and operator JOHN leaves only JOHN's archive in the pane.
         [Fact]
         public void ChoosingOperatorJohnLeavesOnlyHisArchiveInThePane()
         {
@@ -114,7 +114,7 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.Equal(new[] { "JOHN.xml" }, archives.Select(n => n.Name));
         }
 
-        // Job 38: a tick in Search Windows' "Apply system-wide" is in the company options the host stores.
+        // A tick in Search Windows' "Apply system-wide" is in the company options the host stores.
         [Fact]
         public void SystemWideTickIsStoredInTheCompanyOptions()
         {

@@ -50,7 +50,7 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.Equal(new[] { "ar_customer_list", "ar_sales_summary" }, root.Nodes["AR"].Nodes.Cast<TreeNode>().Select(n => n.Name));
         }
 
-        // Job 33: Maintain Report Menus, New for an operator stores reportmenu_oper_<op> and opens it in the menu designer,
+        // Maintain Report Menus, New for an operator stores reportmenu_oper_<op> and opens it in the menu designer,
         // also for an operator who may not purge the archive; Delete removes it.
         [Fact]
         public void MaintainReportMenusCreatesAndDeletesAnOperatorMenu()
@@ -77,7 +77,7 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.False(File.Exists(Menu("reportmenu_oper_JOHN")), string.Join("; ", messages.Shown));
         }
 
-        // Job 34: Save Menu For an operator stores the menu as reportmenu_oper_<op>.
+        // Save Menu For an operator stores the menu as reportmenu_oper_<op>.
         [Fact]
         public void SaveMenuForAnOperatorStoresTheMenu()
         {
@@ -93,7 +93,7 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.NotNull(saved.SelectSingleNode("/ReportMenu/Module[@Id='AR']/Report[@Id='ar_sales_summary']"));
         }
 
-        // Job 35: Report Options saves the company options (archive type, paper size) to the ERP host.
+        // Report Options saves the company options (archive type, paper size) to the ERP host.
         [Fact]
         public void ReportOptionsSavesTheCompanyOptions()
         {
@@ -109,7 +109,7 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.Equal("2", saved.SelectSingleNode("/ReportingServicesOptions/Printing/@PaperSize").Value);
         }
 
-        // Job 36: BO Setup, a new business-object configuration is saved; adding the same input schema twice is refused.
+        // BO Setup, a new business-object configuration is saved; adding the same input schema twice is refused.
         [Fact]
         public void BusinessObjectSetupSavesANewConfigurationAndRefusesARepeatedInputSchema()
         {
@@ -134,7 +134,7 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.Contains(messages.Shown, m => m.StartsWith("Business object configuration:"));
         }
 
-        // Job 40: View > Report Queue lists the operator's requests on the report service, not another operator's.
+        // View > Report Queue lists the operator's requests on the report service, not another operator's.
         [Fact]
         public void ReportQueueListsTheOperatorsRequests()
         {
@@ -157,7 +157,7 @@ namespace SRS_Reporting_Services_Server.Tests
             finally { Directory.Delete(service, true); }
         }
 
-        // Job 20: Copy in the report designer stores the company copy of the template on the ERP host.
+        // Copy in the report designer stores the company copy of the template on the ERP host.
         [Fact]
         public void ReportDesignerCopyStoresTheCompanyCopyOfTheTemplate()
         {

@@ -123,7 +123,7 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.Equal(formats, shown());
         }
 
-        // Job 6: selecting a module node fills the list with its reports; a double-click on a report opens its run form.
+        // Selecting a module node fills the list with its reports; a double-click on a report opens its run form.
         [Fact]
         public void ModuleNodeListsItsReportsAndADoubleClickOpensTheRunForm()
         {
@@ -139,7 +139,7 @@ namespace SRS_Reporting_Services_Server.Tests
             finally { run.Dispose(); }
         }
 
-        // Job 13: Add SRS Menu Item adds the report chosen from the SRS menu under the selected folder.
+        // Add SRS Menu Item adds the report chosen from the SRS menu under the selected folder.
         [Fact]
         public void AddSrsMenuItemAddsTheChosenReportUnderTheSelectedFolder()
         {
@@ -154,7 +154,7 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.NotNull(menu.xmlMenu.SelectSingleNode("/ReportMenu/Module[@Id='GL']/Report[@Id='ar_customer_list'][@Description='Customer List']"));
         }
 
-        // Job 14: Add Other Menu Item with a name adds it under the selected folder; with an empty name nothing is added.
+        // Add Other Menu Item with a name adds it under the selected folder; with an empty name nothing is added.
         [Fact]
         public void AddOtherMenuItemAddsANamedEntryAndNothingWithoutAName()
         {
@@ -174,7 +174,7 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.NotNull(menu.xmlMenu.SelectSingleNode("/ReportMenu/Module[@Id='AR']/Report[@Id='debtor_ageing'][@Description='Debtor Ageing']"));
         }
 
-        // Job 23: Default Paper Size A4 on a report puts PaperSize 2 in the next request of that report.
+        // Default Paper Size A4 on a report puts PaperSize 2 in the next request of that report.
         [Fact]
         public void DefaultPaperSizeA4GoesIntoTheNextRequestOfTheReport()
         {
@@ -192,7 +192,7 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.Equal("2", options.SelectSingleNode("//PaperSize").InnerText);
         }
 
-        // Job 19: Design Report on a report opens its report designer, whose Design starts the designer program on the
+        // Design Report on a report opens its report designer, whose Design starts the designer program on the
         // report's template, unpacked from the report service.
         [Fact]
         public void DesignReportStartsTheDesignerOnTheReportsTemplate()

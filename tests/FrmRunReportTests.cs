@@ -102,7 +102,7 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.Empty(Requests());
         }
 
-        // Job 10: options saved with "Save report options" are restored when the report's run form opens again.
+        // Options saved with "Save report options" are restored when the report's run form opens again.
         [Fact]
         public void SavedReportOptionsComeBackWhenTheFormOpensAgain()
         {
@@ -118,7 +118,7 @@ namespace SRS_Reporting_Services_Server.Tests
             }
         }
 
-        // Job 11: Shift+F7 on a run form shows the report's control information: business object, schemas, template.
+        // Shift+F7 on a run form shows the report's control information: business object, schemas, template.
         [Fact]
         public void ShiftF7ShowsTheReportsControlInformation()
         {

@@ -133,7 +133,7 @@ namespace SRS_Reporting_Services_Server.Tests
             }
         }
 
-        // Job 2: after a run from the Run start the operator preferences are saved on close (COMSET PR) and the report
+        // After a run from the Run start the operator preferences are saved on close (COMSET PR) and the report
         // queue is shown with the run's request.
         [Fact]
         public void RunStartSavesThePreferencesOnCloseAndShowsTheReportQueue()
@@ -158,7 +158,7 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.Equal(new[] { "ar_sales_summary" }, listed);
         }
 
-        // Job 5: the unattended schedule SRS1, run as Program runs it, stores its run log (COMSSC ST) with both its reports.
+        // The unattended schedule SRS1, run as Program runs it, stores its run log (COMSSC ST) with both its reports.
         [Fact]
         public void ScheduleStoresARunLogWithBothReports()
         {

@@ -42,7 +42,7 @@ namespace SRS_Reporting_Services_Server.Tests
 
         TreeNode Module(string id) { return menu.trvMenu.Nodes[0].Nodes[id]; }
 
-        // Job 22: Customer List exported, its id changed as a user would, imported into a folder, then run from the menu.
+        // Customer List exported, its id changed as a user would, imported into a folder, then run from the menu.
         [Fact]
         public void ImportedReportWithANewIdRunsFromTheMenu()
         {
@@ -84,7 +84,7 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.Equal(id, request.SelectSingleNode("/ReportRequest/ReportID").InnerText);
         }
 
-        // Job 15: Setup > New Report with the program folder as built (bin/Release) as the installer's BaseDir.
+        // Setup > New Report with the program folder as built (bin/Release) as the installer's BaseDir.
         [Fact]
         public void NewReportStoresItsControlAndTemplateAndJoinsTheMenu()
         {
@@ -118,7 +118,7 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.True(container.Visible);
         }
 
-        // Job 37: Setup > Maintain Customised Reports, an entry of the list opened.
+        // Setup > Maintain Customised Reports, an entry of the list opened.
         [Fact]
         public void CustomisedReportEntryLoadsItsControlFile()
         {

@@ -103,7 +103,7 @@ namespace SRS_Reporting_Services_Server.Tests
             return d.SelectNodes("/Calendar/Event/@Id").Cast<XmlNode>().Select(a => int.Parse(a.Value)).ToArray();
         }
 
-        // Job 32: the status pane lists the run log the schedule action stored (COMQSC FT=ST), a failed report with its
+        // The status pane lists the run log the schedule action stored (COMQSC FT=ST), a failed report with its
         // error; deleting a run's row removes it from the stored log.
         [Fact]
         public void StatusPaneListsTheRunLogAndDeletesARun()
@@ -127,7 +127,7 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.Equal(1, grid.Records.Count);
         }
 
-        // Job 28: the scheduler pane shows the events of the calendar file (COMQSC SC) on their days.
+        // The scheduler pane shows the events of the calendar file (COMQSC SC) on their days.
         [Fact]
         public void SchedulerPaneShowsTheCalendarFileEventsOnTheirDays()
         {
@@ -144,7 +144,7 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.Equal(new[] { "Weekly sales" }, subjects(monday.AddDays(2)));
         }
 
-        // Job 29: a new schedule with one report on Saved options is kept by the report service with PR, and its
+        // A new schedule with one report on Saved options is kept by the report service with PR, and its
         // calendar event is stored (COMSSC SC); one whose schedule text was cleared is refused.
         [Fact]
         public void NewScheduleKeepsSavedOptionsOnTheServiceAndItsEvent()
@@ -169,7 +169,7 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.Equal(new[] { "SRS" + Assert.Single(CalendarEventIds()) }, new[] { kept.Key });
         }
 
-        // Job 30: editing a weekly schedule (another day, one more report) replaces the service's copy under the new
+        // Editing a weekly schedule (another day, one more report) replaces the service's copy under the new
         // event's id.
         [Fact]
         public void EditingAWeeklyScheduleReplacesTheServiceCopyUnderTheNewId()
@@ -196,7 +196,7 @@ namespace SRS_Reporting_Services_Server.Tests
             Assert.Equal(new[] { new[] { "Customer List", kept.Key, "DF" }, new[] { "Sales Summary", kept.Key, "DF" } }, kept.Value);
         }
 
-        // Job 31: deleting a schedule's event (after its confirmation) removes the schedule from the report service and
+        // Deleting a schedule's event (after its confirmation) removes the schedule from the report service and
         // the event from the calendar file.
         [Fact]
         public void DeletingAScheduleRemovesItFromTheServiceAndTheCalendar()
