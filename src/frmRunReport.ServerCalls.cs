@@ -231,7 +231,7 @@ namespace SRS_Reporting_Services_Server
                     {
                         ep.RunCodeAllOnly();
                     }
-                    catch (TargetInvocationException discard0) { }
+                    catch (TargetInvocationException) { }
                 }
             }
             catch (Exception ex) { throw ex; }
@@ -421,21 +421,20 @@ namespace SRS_Reporting_Services_Server
                     // Substring(7) removes the first seven characters, for example "ERROR:
                     // Timeout" becomes "Timeout". This assumes the reply is at least seven
                     // characters long, or it throws.
-                    var str1 = resultFromServer.Substring(7) + Environment.NewLine + "This is often an indication that either :" + Environment.NewLine + Environment.NewLine + "1. The BELMEVEL Reporting Host Service is not running on the server, or" + Environment.NewLine + "2. The Reporting Service address in the System Setup has not been correctly defined.";
-                    MessageBox.Show(clsHelper.getTranslation(str1, false), clsHelper.getTranslation("Contact Administrator", false), MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                    MessageBox.Show(clsHelper.getTranslation(resultFromServer.Substring(7) + Environment.NewLine + "This is often an indication that either :" + Environment.NewLine + Environment.NewLine + "1. The BELMEVEL Reporting Host Service is not running on the server, or" + Environment.NewLine + "2. The Reporting Service address in the System Setup has not been correctly defined.", false), clsHelper.getTranslation("Contact Administrator", false), MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                     this.Close();
                     return;
                 }
 
                 var xnFormXml = this.GetDynamicXmlNode();
                 // An empty parameter XML is sent as null, not as an empty string.
-                string str2 = (xnFormXml != null) && (!string.IsNullOrEmpty(xnFormXml.OuterXml)) ? xnFormXml.OuterXml : null;
+                string formXml = (xnFormXml != null) && (!string.IsNullOrEmpty(xnFormXml.OuterXml)) ? xnFormXml.OuterXml : null;
 
                 var templateFile = controlNode.Attributes.GetNamedItem("Template").Value;
 
                 var serverClientParameterList = client.CheckReportCrystalParameters(clsHelper.OperatorCodeToUse,
                             clsHelper.operatorCode,
-                            clsHelper.companyId, str2, templateFile, 
+                            clsHelper.companyId, formXml, templateFile, 
                             clsSRSPerformance.DBName, 
                             "dbo");
 
@@ -445,8 +444,7 @@ namespace SRS_Reporting_Services_Server
                 if (serverClientParameterList == null)
                 {
                     runButton.Enabled = false;
-                    var str2b = "Unable to determine the Crystal report parameters. This is often an indication that the report could not be found.";
-                    MessageBox.Show(clsHelper.getTranslation(str2b, false), clsHelper.getTranslation("Contact Administrator", false), MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                    MessageBox.Show(clsHelper.getTranslation("Unable to determine the Crystal report parameters. This is often an indication that the report could not be found.", false), clsHelper.getTranslation("Contact Administrator", false), MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                     this.Close();
                     return;
                 }
@@ -509,8 +507,7 @@ namespace SRS_Reporting_Services_Server
                 else
                 {
                     runButton.Enabled = false;
-                    var str3 = "The report '{0}' has dynamic parameters that have not been configured." + Environment.NewLine + "You will not be allowed to run the report until these parameters have been configured." + Environment.NewLine + "Use the Form Designer to configure the parameters.";
-                    MessageBox.Show(clsHelper.getTranslation(string.Format(str3, NodeName), false), 
+                    MessageBox.Show(clsHelper.getTranslation(string.Format("The report '{0}' has dynamic parameters that have not been configured." + Environment.NewLine + "You will not be allowed to run the report until these parameters have been configured." + Environment.NewLine + "Use the Form Designer to configure the parameters.", NodeName), false), 
                         clsHelper.getTranslation("Parameters not configured", false), MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                 }
             }
