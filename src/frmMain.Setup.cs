@@ -342,7 +342,7 @@ namespace SRS_Reporting_Services_Server
 
                 // The docking panes are created last, after the shortcut bar panels exist to be
                 // hosted in them.
-                CreateDockingPanes1();
+                CreateDockingPanes();
             }
             catch (Exception ex)
 
@@ -355,7 +355,7 @@ namespace SRS_Reporting_Services_Server
             }
         }
 
-        private void CreateDockingPanes1()
+        private void CreateDockingPanes()
         {
             try
             {

@@ -42,7 +42,7 @@ namespace SRS_Reporting_Services_Server
 
                 // A null theme still writes an empty XmlTheme element, so the element is always
                 // present in the options.
-                XmlDocument XmlTheme = ApplyReportTheme12();
+                XmlDocument XmlTheme = GetReportTheme();
                 if (XmlTheme == null)
                 {
                     ReportOptions.AppendLine("<XmlTheme></XmlTheme>");

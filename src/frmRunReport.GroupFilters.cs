@@ -579,7 +579,7 @@ namespace SRS_Reporting_Services_Server
 
         #region Set ReportTheme
 
-        private XmlDocument ApplyReportTheme12()
+        private XmlDocument GetReportTheme()
         {
             try
             {

@@ -764,7 +764,7 @@ namespace SRS_Reporting_Services_Server
                 // A new GuidName is created on every load, including each rebuild.
                 GuidName = Guid.NewGuid().ToString();
 
-                if (!StandAlone) SetRunFormLocation1();
+                if (!StandAlone) SetRunFormLocationOnContainer();
                 this.BringToFront();
 
                 // External code is compiled only once per form instance. A
@@ -992,7 +992,7 @@ namespace SRS_Reporting_Services_Server
             }
         }
 
-        private void SetRunFormLocation1()
+        private void SetRunFormLocationOnContainer()
         {
             // ensures that when this form is displayed that it is in the middle of the container form
             try
@@ -1134,9 +1134,9 @@ namespace SRS_Reporting_Services_Server
             {
                 // Centers the form on the primary screen's full bounds, taskbar included. For
                 // example, a 1920x1080 screen and a 540x372 form give (690,354).
-                Rectangle frmContainerSize = Screen.PrimaryScreen.Bounds;
-                Size primaryScreenSize = frmContainerSize.Size;
-                Point primaryScreenLocation = frmContainerSize.Location;
+                Rectangle primaryScreenBounds = Screen.PrimaryScreen.Bounds;
+                Size primaryScreenSize = primaryScreenBounds.Size;
+                Point primaryScreenLocation = primaryScreenBounds.Location;
                 Size childSize = this.Size;
                 int xDiff = primaryScreenSize.Width - childSize.Width;
                 int yDiff = primaryScreenSize.Height - childSize.Height;
