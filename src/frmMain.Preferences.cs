@@ -285,14 +285,14 @@ namespace SRS_Reporting_Services_Server
         private void getScheduleItems(XmlNode mainNode)
         {
             try { 
-                string strku = Path.GetTempPath();
-                strku += "SRS_Schedule";
+                string scheduleTempDir = Path.GetTempPath();
+                scheduleTempDir += "SRS_Schedule";
                 // UpdatePreferenceDeleteFile is called only when the temp folder is created, not
                 // on later runs that find it already there.
-                if (!Directory.Exists(strku))
+                if (!Directory.Exists(scheduleTempDir))
                 {
-                    Directory.CreateDirectory(strku);
-                    clsHelper.UpdatePreferenceDeleteFile(strku);
+                    Directory.CreateDirectory(scheduleTempDir);
+                    clsHelper.UpdatePreferenceDeleteFile(scheduleTempDir);
                 }
                 //Create the two nodes of the schedule
                 XmlNode xmlScheduleNode = null;

@@ -550,12 +550,12 @@ namespace SRS_Reporting_Services_Server
                 // A browse registered with HasBrowse or HasSystemWide set to "Y" opens the search
                 // screen. Anything else, including a name with no entry in the list, falls back to
                 // BrowseTable.
-                Search.clsListOfBrowses tobj = clsHelper._ListOfBrowses.Find(item => item.BrowseName == _BrowseName);
-                if (tobj != null)
+                Search.clsListOfBrowses browseEntry = clsHelper._ListOfBrowses.Find(item => item.BrowseName == _BrowseName);
+                if (browseEntry != null)
                 {
-                    if (tobj.HasBrowse.ToUpper() == "Y" || tobj.HasSystemWide.ToUpper() == "Y")
+                    if (browseEntry.HasBrowse.ToUpper() == "Y" || browseEntry.HasSystemWide.ToUpper() == "Y")
                     {
-                        Search.frmSearch fs = new Search.frmSearch(btnSender.Parent, btnSender.Name, tobj);
+                        Search.frmSearch fs = new Search.frmSearch(btnSender.Parent, btnSender.Name, browseEntry);
                         fs.ShowDialog();
                     }
                     else
@@ -567,7 +567,7 @@ namespace SRS_Reporting_Services_Server
                 {
                     BrowseTable(ref btnSender);
                 }
-                tobj = null;
+                browseEntry = null;
                 _BrowseName = null;
             }
             catch (Exception exp)

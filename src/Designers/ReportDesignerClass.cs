@@ -81,8 +81,8 @@ namespace SRS_Reporting_Services_Server.Designers
                     // that message in the warning box.
                     if (string.IsNullOrEmpty(ret.ErrorMessage))
                     {
-                        BELMEVELInstanceLibrary.BELMEVELCompression sypc = new BELMEVELInstanceLibrary.BELMEVELCompression();
-                        sypc.Decompress(ret.ReportToDesign,TempDir);
+                        BELMEVELInstanceLibrary.BELMEVELCompression compression = new BELMEVELInstanceLibrary.BELMEVELCompression();
+                        compression.Decompress(ret.ReportToDesign,TempDir);
                         if (IsDocumentDesign) 
                         {
                             // The service is expected to put a template named DocumentTemplateName

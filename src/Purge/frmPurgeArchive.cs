@@ -123,8 +123,8 @@ namespace SRS_Reporting_Services_Server.Purge
                 // children. An archive node with no children leaves the year list empty.
                 if (trvArchiveNode.Nodes.Count > 0)
                 {
-                    TreeNode ytvn = trvArchiveNode.Nodes[0];
-                    foreach (TreeNode trv in ytvn.Nodes)
+                    TreeNode companyNode = trvArchiveNode.Nodes[0];
+                    foreach (TreeNode trv in companyNode.Nodes)
                     {
                         cboYear.Items.Add(trv.Name);
                     }

@@ -763,7 +763,7 @@ namespace SRS_Reporting_Services_Server.ReportControl
                 position = wndReportControl.SelectedRows.Row[0].Index;
 
                 // The name as displayed, which is blank when a continuation row was selected.
-                string tempp = ((ReportRecordItem)wndReportControl.SelectedRows.Row[0].Record[0]).Value.ToString();
+                string selectedName = ((ReportRecordItem)wndReportControl.SelectedRows.Row[0].Record[0]).Value.ToString();
 
                 // The dialog edits BOConfigDoc and BO in place through ref.
                 var NewBO = new frmNewBOSetup(ref BOConfigDoc, ref BO);
@@ -789,7 +789,7 @@ namespace SRS_Reporting_Services_Server.ReportControl
 
                 // When the dialog hands back the same name the row showed, the row above the old
                 // position is selected. Otherwise the last row is selected.
-                if (tempp == clsHelper.sTempVariable)
+                if (selectedName == clsHelper.sTempVariable)
                 {
                     wndReportControl.Rows.Row[Math.Max(position - 1, 0)].Selected = true;
                     wndReportControl.Rows.Row[Math.Max(position - 1, 0)].EnsureVisible();

@@ -2192,9 +2192,9 @@ namespace SRS_Reporting_Services_Server.ReportControl
                     }
                     else
                     {
-                        XmlNode XampDll = clsHelper.xmlPreference.CreateElement("DockingPane");
-                        XampDll.InnerText = "<![CDATA[" + DockingPaneManager.SaveStateToString() + "]]>";
-                        RunFormNode.AppendChild(XampDll);
+                        XmlNode dockingPaneNode = clsHelper.xmlPreference.CreateElement("DockingPane");
+                        dockingPaneNode.InnerText = "<![CDATA[" + DockingPaneManager.SaveStateToString() + "]]>";
+                        RunFormNode.AppendChild(dockingPaneNode);
                     }                   
                 }
                 catch (Exception ex)
