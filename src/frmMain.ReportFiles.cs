@@ -343,13 +343,13 @@ namespace SRS_Reporting_Services_Server {
 
                 //Check if the Preference file already has a DeletedDirectories element
                 if (clsHelper.xmlPreference.DocumentElement.SelectSingleNode("DeleteDirectories") == null) {
-                    DeletedDirectory = (XmlNode) clsHelper.xmlPreference.CreateElement("DeleteDirectories");
+                    DeletedDirectory = clsHelper.xmlPreference.CreateElement("DeleteDirectories");
                     clsHelper.xmlPreference.DocumentElement.AppendChild(DeletedDirectory);
                 }
 
                 XmlNode DeleteDirectories = clsHelper.xmlPreference.DocumentElement.SelectSingleNode("DeleteDirectories");
 
-                XmlNode element = (XmlNode) clsHelper.xmlPreference.CreateElement("Directory");
+                XmlNode element = clsHelper.xmlPreference.CreateElement("Directory");
                 // Assigned as InnerText, so the path text is stored as plain text.
                 element.InnerText = TempDir;
                 DeleteDirectories.AppendChild(element);

@@ -429,11 +429,11 @@ namespace SRS_Reporting_Services_Server
                     // Default split is 30/70 of the form width. For example, a 1000 pixel wide
                     // form gives a 300 left pane and a 700 right pane. The right pane is docked
                     // relative to the left one.
-                    dpLeftPane = this.DockingPaneManager.CreatePane((int)1, (int)(this.Width * 0.3), (int)120, DockingDirection.xtpPaneDockLeft);
+                    dpLeftPane = this.DockingPaneManager.CreatePane(1, (int)(this.Width * 0.3), 120, DockingDirection.xtpPaneDockLeft);
                     dpLeftPane.Options = (PaneOptions)39;
                     dpLeftPane.Title = "Left Pane";
 
-                    dpRightPane = this.DockingPaneManager.CreatePane((int)2, (int)(this.Width * 0.7), (int)120, DockingDirection.xtpPaneDockRight, dpLeftPane);
+                    dpRightPane = this.DockingPaneManager.CreatePane(2, (int)(this.Width * 0.7), 120, DockingDirection.xtpPaneDockRight, dpLeftPane);
                     dpRightPane.Title = "Right Pane";
                     dpRightPane.Options = (PaneOptions)39;
 

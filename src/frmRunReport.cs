@@ -708,7 +708,7 @@ namespace SRS_Reporting_Services_Server
                 if (e.Shift && e.KeyCode == System.Windows.Forms.Keys.F7)
                 {
                     ShiftF7.frmRunReportSHF7 frmSh = new ShiftF7.frmRunReportSHF7(StandAlone, this);
-                    frmSh.ShowDialog((IWin32Window)this);
+                    frmSh.ShowDialog(this);
                 }
                 if (e.KeyCode == System.Windows.Forms.Keys.F1)
                 {
@@ -1064,7 +1064,7 @@ namespace SRS_Reporting_Services_Server
                             newfrmBrowse = new frmBrowse(BrowseButton.Parent, BrowseButton, BrowseType, this);
                             break;
                     }
-                    newfrmBrowse.ShowDialog((IWin32Window)this);
+                    newfrmBrowse.ShowDialog(this);
                 }
                 else
                 {
@@ -1106,7 +1106,7 @@ namespace SRS_Reporting_Services_Server
                                 newfrmBrowse = new frmBrowse(BrowseButton.Parent, BrowseButton, BrowseType, this);
                                 break;
                         }
-                        newfrmBrowse.ShowDialog((IWin32Window)this);
+                        newfrmBrowse.ShowDialog(this);
                     }
                 }
             }
@@ -1137,14 +1137,14 @@ namespace SRS_Reporting_Services_Server
                         //We can only pass string data...so in-order to know which text box...
                         String ctrlTxt = "txtS" + (BrowseButton.Name).Substring(4);
                         ctrlTxt = ctrlTxt.Substring(0, ctrlTxt.Length - 8);
-                        frmBrowseDate frmBw = new frmBrowseDate(this, (object)BrowseButton, BrowseButton.Parent, BrowseType, ctrlTxt);
-                        frmBw.ShowDialog((IWin32Window)this);
+                        frmBrowseDate frmBw = new frmBrowseDate(this, BrowseButton, BrowseButton.Parent, BrowseType, ctrlTxt);
+                        frmBw.ShowDialog(this);
                     }
                     else
                     {
                         BrowseType = "G";
-                        frmBrowseDate frmBw = new frmBrowseDate(this, (object)BrowseButton, BrowseButton.Parent, BrowseType);
-                        frmBw.ShowDialog((IWin32Window)this);
+                        frmBrowseDate frmBw = new frmBrowseDate(this, BrowseButton, BrowseButton.Parent, BrowseType);
+                        frmBw.ShowDialog(this);
                     }
                 }
                 else
@@ -1152,8 +1152,8 @@ namespace SRS_Reporting_Services_Server
                     BrowseType = "T";
                     String ctrlTxt = "txtS" + (BrowseButton.Name).Substring(4);
                     ctrlTxt = ctrlTxt.Substring(0, ctrlTxt.Length - 8);
-                    frmBrowseDate frmBw = new frmBrowseDate(this, (object)BrowseButton, BrowseButton.Parent, BrowseType, ctrlTxt);
-                    frmBw.ShowDialog((IWin32Window)this);
+                    frmBrowseDate frmBw = new frmBrowseDate(this, BrowseButton, BrowseButton.Parent, BrowseType, ctrlTxt);
+                    frmBw.ShowDialog(this);
                 }
             }
             catch (Exception exp)
@@ -1278,7 +1278,7 @@ namespace SRS_Reporting_Services_Server
             try
             {
                 Browses.frmList flist = new Browses.frmList(ref button);
-                flist.ShowDialog((IWin32Window)this);
+                flist.ShowDialog(this);
             }
             catch (Exception exp)
             {
@@ -1294,7 +1294,7 @@ namespace SRS_Reporting_Services_Server
             try
             {
                 EmailExport.frmEmail femail = new EmailExport.frmEmail(this);
-                femail.ShowDialog((IWin32Window)this);
+                femail.ShowDialog(this);
             }
             catch (Exception exp)
             {
@@ -1309,7 +1309,7 @@ namespace SRS_Reporting_Services_Server
             try
             {
                 EmailExport.frmPurgeRepository fpr = new EmailExport.frmPurgeRepository(this);
-                fpr.ShowDialog((IWin32Window)this);
+                fpr.ShowDialog(this);
             }
             catch (Exception exp)
             {

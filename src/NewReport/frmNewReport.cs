@@ -1149,14 +1149,14 @@ namespace SRS_Reporting_Services_Server.NewReport
                 {
                     case 16:
                         myBrowse = new frmNoLimitBrowse("BO", ref PGItem);
-                        myBrowse.ShowDialog((IWin32Window)this);
+                        myBrowse.ShowDialog(this);
                         break;
                     case 17:
                         // The SO browse reads the current business object text through
                         // clsHelper.sTempVariable, which is cleared once the dialog closes.
                         clsHelper.sTempVariable = wndPropertyGrid.FindItem(16).MaskedText;
                         myBrowse = new frmNoLimitBrowse("SO", ref PGItem);
-                        myBrowse.ShowDialog((IWin32Window)this);
+                        myBrowse.ShowDialog(this);
                         clsHelper.sTempVariable = null;
                         break;
                 }

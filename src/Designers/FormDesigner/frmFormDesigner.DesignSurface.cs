@@ -263,7 +263,7 @@ namespace SRS_Reporting_Services_Server.Designers.FormDesigner
 							string sEnum = formItemNew.Enum[iCount,0].Trim();
 							foreach (string appItem in AppInfo)
 							{
-								string[] strs = ((string)appItem).Split((Char)'=');
+								string[] strs = appItem.Split('=');
 								if (sEnum == strs[0].Trim())
 								{
 									if (formItemNew.FilterValueEnumed)
@@ -303,7 +303,7 @@ namespace SRS_Reporting_Services_Server.Designers.FormDesigner
 								string sEnum = formItemNew.FilterValueEnum[iCount,0].Trim();
 								foreach (string appItem in AppInfo)
 								{
-									string[] strs = ((string)appItem).Split((Char)'=');
+									string[] strs = appItem.Split('=');
 									if (sEnum == strs[0].Trim())
 									{
 										formItemNew.FilterValueEnum[iCount, 1] = strs[1].Trim();
@@ -517,7 +517,7 @@ namespace SRS_Reporting_Services_Server.Designers.FormDesigner
 				host.AddService( typeof( System.ComponentModel.Design.MenuCommandService), menuCommandService);
 				host.AddService( typeof( System.ComponentModel.Design.IMenuCommandService), menuCommandService);
 				
-				codeDomComponentSerializationService = new System.ComponentModel.Design.Serialization.CodeDomComponentSerializationService((IServiceProvider)serviceContainer);
+				codeDomComponentSerializationService = new System.ComponentModel.Design.Serialization.CodeDomComponentSerializationService(serviceContainer);
 				host.AddService( typeof( System.ComponentModel.Design.Serialization.ComponentSerializationService), codeDomComponentSerializationService);
 
 				designerSerializationService = new DesignerSerializationService(serviceContainer);
