@@ -436,7 +436,7 @@ namespace SRS_Reporting_Services_Server
                             clsHelper.operatorCode,
                             clsHelper.companyId, formXml, templateFile, 
                             clsSRSPerformance.DBName, 
-                            "dbo");
+                            clsSRSPerformance.DBSchema);
 
                 // A null result, a server exception message, and ReportCanContinue being false
                 // each disable Run. The first two also close the form. The last one leaves the

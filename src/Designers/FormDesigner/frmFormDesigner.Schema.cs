@@ -30,7 +30,7 @@ namespace SRS_Reporting_Services_Server.Designers.FormDesigner
             var dynamicXml = (dynamicXmlNode != null) ? dynamicXmlNode.OuterXml : null;
 		    var clientParameterContainer = client.CheckReportCrystalParameters(clsHelper.OperatorCodeToUse, clsHelper.operatorCode,
 		                                                                       clsHelper.companyId, dynamicXml,
-		                                                                       CrystalReport, SRSPerformance.clsSRSPerformance.DBName, "dbo");
+		                                                                       CrystalReport, SRSPerformance.clsSRSPerformance.DBName, SRSPerformance.clsSRSPerformance.DBSchema);
             // A server-side error is shown to the user and no tab is added. A null container also
             // adds nothing.
             if (clientParameterContainer != null && !string.IsNullOrEmpty(clientParameterContainer.ExceptionErrorMessage))
