@@ -112,8 +112,11 @@ namespace SRS_Reporting_Services_Server.Tests
             Call(menu, "RunReport", id, name);   // no form designed yet: the host hands back an empty one
             Assert.True(messages.Shown.Count == 0, string.Join(", ", messages.Shown));
             // Design Form before the control file names an input schema: the control-file editor opens on it, not the designer
-            WithDialogs<ReportControl.frmMaintainReportControl>(() => Call(Assert.Single(Application.OpenForms.OfType<frmRunReport>()), "DesignForm_Click", null, EventArgs.Empty),
-                d => Assert.Equal(id, Member<TreeView>(d, "trvControlFiles").SelectedNode.Name));
+            using (frmRunReport run = Assert.Single(Application.OpenForms.OfType<frmRunReport>()))
+            {
+                WithDialogs<ReportControl.frmMaintainReportControl>(() => Call(run, "DesignForm_Click", null, EventArgs.Empty),
+                    d => Assert.Equal(id, Member<TreeView>(d, "trvControlFiles").SelectedNode.Name));
+            }
             Assert.Empty(Application.OpenForms.OfType<Designers.FormDesigner.frmFormDesigner>());
             Assert.True(container.Visible);
         }
