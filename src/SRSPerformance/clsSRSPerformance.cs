@@ -18,7 +18,7 @@ namespace SRS_Reporting_Services_Server.SRSPerformance
         static List<string> DefRpts;
         public static string SMessage = String.Empty;
 
-        public static string SQLConnString = @"Data Source='{0}';Initial Catalog='{1}';User Id={2};Password={3};Integrated Security={4};Asynchronous Processing=True";
+        public static string SQLConnString = SQLConnStringTemplate;
         private const string SQLConnStringTemplate = @"Data Source='{0}';Initial Catalog='{1}';User Id={2};Password={3};Integrated Security={4};Asynchronous Processing=True";
         public static string SRSSQLConnString = @"Data Source='{0}';Initial Catalog='{1}';User Id={2};Password={3};Integrated Security={4};Asynchronous Processing=True";
         public static bool UseLegacyReporting = true;
