@@ -128,9 +128,9 @@ namespace SRS_Reporting_Services_Server.Tests
                 TestSession.WithDialogs<ShiftF7.frmRunReportSHF7>(() => TestSession.Call(run, "frmRunReport_KeyUp", run, new KeyEventArgs(Keys.F7 | Keys.Shift)), info =>
                 {
                     AxXtremePropertyGrid.AxPropertyGrid grid = Get<AxXtremePropertyGrid.AxPropertyGrid>(info, "PropertyGridA");
-                    shown = new[] { 1, 4, 5, 6, 7 }.Select(id => grid.FindItem(id).Value.ToString()).ToArray();
+                    shown = new[] { 1, 3, 4, 5, 6, 7 }.Select(id => grid.FindItem(id).Value.ToString()).ToArray();
                 });
-                Assert.Equal(new[] { "ctl_ar_sales_summary_system", "ARSSSM - Sales Summary", "ar_sales_summary_in.xsd", "ar_sales_summary_out.xsd", "ar_sales_summary" }, shown);
+                Assert.Equal(new[] { "ar_sales_summary", "ctl_ar_sales_summary_system", "ARSSSM - Sales Summary", "ar_sales_summary_in.xsd", "ar_sales_summary_out.xsd", "ar_sales_summary" }, shown);
             }
         }
 

@@ -453,16 +453,16 @@ namespace SRS_Reporting_Services_Server.ShiftF7
                     // error surfaces through the Load handler. Only the part after the last "/" is
                     // kept, or else the part after the last "\". With neither separator,
                     // LastIndexOf gives -1 and the whole name stays, so "reports/ctl_1.xml" shows
-                    // as "ctl_1.xml". This replaces the node name set under Id 1.
+                    // as "ctl_1.xml". This replaces the placeholder file name set under Id 3.
                     string controlName = myXmlDocument.SelectSingleNode("//Query/ControlFileName").InnerText;
 
                     if (controlName.Contains("/")) 
                     {
-                        PropertyGridA.FindItem(1).Value = controlName.Substring(controlName.LastIndexOf("/") + 1);
+                        PropertyGridA.FindItem(3).Value = controlName.Substring(controlName.LastIndexOf("/") + 1);
                     }
                     else
                     {
-                        PropertyGridA.FindItem(1).Value = controlName.Substring(controlName.LastIndexOf(@"\") + 1);
+                        PropertyGridA.FindItem(3).Value = controlName.Substring(controlName.LastIndexOf(@"\") + 1);
                     }
 
                      /* get the type first*/
