@@ -175,6 +175,11 @@ namespace SRS_Reporting_Services_Server.Tests
                     Call(copy, "wndPropertyGrid_KeyUpEvent", null, new AxXtremePropertyGrid._DPropertyGridEvents_KeyUpEvent { keyCode = (short)Keys.Enter });   // the Enter that ends the choice
                     Call(copy, "PerformCopy");
                 });
+                // A template list without the Customised group loads the Standard group alone, with its count.
+                XmlDocument standardOnly = new XmlDocument();
+                standardOnly.LoadXml("<Query><Standard><FileName>invoice.rpt</FileName></Standard></Query>");
+                Call(designer, "LoadReportTree", standardOnly);
+                Assert.EndsWith(" (1)", Assert.Single(templates.Nodes["Root"].Nodes.Cast<TreeNode>()).Text);
             }
             string templateFolder = Path.Combine(HostData, "Templates");
             Assert.Equal(File.ReadAllBytes(Path.Combine(templateFolder, "ar_sales_summary.rpt")), File.ReadAllBytes(Path.Combine(templateFolder, "ar_sales_summary_comp_EDU1.rpt")));

@@ -249,10 +249,10 @@ namespace SRS_Reporting_Services_Server.Designers.Report_Designer {
         void UpdateStatusBar() {
             try {
                 // Position 0 is the Standard group and position 1 the Customised group, the order
-                // in which LoadReportTree adds them. A failure here, such as a missing group, is
-                // shown as a message rather than thrown.
+                // in which LoadReportTree adds them; a list without the Customised group counts 0
+                // there. A failure here is shown as a message rather than thrown.
                 CommandBars.StatusBar.FindPane(0).Text = standard + ": " + trvReports.Nodes[0].Nodes[0].Nodes.Count.ToString();
-                CommandBars.StatusBar.FindPane(1).Text = customised + ": " + trvReports.Nodes[0].Nodes[1].Nodes.Count.ToString();
+                CommandBars.StatusBar.FindPane(1).Text = customised + ": " + (trvReports.Nodes[0].Nodes.Count > 1 ? trvReports.Nodes[0].Nodes[1].Nodes.Count : 0).ToString();
             }
             catch (Exception Ex) {
                 MessageBox.Show(Ex.Message, clsHelper.getTranslation("Error on Update StatusBar", false), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -600,11 +600,11 @@ namespace SRS_Reporting_Services_Server.Designers.Report_Designer {
                 SetCollapseState(StandardName, _StandardExpanded);
                 SetCollapseState(CustomName, _CustomExpanded);
                 trvReports.SelectedNode = trvReports.Nodes[0];
-                if (trvReports.Nodes[0].Nodes[0] != null) {
+                if (trvReports.Nodes[0].Nodes.Count > 0) {
                     // Appends the child count to each group's text, e.g. "Standard reports (12)".
                     trvReports.Nodes[0].Nodes[0].Text = trvReports.Nodes[0].Nodes[0].Text + " (" + trvReports.Nodes[0].Nodes[0].Nodes.Count.ToString() + ")";
                 }
-                if (trvReports.Nodes[0].Nodes[1] != null) {
+                if (trvReports.Nodes[0].Nodes.Count > 1) {
                     trvReports.Nodes[0].Nodes[1].Text = trvReports.Nodes[0].Nodes[1].Text + " (" + trvReports.Nodes[0].Nodes[1].Nodes.Count.ToString() + ")";
                 }
             }
